@@ -1,0 +1,34 @@
+using Common.GestioneErrori;
+using Common.Validatori;
+using StruttureTracciati.Classi;
+using System.Collections.Generic;
+
+namespace Fiscali.Forniture.CS.Anno2026.DatiInput
+{
+    /// <summary>
+    /// One building work, with its payment amounts and the property units it involves.
+    /// </summary>
+    public sealed class CDatiInputCS_2026_Intervento : CDatiInputBase
+    {
+        internal CDatiInputCS_2026_Condominio Condominio { get; set; }
+        public int Progressivo { get; set; }
+        public eTipoIntervento_CS_2026 Tipo { get; set; }
+        public eSuperbonus_CS_2026 SuperBonus { get; set; }
+        public int ProgressivoEdificio { get; set; }
+        public eProsecuzioneIntervento_CS_2026 FlagProsecuzioneIntervento { get; set; }
+        public int ImportoBonifico { get; set; }
+        public int ImportoAltreModalità { get; set; }
+        public List<CDatiInputCS_2026_UnitàImmobiliare> UnitàImmobiliari { get; set; } = new List<CDatiInputCS_2026_UnitàImmobiliare>();
+
+
+        /// <summary>
+        /// This always returns OK. Units and their paying persons are not checked from here.
+        /// </summary>
+        public override CEsitoBase Valida()
+        {
+            CEsitoBase Esito = new CEsitoBase(EsitoOperazione.OK, "");
+
+            return Esito;
+        }
+    }
+}

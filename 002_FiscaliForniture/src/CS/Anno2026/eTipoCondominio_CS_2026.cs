@@ -1,0 +1,11 @@
+namespace Fiscali.Forniture.CS.Anno2026
+{
+    /// <summary>
+    /// Plain integer codes, where 0 means an ordinary condominium.
+    /// </summary>
+    public enum eTipoCondominio_CS_2026
+    {
+        Normale = 0,
+        Minimo = 1,
+    }
+}

@@ -1,0 +1,3 @@
+namespace Fiscali.Forniture.F24.Anno2025
+{
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+
+namespace PersonalizzazioneJson.SerializzazioneXml
+{
+    /// <summary>
+    /// Interfaccia ereditabile per la generazione della stringa dell xml in base alla classe.
+    /// </summary>
+    public interface IEsportaXml
+    {
+        /// <summary>
+        /// Proprietario di tutti i namespae dell'xml
+        /// </summary>
+        CXmlNamespaces Namespaces { get; set; }
+
+        /// <summary>
+        /// Genera l'Xml
+        /// </summary>
+        /// <param name="pElementName">Nome dell'elemento radice, se personalizzato</param>
+        public string GeneraXmlString(object pObject, string? pElementName = null, bool pIndent = true, bool pOmettiDichiarazioneXml = false, Encoding? pEncoding = null)
+        {
+            // Checks that pObject implements IEsportaXml, otherwise throws ArgumentException.
+            XElement root = GeneraXml(pObject, pElementName);
+            using MemoryStream ms = new MemoryStream();
+            using XmlWriter writer = XmlWriter.Create(ms, new XmlWriterSettings()
+            {
+                Indent = pIndent,
+                Encoding = pEncoding ?? new UTF8Encoding(true),
+                OmitXmlDeclaration = pOmettiDichiarazioneXml,
+            });
+            root.WriteTo(writer);
+            writer.Flush();
+            writer.Close();
+            // Bytes are always decoded as UTF-8 whatever pEncoding is, and a BOM written by the
+            // default encoding stays as a leading character.
+            string xml = Encoding.UTF8.GetString(ms.ToArray());
+            return xml;
+        }
+
+        /// <summary>
+        /// Restituisce l'XElement in base all'oggetto <br></br>
+        /// Le xml possono avere proprietà definite con l'attributo XmlAttribute e XmlElementAttribute per il nome
+        /// </summary>
+        public XElement GeneraXml(object pObject, string pElementName)
+        {
+            if (pObject is not IEsportaXml)
+                throw new ArgumentException("Il metodo GeneraXml può essere utilizzato solo con classi che implementino l'Interfaccia IEsportaXml");
+
+            return GeneraXmlRicorsivo(pObject, pElementName);
+        }
+
+        #region Private
+
+        private XElement CreaXElement(string pElementName, object? pElementValue, XElement? pParent = null)
+        {
+            XElement xml;
+
+            // A registered name wins over the parent's namespace.
+            if (Namespaces.TryGetValue(pElementName, out XNamespace ns))
+            {
+                // Crea l'elemento con il Namespace predefinito se la chiave coincide con il nome proprietà.                
+                xml = new XElement(ns + pElementName, pElementValue);
+            }
+            else
+            {
+                // Namespace del genitore, per gestire se e quale sia personalizzato.
+                if (pParent != null && pParent.Name.Namespace != XNamespace.None)
+                    xml = new XElement(pParent?.Name.Namespace + pElementName, pElementValue);
+                else
+                    xml = new XElement(XNamespace.None + pElementName, pElementValue);
+            }
+
+            return xml;
+        }
+
+        private XElement? GeneraXmlRicorsivo(object? pObject, string pElementName, XElement? pParent = null)
+        {
+            // Null values become empty elements here; null properties are skipped before reaching
+            // this call.
+            if (pObject == null)
+                return CreaXElement(pElementName, pObject, pParent);
+
+            Type type = pObject.GetType();
+
+            // Controlla se è un tipo primitivo o 'DateTime' o string
+            if (type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime))
+                return CreaXElement(pElementName, pObject, pParent);
+
+            // DateOnly is written in ISO form, independent of culture.
+            if (type == typeof(DateOnly))
+                return CreaXElement(pElementName, ((DateOnly)pObject).ToString("yyyy-MM-dd"), pParent);
+
+            if (type == typeof(CDataSection))
+                return CreaXElement(pElementName, new XCData((string)(CDataSection)pObject.ToString()), pParent);
+
+            // Checked after string, so strings are never treated as character lists.
+            if (pObject is IEnumerable pList)
+            {
+                XElement xmlValue = CreaXElement(pElementName, null, pParent);
+
+                foreach (var item in pList)
+                {
+                    // Il nome dell'elemento è quello del tipo, o "Item" se l'elemento è null
+                    string itemName = item?.GetType().Name ?? "Item";
+                    XElement? xChild = GeneraXmlRicorsivo(item, itemName, xmlValue);
+                    if (xChild != null)
+                        xmlValue.Add(xChild);
+                }
+
+                return xmlValue;
+            }
+
+            // Elements take the namespace of the parent when their name is not registered.
+            XElement xception = CreaXElement(pElementName, null, pParent);
+
+            // Itera attraverso le proprietà e i campi
+            foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+            {
+                // Salta le proprietà ignorate
+                if (property.GetCustomAttribute<XmlIgnoreAttribute>() != null)
+                    continue;
+
+                var value = property.GetValue(pObject);
+
+                // Salta le proprietà senza valore
+                if (value == null)
+                    continue;
+
+                // Attributes use the property name, ignoring any name set in XmlAttribute.
+                if (property.GetCustomAttribute<XmlAttributeAttribute>() != null)
+                {
+                    xception.SetAttributeValue(property.Name, value);
+                }
+                else if (property.GetCustomAttribute<XmlTextAttribute>() != null)
+                {
+                    // XmlText replaces the element content; later properties may still add
+                    // children.
+                    xception.SetValue(value);
+                }
+                else
+                {
+                    var xmlElement = (XmlElementAttribute?)property.GetCustomAttribute(typeof(XmlElementAttribute));
+
+                    if (value is IEnumerable pListEnum
+                        && value is not string
+                        && property.GetCustomAttribute<CXmlHideEnumerable>() is not null)
+                    {
+                        foreach (var item in pListEnum)
+                        {
+                            // Items are added straight to the parent element, without the wrapper
+                            // element.
+                            XElement? xmlSingle = GeneraXmlRicorsivo(item, xmlElement?.ElementName ?? item?.GetType().Name ?? "Item", xception);
+                            if (xmlSingle != null)
+                                xception.Add(xmlSingle);
+                        }
+                        continue;
+                    }
+
+                    // Enumerable properties without CXmlHideEnumerable keep a wrapper named after
+                    // XmlElement or the property.
+                    XElement? xValue = GeneraXmlRicorsivo(value, xmlElement?.ElementName ?? property.Name, xception);
+                    if (xValue != null)
+                        xception.Add(xValue);
+                }
+            }
+
+            return xception;
+        }
+        #endregion
+    }
+}

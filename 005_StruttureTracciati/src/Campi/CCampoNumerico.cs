@@ -1,0 +1,67 @@
+using Common.Estensioni;
+using System.Globalization;
+
+namespace StruttureTracciati.Campi
+{
+    public abstract class CCampoNumerico<T> : CCampo<T>
+    {
+        public Int32 NumeroDecimali { get; set; } = 0;
+        public String SeparatoreDecimali { get; set; } = ",";
+        public String SeparatoreMigliaia { get; set; } = "";
+        public CCampoNumerico()
+        {
+            this.CarattereRiempimento = '0';
+            this.Allineamento = Campo_Allineamento.Destra;
+        }
+
+        /// <summary>
+        /// Adds the decimal places to any base format; with 2 decimals the result is "0.00".
+        /// </summary>
+        public override string GetFormato()
+        {
+            String s = base.GetFormato();
+            if (this.NumeroDecimali > 0)
+            {
+                if (!String.IsNullOrEmpty(SeparatoreDecimali))
+                {
+                    // Only the current culture's decimal separator is supported when decimals are
+                    // set; any other separator throws.
+                    if (SeparatoreDecimali != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
+                        throw new Exception("Gestire il separatore diverso da " + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                    s = s + "0." + new String('0', this.NumeroDecimali);
+                }
+            }
+            return s;
+        }
+        public override T ConvertiValoreTracciatoInValore()
+        {
+            String pippo = this.ValoreTracciato.Trim();
+            String virgola = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+
+            // Text that is not numeric is read as zero rather than raising an error.
+            if (!pippo.IsNumeric())
+                return default(T);
+            if (!String.IsNullOrEmpty(this.SeparatoreMigliaia))
+                pippo = pippo.Replace(this.SeparatoreMigliaia, "");
+            if (!String.IsNullOrEmpty(this.SeparatoreDecimali))
+                pippo = pippo.Replace(this.SeparatoreDecimali, virgola);
+            // Without a separator, decimals are implied: with 2 decimals, "12345" becomes 123.45.
+            if (this.NumeroDecimali > 0)
+                if (!pippo.Contains(virgola))
+                    pippo = pippo.Insert(pippo.Length - this.NumeroDecimali, virgola);
+
+            return (T)Convert.ChangeType(pippo, typeof(T));
+        }
+
+        public override string ConvertiValoreInValoreTracciato()
+        {
+            String valoreTracciato = base.ConvertiValoreInValoreTracciato();
+            // With an empty separator the decimal mark is removed, so 123.45 is written as
+            // "12345".
+            if (SeparatoreDecimali == "")
+                valoreTracciato = valoreTracciato.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, "");
+
+            return valoreTracciato;
+        }
+    }
+}

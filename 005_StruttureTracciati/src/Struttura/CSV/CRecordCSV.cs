@@ -1,0 +1,7 @@
+namespace StruttureTracciati.Struttura.CSV
+{
+    public class CRecordCSV : CRecord
+    {
+        public CRecordCSV() : base() { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Annotazioni
+{
+    /// <summary>
+    /// A marker with no members. Its meaning comes from code that looks for it.
+    /// </summary>
+    public class CNonValidabile : Attribute
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Common.Estensioni;
+using Common.GestioneErrori;
+using Common.Istanza;
+using Common.Validatori;
+using Common.Varie;
+using System.ComponentModel.DataAnnotations;
+
+namespace Common.Entità.Attributi.TipiCampi.DateTime
+{
+    /// <summary>
+    /// Marks a time field holding hours and minutes; it adds no validation of its own.
+    /// </summary>
+    public class TimeOnlyOraMinutiAttribute : TipoCampoAttribute
+    {
+    }
+}
