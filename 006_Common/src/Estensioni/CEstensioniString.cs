@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace PersonalizzazioneJson
+namespace Common.Estensioni
 {
     /// <summary>
     /// Estensioni della classe string
