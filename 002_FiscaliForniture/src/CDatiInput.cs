@@ -63,14 +63,14 @@ namespace Fiscali.Forniture
         public virtual List<StruttureTracciati.Classi.Esito.CEsito> Valida()
         {
             // Each check adds its own result, so a valid input still yields entries (for example
-            // LogInformation or LogOK). Callers must filter by TipoEsito rather than test for an
+            // Info or OK). Callers must filter by TipoEsito rather than test for an
             // empty list.
             List<StruttureTracciati.Classi.Esito.CEsito> o = new();
             // The supplier code is always mandatory and may be an 11-character VAT number, since
             // pSeEscludiPIVA stays false.
             o.Add(ValidaCodiceFiscale(CodiceFiscaleFornitore));
 
-            if (string.IsNullOrWhiteSpace(EmailDiContatto)) o.Add(new("Indirizzo Email di Contatto non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+            if (string.IsNullOrWhiteSpace(EmailDiContatto)) o.Add(new("Indirizzo Email di Contatto non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
 
             // Each building gets this object so it can compare its own codes with the supplier's.
             // An empty Condomini list adds nothing and raises no error.
@@ -90,16 +90,16 @@ namespace Fiscali.Forniture
         {
             // The checks run in order and the first match wins. Length 11 is an error only when
             // VAT numbers are excluded; otherwise it falls through to the length-16 test and
-            // becomes an alert. For example, "12345678901" gives LogErrore with (true,true) but
-            // LogAlert with the defaults.
+            // becomes an alert. For example, "12345678901" gives Errore with (true,true) but
+            // Warning with the defaults.
             if (string.IsNullOrWhiteSpace(pCodiceFiscale))
             {
-                if (pSeObbligatorio) return new("Codice Fiscale obbligatorio non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore);
-                else return new("Codice Fiscale non obbligatorio non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogOK);
+                if (pSeObbligatorio) return new("Codice Fiscale obbligatorio non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore);
+                else return new("Codice Fiscale non obbligatorio non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.OK);
             }
-            else if (pSeEscludiPIVA && pCodiceFiscale.Length==11) return new("Fornita Partiva IVA quando è richiesto un Codice Fiscale", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore);
-            else if (pCodiceFiscale.Length != 16) return new("Codice Fiscale potenzialmente invalido", StruttureTracciati.Classi.Esito.TipoEsito.LogAlert);
-            else return new("Codice Fiscale corretto", StruttureTracciati.Classi.Esito.TipoEsito.LogInformation);
+            else if (pSeEscludiPIVA && pCodiceFiscale.Length==11) return new("Fornita Partiva IVA quando è richiesto un Codice Fiscale", StruttureTracciati.Classi.Esito.TipoEsito.Errore);
+            else if (pCodiceFiscale.Length != 16) return new("Codice Fiscale potenzialmente invalido", StruttureTracciati.Classi.Esito.TipoEsito.Warning);
+            else return new("Codice Fiscale corretto", StruttureTracciati.Classi.Esito.TipoEsito.Info);
         }
     }
 }

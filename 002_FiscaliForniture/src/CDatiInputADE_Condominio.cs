@@ -17,7 +17,7 @@ namespace Fiscali.Forniture
         public CDatiInputADE_Amministratore Amministratore { get; set; }
 
         /// <summary>
-        /// Starts from an OK outcome and adds a NONValido one only when the tax code fails the
+        /// Starts from an OK outcome and adds an Errore one only when the tax code fails the
         /// subclass check.
         /// </summary>
         public override CEsitoBase Valida()
@@ -26,7 +26,7 @@ namespace Fiscali.Forniture
 
             if (!VerificaCodificaFiscale())
             {
-                CEsitoBase oEsitoCodiceFiscale = new CEsitoBase(EsitoOperazione.NONValido, MessaggioCodiceFiscaleInconsistente);
+                CEsitoBase oEsitoCodiceFiscale = new CEsitoBase(EsitoOperazione.Errore, MessaggioCodiceFiscaleInconsistente);
                 oEsito.AggiungiEsito(ref oEsitoCodiceFiscale, true, -1);
             }
 

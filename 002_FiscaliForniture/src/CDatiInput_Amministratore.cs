@@ -47,29 +47,29 @@ namespace Fiscali.Forniture
             if (string.IsNullOrWhiteSpace(Nome))
             {
                 o = false;
-                pEsiti.Add(new("Nome Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Nome Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             if (string.IsNullOrWhiteSpace(Cognome))
             {
                 o = false;
-                pEsiti.Add(new("Cognome Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Cognome Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             if (string.IsNullOrWhiteSpace(Sesso))
             {
                 o = false;
-                pEsiti.Add(new("Sesso Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Sesso Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             // DataNascita is not checked here, so a missing birth date does not make the result
             // false.
             if (string.IsNullOrWhiteSpace(LuogoNascita))
             {
                 o = false;
-                pEsiti.Add(new("Luogo di nascita Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Luogo di nascita Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             if (string.IsNullOrWhiteSpace(ProvinciaNascita))
             {
                 o = false;
-                pEsiti.Add(new("Provincia di nascita Amministratore non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Provincia di nascita Amministratore non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             return o;
         }
@@ -100,23 +100,23 @@ namespace Fiscali.Forniture
         /// <returns></returns>
         public bool ValidaAmministratore(List<CEsito> pEsiti)
         {
-            // Every field is checked even after a failure, and each gap adds a separate LogErrore
+            // Every field is checked even after a failure, and each gap adds a separate Errore
             // to pEsiti.
             bool o = true;
             if (string.IsNullOrWhiteSpace(Denominazione))
             {
                 o = false;
-                pEsiti.Add(new("Denominazione Amministratore non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Denominazione Amministratore non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             if (string.IsNullOrWhiteSpace(ComuneDomicilioFiscale))
             {
                 o = false;
-                pEsiti.Add(new("Comune di domicilio fiscale Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Comune di domicilio fiscale Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             if (string.IsNullOrWhiteSpace(ProvinciaDomicilioFiscale))
             {
                 o = false;
-                pEsiti.Add(new("Provincia di domicilio fiscale Amministratore non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                pEsiti.Add(new("Provincia di domicilio fiscale Amministratore non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             return o;
         }

@@ -143,7 +143,7 @@ namespace Fiscali.Forniture
             // Risultato and not just look for exceptions.
             if (RecordTracciato == null || RecordTracciato.Count == 0)
             {
-                oEsito.Risultato = EsitoOperazione.AvvisoRilevato;
+                oEsito.Risultato = EsitoOperazione.Warning;
                 oEsito.DescrizioneAggiuntiva = "Fornitura non caricata.";
                 return oEsito;
             }
@@ -156,7 +156,7 @@ namespace Fiscali.Forniture
                 List<CRecordADE_SostitutoImposta> lRecords = RecordTracciato.Where(r => r is CRecordADE_SostitutoImposta).Cast<CRecordADE_SostitutoImposta>().ToList();
                 if (lRecords == null || lRecords.Count == 0)
                 {
-                    oEsito.Risultato = EsitoOperazione.AvvisoRilevato;
+                    oEsito.Risultato = EsitoOperazione.Warning;
                     oEsito.DescrizioneAggiuntiva = "Non trovati condomini nella fornitura.";
                     return oEsito;
                 }

@@ -52,7 +52,7 @@ namespace Fiscali.Forniture.CS.Anno2025
             // the left. For example, intervention 7 is written as "007" rather than "7  ".
             ConfiguraCampoPosizionale(ProgressivoIntervento, 2, 3);
             ProgressivoIntervento.CarattereRiempimento = '0';
-            ProgressivoIntervento.Allineamento = Campo_Allineamento.DestraConRiempimento;
+            ProgressivoIntervento.Allineamento = Campo_Allineamento.Destra;
 
             // TipoIntervento, SuperBonus, ProgressivoEdificio and FlagProsecuzioneIntervento have
             // no gaps between them. Column 7 is a one-character filler kept so that later start

@@ -1,6 +1,5 @@
 using Fiscali.Forniture.Struttura;
 using StruttureTracciati.Campi;
-using StruttureTracciati.Formattazione;
 using StruttureTracciati.Struttura;
 
 namespace Fiscali.Forniture.CU.Anno2023

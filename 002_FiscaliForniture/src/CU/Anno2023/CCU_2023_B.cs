@@ -1,6 +1,5 @@
 using Fiscali.Forniture.Struttura;
 using StruttureTracciati.Campi;
-using StruttureTracciati.Formattazione;
 using StruttureTracciati.Struttura;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using Common;
 using Fiscali.Forniture.Struttura;
 using StruttureTracciati;
 using StruttureTracciati.Campi;
-using StruttureTracciati.Formattazione;
 using StruttureTracciati.Struttura;
 using System.Security.Principal;
 

@@ -36,6 +36,7 @@ namespace Fiscali.Forniture.F24.Anno2025
 
         public CF24_2025_A_Contribuente()
         {
+            TipoRecord.Valore = "A";
             // Fields start at 39 and run without gaps; each start equals the previous start plus
             // its width, e.g. 39 + 24 = 63 for Nome.
             ConfiguraCampoPosizionale(Cognome, 39, 24); 

@@ -45,6 +45,7 @@ namespace Fiscali.Forniture.F24.Anno2025
         public CCampoStringa SpazioRiservato1 { get; set; } = new CCampoStringa();
         public CF24_2025_A_Intermediario()
         {
+            TipoRecord.Valore = "A";
             // Moving or resizing any field here shifts every later one, so the whole chain from
             // here to the end must be kept contiguous.
             ConfiguraCampoPosizionale(Cognome, 39, 24);

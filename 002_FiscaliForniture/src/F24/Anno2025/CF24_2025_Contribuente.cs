@@ -35,7 +35,6 @@ namespace Fiscali.Forniture.F24.Anno2025
         {
             base.GestisciRecordImportato(pRecord);
 
-            if (pRecord is CF24_2025_M_Contribuente) RecordTracciato.Add(pRecord);
             if (pRecord is CF24_2025_V)
             {
                 CF24_2025_M_Contribuente lM = (CF24_2025_M_Contribuente)(RecordTracciato.Last());
@@ -46,7 +45,7 @@ namespace Fiscali.Forniture.F24.Anno2025
 
         /// <summary>
         /// The base passes the record to describe; it must be an M record of this file kind or the
-        /// cast throws. CAP goes through ToString, so a leading zero is not kept.
+        /// cast throws. CAP is written on five digits, so a leading zero is kept.
         /// </summary>
         protected override CCondominioFiscali IstanziaCondominioFiscali(CRecordADE_SostitutoImposta pRecord)
         {
@@ -56,7 +55,7 @@ namespace Fiscali.Forniture.F24.Anno2025
                 CodiceFiscale = lRecordM.CFContribuente.Valore,
                 Comune = lRecordM.ComuneResidenzaContribuente.Valore,
                 Provincia = lRecordM.ProvinciaResidenzaContribuente.Valore,
-                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString(),
+                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString("D5"),
                 Indirizzo = lRecordM.IndirizzoResidenzaContribuente.Valore,
                 Denominazione = lRecordM.Denominazione.Valore
             };

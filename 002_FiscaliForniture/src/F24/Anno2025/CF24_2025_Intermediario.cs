@@ -35,7 +35,6 @@ namespace Fiscali.Forniture.F24.Anno2025
         {
             base.GestisciRecordImportato(pRecord);
 
-            if (pRecord is CF24_2025_M_Intermediario) RecordTracciato.Add(pRecord);
             if (pRecord is CF24_2025_V)
             {
                 CF24_2025_M_Intermediario lM = (CF24_2025_M_Intermediario)(RecordTracciato.Last());
@@ -56,7 +55,7 @@ namespace Fiscali.Forniture.F24.Anno2025
                 CodiceFiscale = lRecordM.CFContribuente.Valore,
                 Comune = lRecordM.ComuneResidenzaContribuente.Valore,
                 Provincia = lRecordM.ProvinciaResidenzaContribuente.Valore,
-                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString(),
+                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString("D5"),
                 Indirizzo = lRecordM.IndirizzoResidenzaContribuente.Valore,
                 Denominazione = lRecordM.Denominazione.Valore
             };

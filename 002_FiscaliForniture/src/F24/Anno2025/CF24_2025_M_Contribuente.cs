@@ -69,6 +69,7 @@ namespace Fiscali.Forniture.F24.Anno2025
             // Positions are 1-based and contiguous: each start is the previous start plus its
             // length, e.g. 2+16 = 18 for ProgressivoModulo.
             ConfiguraCampoPosizionale(TipoRecord, 1, 1);
+            TipoRecord.Valore = "M";
             ConfiguraCampoPosizionale(CFContribuente, 2, 16);
             ConfiguraCampoPosizionale(ProgressivoModulo, 18, 8);
             ConfiguraCampoPosizionale(SpazioUtente, 26, 3);
@@ -119,7 +120,7 @@ namespace Fiscali.Forniture.F24.Anno2025
             ConfiguraCampoPosizionale(SaldoTotaleDebito, 1873, 15);
             SaldoTotaleDebito.ValoreDaScrivereSeDefault = 0;
             SaldoTotaleDebito.CarattereRiempimento = ' ';
-            SaldoTotaleDebito.Allineamento = Campo_Allineamento.Campo_Allineamento_Destra;
+            SaldoTotaleDebito.Allineamento = Campo_Allineamento.Destra;
             // Ten characters exactly fit the dd-MM-yyyy format with dashes, ending the record at
             // 1888+10-1 = 1897.
             ConfiguraCampoPosizionale(DataVersamento, 1888, 10);

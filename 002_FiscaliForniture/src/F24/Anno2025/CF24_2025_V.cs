@@ -38,6 +38,7 @@ namespace Fiscali.Forniture.F24.Anno2025
         public CF24_2025_V()
         {
             ConfiguraCampoPosizionale(TipoRecord, 1, 1);
+            TipoRecord.Valore = "V";
             ConfiguraCampoPosizionale(CFContribuente, 2, 16);
             ConfiguraCampoPosizionale(ProgressivoModulo, 18, 8);
             ConfiguraCampoPosizionale(SpazioUtente, 26, 3);

@@ -1,10 +1,7 @@
 using StruttureTracciati;
 using StruttureTracciati.Struttura;
-using StruttureTracciati.Tracciati;
 using StruttureTracciati.Campi;
 using StruttureTracciati.Campi.Struttura;
-using StruttureTracciati.Tracciati.Posizionale;
-using StruttureTracciati.Tracciati.Posizionale.Campi;
 
 namespace Fiscali.Forniture.F24.Anno2025
 {

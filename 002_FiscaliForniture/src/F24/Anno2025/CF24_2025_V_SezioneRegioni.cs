@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using StruttureTracciati;
 using StruttureTracciati.Struttura;
-using StruttureTracciati.Tracciati;
 using StruttureTracciati.Campi;
 using StruttureTracciati.Campi.Struttura;
-using StruttureTracciati.Tracciati.Posizionale;
-using StruttureTracciati.Tracciati.Posizionale.Campi;
 
 namespace Fiscali.Forniture.F24.Anno2025
 {

@@ -1,10 +1,7 @@
 using StruttureTracciati;
 using StruttureTracciati.Struttura;
-using StruttureTracciati.Tracciati;
 using StruttureTracciati.Campi;
 using StruttureTracciati.Campi.Struttura;
-using StruttureTracciati.Tracciati.Posizionale;
-using StruttureTracciati.Tracciati.Posizionale.Campi;
 using Fiscali.Forniture.Struttura;
 
 

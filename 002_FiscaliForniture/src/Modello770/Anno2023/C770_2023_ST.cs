@@ -63,7 +63,7 @@ namespace Fiscali.Forniture.Modello770.Anno2023
 
             // Row 0 is only a placeholder; the actual row is presumably supplied by the pIndice
             // passed to base.Inizializza when the occurrence is set up.
-            ConfiguraCampoNonPosizionale(PeriodoRiferimento, 1, 0); PeriodoRiferimento.Allineamento = Campo_Allineamento.DX;
+            ConfiguraCampoNonPosizionale(PeriodoRiferimento, 1, 0); PeriodoRiferimento.Allineamento = Campo_Allineamento.Destra;
             ConfiguraCampoNonPosizionale(RitenutaOperata, 2, 0);
             // Columns 3 to 6 and 12 to 13 are not mapped here, so they are left out of this row.
             ConfiguraCampoNonPosizionale(ImportoVersato, 7, 0);

@@ -19,7 +19,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024
         public CCampoStringa SpazioDisposizioneUtente_IdentificazioneDichiarazione { get; set; } = new CCampoStringa();
         public CCampoStringa CFProduttoreSoftware { get; set; } = new CCampoStringa();
         public CCampoBool FlagConferma { get; set; } = new CCampoBool();
-        public CCampoIntero IdentificativoInvio { get; set; } = new CCampoIntero();
+        public CCampoStringa IdentificativoInvio { get; set; } = new CCampoStringa();
         public CCampoIntero ProgressivoDichiarazione { get; set; } = new CCampoIntero();
         public CCampoBool DichiarazioneCorrettiva { get; set; } = new CCampoBool();
         public CCampoBool DichiarazioneIntegrativa { get; set; } = new CCampoBool();
@@ -133,8 +133,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024
             base.ConfiguraCampoPosizionale(SpazioDisposizioneUtente_IdentificazioneDichiarazione, 54, 20);
             base.ConfiguraCampoPosizionale(CFProduttoreSoftware, 74, 16);
             base.ConfiguraCampoPosizionale(FlagConferma, 90, 1);
-            // Seventeen digits. This is stored as an integer field, so values of that width must
-            // stay within what CCampoIntero holds.
+            // Seventeen digits, kept as text because that width does not fit an integer field.
             base.ConfiguraCampoPosizionale(IdentificativoInvio, 91, 17);
             base.ConfiguraCampoPosizionale(ProgressivoDichiarazione, 108, 6);
             base.ConfiguraCampoPosizionale(DichiarazioneCorrettiva, 114, 1);

@@ -48,7 +48,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024
 			// The period is right-aligned and zero-padded, so a short month/year value still fills
 			// the field.
 			this.ConfiguraCampoNonPosizionale(this.PeriodoRiferimento, 1, 0);
-			this.PeriodoRiferimento.Allineamento = StruttureTracciati.Campi.Campo_Allineamento.DestraConZeri;
+			this.PeriodoRiferimento.Allineamento = StruttureTracciati.Campi.Campo_Allineamento.Destra;
 			this.ConfiguraCampoNonPosizionale(this.RitenutaOperata, 2, 0);
 			// Columns 3 to 6 get no field here and stay unused.
 			this.ConfiguraCampoNonPosizionale(this.ImportoVersato, 7, 0);

@@ -1,7 +1,6 @@
 using StruttureTracciati;
 using StruttureTracciati.Campi;
 using StruttureTracciati.Struttura;
-using StruttureTracciati.Tracciati;
 using Fiscali.Forniture.Struttura;
 
 namespace Fiscali.Forniture.Modello770.Anno2025

@@ -20,7 +20,7 @@ namespace Fiscali.Forniture.Modello770.Anno2025
 		public CCampoStringa SpazioDisposizioneUtente_IdentificazioneDichiarazione { get; set; } = new CCampoStringa();
 		public CCampoStringa CFProduttoreSoftware { get; set; } = new CCampoStringa();
 		public CCampoBool FlagConferma { get; set; } = new CCampoBool();
-		public CCampoIntero IdentificativoInvio { get; set; } = new CCampoIntero();
+		public CCampoStringa IdentificativoInvio { get; set; } = new CCampoStringa();
 		public CCampoIntero ProgressivoDichiarazione { get; set; } = new CCampoIntero();
 		public CCampoBool DichiarazioneCorrettiva { get; set; } = new CCampoBool();
 		public CCampoBool DichiarazioneIntegrativa { get; set; } = new CCampoBool();
@@ -142,7 +142,7 @@ namespace Fiscali.Forniture.Modello770.Anno2025
 			ConfiguraCampoPosizionale(SpazioDisposizioneUtente_IdentificazioneDichiarazione, 54, 20);
 			ConfiguraCampoPosizionale(CFProduttoreSoftware, 74, 16);
 			ConfiguraCampoPosizionale(FlagConferma, 90, 1);
-			// The 17-column width holds the send identifier as a single integer field.
+			// The 17-column width holds the send identifier as text, too wide for an integer field.
 			ConfiguraCampoPosizionale(IdentificativoInvio, 91, 17);
 			ConfiguraCampoPosizionale(ProgressivoDichiarazione, 108, 6);
 			ConfiguraCampoPosizionale(DichiarazioneCorrettiva, 114, 1);

@@ -49,7 +49,7 @@ namespace Fiscali.Forniture.Modello770.Anno2025
             // nor written through this class.
             ConfiguraCampoNonPosizionale(PeriodoRiferimento, 1, 0);
             // Only the period is left-aligned; every other field keeps the default alignment.
-            PeriodoRiferimento.Allineamento = Campo_Allineamento.SINISTRA;
+            PeriodoRiferimento.Allineamento = Campo_Allineamento.Sinistra;
             ConfiguraCampoNonPosizionale(RitenutaOperata, 2, 0);
             ConfiguraCampoNonPosizionale(ImportoVersato, 7, 0);
             ConfiguraCampoNonPosizionale(Interessi, 8, 0);

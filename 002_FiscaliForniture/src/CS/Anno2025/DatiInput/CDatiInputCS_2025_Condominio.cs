@@ -70,11 +70,11 @@ namespace Fiscali.Forniture.CS.Anno2025.DatiInput
             // Nuova it must be empty or blank.
             if (TipoInvio != FornituraADE_TipoInvio.Nuova)
             {
-                if (PersonalizzazioneJson.CEstensioniString.ContieneSoloNumeri(ProtocolloTelematico) == false) o.Add(new("Protocollo Telematico non corretto", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (Common.Estensioni.CEstensioniString.ContieneSoloNumeri(ProtocolloTelematico) == false) o.Add(new("Protocollo Telematico non corretto", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             else
             {
-                if (!string.IsNullOrWhiteSpace(ProtocolloTelematico)) o.Add(new("Il Protocollo Telematico dev'essere impostato a spazio se Comunicazione Ordinaria", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (!string.IsNullOrWhiteSpace(ProtocolloTelematico)) o.Add(new("Il Protocollo Telematico dev'essere impostato a spazio se Comunicazione Ordinaria", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
 
             // Both flags are true, so a missing value and an 11-character VAT number are both
@@ -92,29 +92,29 @@ namespace Fiscali.Forniture.CS.Anno2025.DatiInput
 
             // With the non-short-circuit &, both values are always read. The error is raised only
             // when both sides are present and complete.
-            if ((!SoggettoPF) && (!SoggettoPG)) o.Add(new("Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
-            if (SoggettoPF &SoggettoPG) o.Add(new("Amministratore valorizzato sia come Persona Fisica che come Persona Giuridica", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+            if ((!SoggettoPF) && (!SoggettoPG)) o.Add(new("Amministratore non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
+            if (SoggettoPF &SoggettoPG) o.Add(new("Amministratore valorizzato sia come Persona Fisica che come Persona Giuridica", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             // Normale needs an Amministratore type, a mandatory building code and a progressive
             // equal to 0. Minimo makes the code optional and needs a progressive greater than 0.
             if (FlagCondominioMinimo == eCS_2025_FlagCondominioMinimo.Normale)
             {
-                if(TipologiaSoggettoObbligato != eCS_2025_TipologiaSoggettoObbligato.Amministratore) o.Add(new("Tipologia Soggetto Obbligato non coerente col Flag Condominio Minimo", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if(TipologiaSoggettoObbligato != eCS_2025_TipologiaSoggettoObbligato.Amministratore) o.Add(new("Tipologia Soggetto Obbligato non coerente col Flag Condominio Minimo", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
                 o.Add(CDatiInput.ValidaCodiceFiscale(CodiceFiscale, true,true));
-                if (ProgressivoCondominioMinimo != 0) o.Add(new("Progressivo Condominio Minimo non coerente col Flag Condominio Minimo", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (ProgressivoCondominioMinimo != 0) o.Add(new("Progressivo Condominio Minimo non coerente col Flag Condominio Minimo", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             else
             {
                 o.Add(CDatiInput.ValidaCodiceFiscale(CodiceFiscale, false,true));
-                if (!(ProgressivoCondominioMinimo>0)) o.Add(new("Progressivo Condominio Minimo non coerente col Flag Condominio Minimo", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (!(ProgressivoCondominioMinimo>0)) o.Add(new("Progressivo Condominio Minimo non coerente col Flag Condominio Minimo", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
 
-            if (string.IsNullOrWhiteSpace(CodiceCatastaleCondominio)) o.Add(new("Codice Catastale Condominio non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+            if (string.IsNullOrWhiteSpace(CodiceCatastaleCondominio)) o.Add(new("Codice Catastale Condominio non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
 
             // When suppliers file their own returns, the obligated party's code must match the
             // supplier code exactly; the string comparison is case-sensitive.
             if (pDatiInput.TipoFornitore == FornituraADE_TipoFornitore.SoggettoChePresentaLeProprieDichiarazioni)
             {
-                if (CodiceFiscaleSoggettoObbligatoInvio != pDatiInput.CodiceFiscaleFornitore) o.Add(new("Se il Fornitore è lo stesso soggetto obbligato, i codici fiscali devono essere gli stessi.", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (CodiceFiscaleSoggettoObbligatoInvio != pDatiInput.CodiceFiscaleFornitore) o.Add(new("Se il Fornitore è lo stesso soggetto obbligato, i codici fiscali devono essere gli stessi.", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
 
             // Each works entry is checked with this building as context; an empty Interventi list

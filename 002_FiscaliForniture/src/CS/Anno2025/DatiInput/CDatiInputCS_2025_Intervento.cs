@@ -116,23 +116,23 @@ namespace Fiscali.Forniture.CS.Anno2025.DatiInput
             // types, must have some value other than NonApplicabile, so NO is accepted.
             if (isSBD)
             {
-                if ((SuperBonus != eCS_2025_Superbonus.SI_70) && (SuperBonus != eCS_2025_Superbonus.SI_110))    o.Add(new("SuperBonus non coerente con l'Intervento", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if ((SuperBonus != eCS_2025_Superbonus.SI_70) && (SuperBonus != eCS_2025_Superbonus.SI_110))    o.Add(new("SuperBonus non coerente con l'Intervento", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             else if (isSBN)
             {
-                if (SuperBonus!=eCS_2025_Superbonus.NonApplicabile) o.Add(new("SuperBonus non coerente con l'Intervento", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (SuperBonus!=eCS_2025_Superbonus.NonApplicabile) o.Add(new("SuperBonus non coerente con l'Intervento", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
-            else { if (SuperBonus == eCS_2025_Superbonus.NonApplicabile) o.Add(new("SuperBonus non coerente con l'Intervento", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore)); }
+            else { if (SuperBonus == eCS_2025_Superbonus.NonApplicabile) o.Add(new("SuperBonus non coerente con l'Intervento", StruttureTracciati.Classi.Esito.TipoEsito.Errore)); }
             // The building progressive must be greater than 0 for the listed types and exactly 0
             // for every other type, independent of the SuperBonus branch above.
             bool isPE = InterventiProgressivoEdificio.Contains(Tipo);
             if (isPE)
             {
-                if (ProgressivoEdificio <= 0) o.Add(new("Progressivo Edificio dev'essere significativo", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (ProgressivoEdificio <= 0) o.Add(new("Progressivo Edificio dev'essere significativo", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             else
             {
-                if (ProgressivoEdificio != 0) o.Add(new("Progressivo Edificio non dev'essere valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+                if (ProgressivoEdificio != 0) o.Add(new("Progressivo Edificio non dev'essere valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             }
             // The units are checked with this works entry, whose Tipo, SuperBonus and amounts
             // drive their rules. FlagProsecuzioneIntervento is not checked.

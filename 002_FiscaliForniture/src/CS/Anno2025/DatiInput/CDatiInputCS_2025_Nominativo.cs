@@ -46,7 +46,7 @@ namespace Fiscali.Forniture.CS.Anno2025.DatiInput
             // For credit-type works, FlagCredito must be NonApplicabile. Other types accept any
             // flag.
             bool isCredito = CDatiInputCS_2025_Intervento.InterventiCredito.Contains(pIntervento.Tipo);
-            if (isCredito) if (FlagCredito!= eCS_2025_FlagCessioneSconto.NonApplicabile) o.Add(new("Flag Credito non coerente con il Tipo Intervento", StruttureTracciati.Classi.Esito.TipoEsito.LogErrore));
+            if (isCredito) if (FlagCredito!= eCS_2025_FlagCessioneSconto.NonApplicabile) o.Add(new("Flag Credito non coerente con il Tipo Intervento", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
             return o;
         }
     }

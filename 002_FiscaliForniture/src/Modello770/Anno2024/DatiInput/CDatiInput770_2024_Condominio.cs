@@ -1,7 +1,7 @@
 using Common.GestioneErrori;
 using Common.Validatori;
 using Fiscali.Forniture.Struttura;
-using PersonalizzazioneJson;
+using Common.Estensioni;
 using System;
 using System.Collections.Generic;
 
@@ -17,6 +17,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 		public bool DichiarazioneCorrettiva { get; set; }
 		public bool DichiarazioneIntegrativa { get; set; }
 		public string Cognome { get; set; }
+		public string Denominazione { get; set; }
 		public string Nome { get; set; }
 		public string ComuneNascita { get; set; }
 		public string ProvinciaNascita { get; set; }
@@ -31,7 +32,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 		/// </summary>
 		public CEsitoBase Valida(CDatiInputADE pDatiInput)
 		{
-			CEsitoBase l_Esito = new CEsitoBase(EsitoOperazione.NessunErrore, "");
+			CEsitoBase l_Esito = new CEsitoBase(EsitoOperazione.OK, "");
 			l_Esito.AggiungiEsito(CDatiInputADE.ValidaCodiceFiscale(this.CodiceFiscaleSoggettoDichiarante, true, false));
 			l_Esito.AggiungiEsito(CDatiInputADE.ValidaCodiceFiscale(this.CodiceFiscaleProduttoreSoftware, true, false));
 			// IDInvio and Progressivo must be either both zero or both non-zero. This check and
@@ -62,7 +63,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 				l_Esito.AggiungiEsito(new CEsitoBase(EsitoOperazione.Annullato,
 					"La Dichiarazione non può essere sia correttiva che integrativa."));
 			}
-			if (this.Cognome != string.Empty)
+			if (!string.IsNullOrEmpty(this.Cognome) && !string.IsNullOrEmpty(this.Denominazione))
 			{
 				l_Esito.AggiungiEsito(new CEsitoBase(EsitoOperazione.Annullato,
 					"Il campo Cognome e il campo Denominazione non possono essere valorizzati entrambi."));
