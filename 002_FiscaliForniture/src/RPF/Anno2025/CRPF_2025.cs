@@ -44,12 +44,15 @@ namespace Fiscali.Forniture.RPF.Anno2025
         /// <inheritdoc/>
         protected override CCondominioFiscali IstanziaCondominioFiscali(Struttura.CRecordADE_SostitutoImposta pRecord)
         {
-            // Only CFContribuente is filled in; every other field of the condominium stays null.
+            // The condominium comes from the AC group; the taxpayer filing the return is its
+            // administrator.
             CRPF_2025_C oRecord = (CRPF_2025_C)pRecord;
 
             return new CCondominioFiscali
             {
-                CodiceFiscale = oRecord.CFContribuente.Valore,
+                CodiceFiscale = oRecord.AC.CodiceFiscaleCondominio.Valore,
+                Denominazione = oRecord.AC.DenominazioneCondominio.Valore,
+                CodiceFiscaleAmministratore = oRecord.CFContribuente.Valore,
             };
         }
 

@@ -40,8 +40,9 @@ namespace Fiscali.Forniture.RPF.Anno2025
 			ConfiguraCampoNonPosizionale(ComuneNascita, 6, 0);
 			ConfiguraCampoNonPosizionale(ProvinciaNascita, 7, 0);
 			ConfiguraCampoNonPosizionale(ImportoComplessivoAcquisto, 8, 0);
-			// The amount is emitted with an empty decimal separator rather than the field default.
+			// The amount is emitted in whole euros, with no decimals and no separator.
 			ImportoComplessivoAcquisto.SeparatoreDecimali = "";
+			ImportoComplessivoAcquisto.NumeroDecimali = 0;
 			ConfiguraCampoNonPosizionale(CodiceStatoEstero, 9, 0);
 		}
 	}
