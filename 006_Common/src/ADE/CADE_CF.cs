@@ -360,7 +360,7 @@ namespace Common.ADE
             if ( esito.IsOK)
             { 
                 // Verifiche
-                if (pCF!.IsNumeric() == false)
+                if (pCF!.ContieneSoloNumeri() == false)
                 {
                     esito.Risultato = pEsitoSeNonValito;
                     esito.Descrizione = "Codice fiscale numerico / P.IVA Contiene caratteri non validi.";
@@ -493,7 +493,7 @@ namespace Common.ADE
 
                 // aggiunta X se mancante
                 contatore = 3;
-                consonanti = consonanti.RiempiDestra('X', contatore);
+                consonanti = consonanti.Riempi('X', contatore, false);
 
                 temp = consonanti;
                 vocali = "";
@@ -536,7 +536,7 @@ namespace Common.ADE
                     consonanti = resto.Tronca(3);
                 }
                 // aggiunta X se mancante
-                consonanti = consonanti.RiempiDestra('X', 3);
+                consonanti = consonanti.Riempi('X', 3, false);
 
                 // Unione parziali
                 temp = temp + consonanti;
@@ -604,7 +604,7 @@ namespace Common.ADE
         {
             // All-digit input goes to the VAT check, whose rejection severity is always Errore
             // regardless of pEsitoSeNonValito.
-            if (pCF.IsNumeric())
+            if (pCF.ContieneSoloNumeri())
                 return IsValido_Numerico(pCF, EsitoOperazione.Errore);
             else
                 return IsValido_Testuale(pCF, pEsitoSeNonValito);
@@ -628,7 +628,7 @@ namespace Common.ADE
             {
                 // Scorpora CF
                 CADE_CF_Scorporato cf = new CADE_CF_Scorporato();
-                cf.CF = pCF;
+                cf.CF = pCF.Trim().ToUpper();
 
                 // Luogo nascita
                 esito2 = CIstat.TrovaLuogo(cf.CF.Substring(11, 4));
@@ -658,9 +658,8 @@ namespace Common.ADE
                         // Sesso (Maschio)
                         cf.Sesso = "M";
                     }
-                    // Parses "d/M/yy" through Convert.ToDateTime, which uses the current culture,
-                    // so the date order depends on it.
-                    cf.DataNascita = DateOnly.FromDateTime(Convert.ToDateTime(giorno.ToString() + "/" + mese + "/" + anno));
+                    // The two-digit year is first taken in the 2000s.
+                    cf.DataNascita = new DateOnly(2000 + Convert.ToInt32(anno), Convert.ToInt32(mese), giorno);
                     // A two-digit year taken as a future year is moved back a century, e.g. "30"
                     // read as 2030 becomes 1930.
                     if (cf.DataNascita.Year > DateTime.Today.Year)

@@ -2,13 +2,11 @@ namespace Common.ADE
 {
     /// <summary>
     /// Dati di codice fiscale <b>omocodia</b> verificati (15/12/2018)
+    /// <para>Known duplicated code accepted without format checks.</para>
     /// </summary>
     public class CADE_CF_Omocodice
     {
-        /// <summary>
-        /// Holds only the code. By the note on CADE_CF_Scorporato, such a code is not treated as
-        /// valid.
-        /// </summary>
-        public string CF { get; set; }
+        // CF omocodice
+        public string? CF { get; set; }
     }
 }

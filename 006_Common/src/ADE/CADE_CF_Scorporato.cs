@@ -1,6 +1,8 @@
+using Common.Entità;
 using Common.Estensioni;
 using Common.Istat;
 using Common.Istanza.Globale;
+using Common.Persone;
 using System;
 
 namespace Common.ADE
@@ -8,6 +10,7 @@ namespace Common.ADE
     /// <summary>
     /// Dati da codice fiscale <b>verificato</b> (15/12/2018)
     /// <para>Il codice fiscale omocodia <b>non</b> è da considerare come codice valido</para>
+    /// Birth data decoded from a personal code by ScorporaCF_Personale.
     /// </summary>
     public class CADE_CF_Scorporato
     {
@@ -27,6 +30,7 @@ namespace Common.ADE
         /// </summary>
         public DateOnly DataNascita { get; set; }
 
+        // Sesso
         public string Sesso { get; set; } = "";
 
         /// <summary>

@@ -50,9 +50,9 @@ namespace Common.CBI
             Esito.Titolo = "Validazione ABI";
             Esito.RiferimentoValoreElaborato = "Valore: " + pABI;
 
-            // The null test must come first: IsNumericInt and Length are reached only through
+            // The null test must come first: ContieneSoloNumeri and Length are reached only through
             // short-circuiting when pABI is not null.
-            bool IsOk = (pABI != null) && pABI.IsNumericInt();
+            bool IsOk = (pABI != null) && pABI.ContieneSoloNumeri();
             if (!IsOk || (pABI.Length != LunghezzaABI))
             {
                 var Stato = new CEsitoBase(pEsitoSeNonValido, "");
@@ -94,7 +94,7 @@ namespace Common.CBI
             }
 
             // Validazione sintattica
-            bool IsOk = (pCAB != null) && pCAB.IsNumericInt();
+            bool IsOk = (pCAB != null) && pCAB.ContieneSoloNumeri();
             if (!IsOk || (pCAB.Length != LunghezzaCAB))
             {
                 var Stato = new CEsitoBase(pEsitoSeNonValido, "");

@@ -98,14 +98,16 @@ namespace Common.CBI
         /// <param name="pIBAN">Codice IBAN completo di codice Paese, CIN, ecc.</param>
         /// <returns>Restituisce un oggetto che scompone il codice IBAN.</returns>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        [Obsolete("Usare Scorpora(string pIBAN, eEsitoOperazione pEsitoSeNonValito) al suo posto", false)]
+        [Obsolete("Usare CCBI.Scorpora(string pIBAN, EsitoOperazione pEsitoSeNonValido) al suo posto", false)]
         public static CIBAN_Scorporato Scorpora(string pIBAN)
         {
-            // Returns an empty object when the value is invalid. Substring uses the raw input, not
-            // the cleaned one.
+            // Returns an empty object when the value is invalid. The parts are cut from the
+            // cleaned IBAN.
             CIBAN_Scorporato IBAN_Scorporato = new CIBAN_Scorporato();
             if (CIBAN.IsValido(pIBAN, EsitoOperazione.Errore).IsOK)
             {
+                pIBAN = GetPulito(pIBAN);
+                IBAN_Scorporato.CodicePaese = pIBAN.Substring(0, 2);
                 IBAN_Scorporato.CheckIBAN = pIBAN.Substring(2, 2);
                 IBAN_Scorporato.CIN = pIBAN.Substring(4, 1);
                 IBAN_Scorporato.ABI = pIBAN.Substring(5, 5);

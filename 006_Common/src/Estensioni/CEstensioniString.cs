@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -154,6 +155,24 @@ namespace Common.Estensioni
             }
 
             return wStringa;
+        }
+        /// <summary>
+        /// Sostituisce le lettere accentate con la lettera senza accento ("à" diventa "a"), seguita
+        /// dall'apostrofo se richiesto ("a'")
+        /// </summary>
+        public static string? SostituisciAccenti(this string? pTesto, bool pAggiungiApostrofo)
+        {
+            if (pTesto == null) return null;
+
+            StringBuilder wRisultato = new StringBuilder();
+            foreach (char c in pTesto.Normalize(NormalizationForm.FormD))
+            {
+                if (CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
+                    wRisultato.Append(c);
+                else if (pAggiungiApostrofo)
+                    wRisultato.Append('\'');
+            }
+            return wRisultato.ToString().Normalize(NormalizationForm.FormC);
         }
         /// <summary>
         /// Divide una stringa in più parti di lunghezza fissa.

@@ -424,7 +424,7 @@ namespace Common.Istat
             int lValoreSoluzione = 5;
 
             if (string.IsNullOrEmpty(pCAP)
-                || !pCAP.IsNumericInt()
+                || !pCAP.ContieneSoloNumeri()
                 || pCAP.Length != lValoreSoluzione)
             {
                 lEsito.Descrizione = "Il valore 'CAP' deve essere formato solo da numeri e deve essere lungo " + lValoreSoluzione + " caratteri";
