@@ -126,8 +126,8 @@ namespace Common.Varie
 
         /// <summary>
         /// The placeholder is removed before measuring, so "12/03/2024" and "12/03/20__" are both
-        /// checked, the latter as 8 characters. Parsing uses the current culture, which decides
-        /// whether an 8-digit string without separators is accepted.
+        /// checked, the latter as 8 characters. An 8-digit string without separators is read as
+        /// GGMMAAAA; other strings are parsed with the current culture.
         /// </summary>
         public static bool StringIsDate(string pValore, out DateOnly? pDataRestituita, string pSegnaposto = "_")
         {
@@ -147,7 +147,8 @@ namespace Common.Varie
                 //la data viene accettata in due formati: 8 caratteri (GGMMAAAA) o 10 caratteri (GG/MM/AAAA)
                 if (vQuanteCifre == 8)
                 {
-                    if (DateOnly.TryParse(vQuery, out var vData) == true)
+                    if (DateOnly.TryParseExact(vQuery, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var vData) == true
+                        || DateOnly.TryParse(vQuery, out vData) == true)
                     {
                         pDataRestituita = vData;
                         return true;
