@@ -123,14 +123,15 @@ namespace Common.Istat
         #endregion
         public static CIstat_Comune GetComuneCasuale(Random? pRandom = null, bool pEscludiCessati = true)
         {
-            // Requires at least one comune that is not ceased when pEscludiCessati is set,
-            // otherwise the loop never ends. An empty list makes the indexing throw.
+            // The blank entry added by InizializzaLuoghi is skipped. Requires at least one comune
+            // that is not ceased when pEscludiCessati is set, otherwise the loop never ends. An
+            // empty list makes the indexing throw.
             Random lRandom = pRandom ?? new Random();
             CIstat_Comune lComune;
             do
             {
                 lComune = GetComuni()[lRandom.Next(0, GetComuni().Count)];
-            } while (pEscludiCessati && lComune.Cessato);
+            } while (pEscludiCessati && lComune.Cessato || lComune.CodiceCatastale == "");
             return lComune;
         }
         public static CIstat_Nazione GetItalia()
