@@ -26,6 +26,10 @@ namespace Fiscali.Forniture
         public abstract TipoFornituraADE GetTipoFornitura();
         public abstract int GetAnnoFiscale();
         public abstract string GetCodiceFornitura();
+        /// <summary>
+        /// Basta il codice fornitura, salvo per le forniture che lo condividono con un'altra.
+        /// </summary>
+        protected virtual bool IsTestaDellaFornitura(string pTesta) => true;
         #endregion
 
         #region Costruttori
@@ -97,7 +101,7 @@ namespace Fiscali.Forniture
                 // A new instance is created only to ask for its code; the first type whose code
                 // matches reads the whole file.
                 if (Activator.CreateInstance(tipo) is CFornituraADE oFornitura)
-                    if (oFornitura.GetCodiceFornitura() == sCodiceFornitura)
+                    if (oFornitura.GetCodiceFornitura() == sCodiceFornitura && oFornitura.IsTestaDellaFornitura(sTesta))
                     {
                         // The whole file is read only after a type has been found, so an
                         // unsupported file costs just its first line.

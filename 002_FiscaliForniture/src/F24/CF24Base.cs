@@ -6,5 +6,11 @@ namespace Fiscali.Forniture.F24
     public abstract class CF24Base : CFornituraADE
     {
         public override TipoFornituraADE GetTipoFornitura() =>  TipoFornituraADE.F24;
+
+        /// <summary>
+        /// Contribuente e intermediario condividono il codice fornitura: li distingue il tipo
+        /// fornitore della testa (posizioni 21-22).
+        /// </summary>
+        protected static bool IsTestaIntermediario(string pTesta) => pTesta.Substring(20, 2) == ((int)FornituraADE_TipoFornitore.Intermediario).ToString("D2");
     }
 }

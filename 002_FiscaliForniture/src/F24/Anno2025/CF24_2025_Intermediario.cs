@@ -11,6 +11,7 @@ namespace Fiscali.Forniture.F24.Anno2025
         public override string EstensioneFile { get => "f24"; }
         public override string GetCodiceFornitura() => "F24A0";
         public override int GetAnnoFiscale() => 2024;
+        protected override bool IsTestaDellaFornitura(string pTesta) => IsTestaIntermediario(pTesta);
         /// <summary>
         /// Same dispatch as the taxpayer file, but "a" and "m" build the intermediary variants; V
         /// and Z are shared.
