@@ -1,4 +1,3 @@
-using CommSharedResources.Server;
 using System.Text.Json.Serialization.Metadata;
 
 namespace PersonalizzazioneJson.Common

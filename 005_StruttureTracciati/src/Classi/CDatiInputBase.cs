@@ -11,7 +11,7 @@ public abstract class CDatiInputBase
     /// </summary>
     public virtual CEsitoBase Valida()
     {
-        CEsitoBase esito = new(eEsitoOperazione.SUCCESSO, "");
+        CEsitoBase esito = new(EsitoOperazione.OK, "");
         return esito;
     }
 }

@@ -15,7 +15,7 @@ namespace StruttureTracciati.Struttura
         {
             // Starts as success and is replaced by an error result on any exception, so the method
             // never throws.
-            CEsitoBase esito = new CEsitoBase(eEsitoOperazione.SUCCESSO, "Salvataggio file");
+            CEsitoBase esito = new CEsitoBase(EsitoOperazione.OK, "Salvataggio file");
             try
             {
                 if (String.IsNullOrEmpty(pNomeFile))
@@ -53,7 +53,7 @@ namespace StruttureTracciati.Struttura
         where TTracciato : ITracciatoImportabile<TDatiInput>
         where TDatiInput : CDatiInputBase, new()
         {
-            CEsitoBase esito = new CEsitoBase(eEsitoOperazione.SUCCESSO, "");
+            CEsitoBase esito = new CEsitoBase(EsitoOperazione.OK, "");
             CEsitoBase esitoParziale;
 
             // Both input validations run before the error check, so their errors are collected

@@ -1,4 +1,6 @@
+using PersonalizzazioneJson.SerializzazioneXml;
 using PersonalizzazioneJson.XmlProcessing;
+using System.Reflection;
 using System.Xml.Serialization;
 
 namespace StruttureTracciati.Struttura
@@ -6,8 +8,14 @@ namespace StruttureTracciati.Struttura
     /// <summary>
     /// Un file di tracciato di tipo XML.
     /// </summary>    
-    public abstract class CTracciatoXml : CTracciato, IXmlImportExport
+    public abstract class CTracciatoXml : CTracciato, IXmlImportExport, IEsportaXml
     {
+        [XmlIgnore]
+        public CXmlMetadata XmlAttributes { get; set; } = new();
+
+        [XmlIgnore]
+        public CXmlNamespaces Namespaces { get; set; } = new CXmlNamespaces();
+
         /// <summary>
         /// Estensione del file XML
         /// </summary>
@@ -27,6 +35,97 @@ namespace StruttureTracciati.Struttura
         {
             // Falls back to the type name when an override returns null.
             return ((IXmlImportExport)this).GeneraXml(this, RootName??GetType().Name, true, false);
+        }
+
+        public override void Stampa()
+        {
+        }
+
+        /// <summary>
+        /// Recursive: lists and sub-objects are read by calling this again on a new instance, so
+        /// every nested type needs a public parameterless constructor.
+        /// </summary>
+        protected void LeggiXml(object target, System.Xml.Linq.XElement xElement)
+        {
+            var type = target.GetType();
+            foreach (var prop in type.GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                // Salta le proprietà con attributo XmlIgnore
+                if (prop.GetCustomAttribute(typeof(XmlIgnoreAttribute)) != null)
+                    continue;
+
+                // The element's own default namespace is tried first, then a plain unqualified
+                // name, so documents with or without a default namespace both match.
+                var ns = xElement.GetDefaultNamespace();
+                var e = xElement.Element(ns + prop.Name);
+                if (e == null)
+                {
+                    e = xElement.Element(prop.Name);
+                    // A missing element leaves the property at its current value rather than
+                    // clearing it.
+                    if (e == null)
+                        continue;
+                }
+
+                if (prop.PropertyType == typeof(string))
+                    prop.SetValue(target, (string)e);
+                else if (prop.PropertyType.IsPrimitive || prop.PropertyType == typeof(decimal))
+                {
+                    // Parsing uses the current culture, so "1.5" versus "1,5" depends on the
+                    // machine; bad text throws instead of being skipped.
+                    var convertedValue = Convert.ChangeType((string)e, prop.PropertyType);
+                    prop.SetValue(target, convertedValue);
+                }
+                else if (prop.PropertyType == typeof(DateTime))
+                {
+                    // Dates that fail to parse are silently skipped, unlike numbers.
+                    if (DateTime.TryParse((string)e, out var dtValue))
+                        prop.SetValue(target, dtValue);
+                }
+                else if (prop.PropertyType == typeof(DateOnly))
+                {
+                    if (DateOnly.TryParse((string)e, out var dtoValue))
+                        prop.SetValue(target, dtoValue);
+                }
+                else if (typeof(System.Collections.IEnumerable).IsAssignableFrom(prop.PropertyType) && prop.PropertyType != typeof(string))
+                {
+                    // Lista di oggetti
+                    var itemType = prop.PropertyType.IsArray
+                        ? prop.PropertyType.GetElementType()
+                        : prop.PropertyType.GetGenericArguments().FirstOrDefault();
+                    // Non-generic, non-array collections have no item type and are skipped.
+                    if (itemType == null)
+                        continue;
+                    var listType = typeof(List<>).MakeGenericType(itemType);
+                    var list = (System.Collections.IList)Activator.CreateInstance(listType);
+
+                    // Every child element becomes one item, whatever its name.
+                    foreach (var itemEl in e.Elements())
+                    {
+                        var itemObj = Activator.CreateInstance(itemType);
+                        this.LeggiXml(itemObj, itemEl);
+                        list.Add(itemObj);
+                    }
+
+                    // Items are collected in a List first because an array's length is only known
+                    // after counting the children.
+                    if (prop.PropertyType.IsArray)
+                    {
+                        var array = Array.CreateInstance(itemType, list.Count);
+                        list.CopyTo(array, 0);
+                        prop.SetValue(target, array);
+                    }
+                    else
+                        prop.SetValue(target, list);
+                }
+                else
+                {
+                    // Sotto-oggetto
+                    var childObj = Activator.CreateInstance(prop.PropertyType);
+                    this.LeggiXml(childObj, e);
+                    prop.SetValue(target, childObj);
+                }
+            }
         }
     }
 }
