@@ -7,6 +7,7 @@ namespace StruttureTracciati
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
+    using System.Text.Json.Serialization;
 
     /// <summary>
     /// Describes one selectable field: the record or group type that declares it, the field type,
@@ -34,6 +35,7 @@ namespace StruttureTracciati
     {
         #region Proprietà
 
+        [JsonIgnore]
         public CTracciatoConRecord Tracciato { get; set; }
         public virtual string GetTerminatoreRecord() => Tracciato.TerminatoreRiga;
         #endregion

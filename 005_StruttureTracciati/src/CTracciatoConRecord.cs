@@ -119,9 +119,14 @@ namespace StruttureTracciati
                 return risultato;   
             }
 
+        /// <summary>
+        /// I campi selezionabili di un record per tipo: di quelli nel tracciato o, se non ce ne sono,
+        /// del record che IstanziaRecord dà per il tipo "" (come l'intestazione CSV).
+        /// </summary>
         public virtual List<CCampoSelezionabile>? GetCampiTracciato()
         {
-            return null;
+            var records = RecordTracciato.Count > 0 ? RecordTracciato.GroupBy(x => x.GetType()).Select(x => x.First()).ToList() : [IstanziaRecord("")];
+            return records.Where(x => x != null).SelectMany(x => x.ProcessaProprietà()).ToList();
         }
         #endregion
 

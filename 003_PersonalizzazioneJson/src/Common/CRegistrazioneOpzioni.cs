@@ -55,8 +55,9 @@ public static class Globale
         var vLoadedTypes = new List<Type>();
         foreach (var vAssembly in ExecutingAssemblies)
         {
-            // Sealed classes are skipped, so sealed CBase types are never found by this scan.
-            vLoadedTypes.AddRange(vAssembly.GetTypes().Where(t => t.IsClass && t.IsPublic && !t.IsSealed).ToList());
+            // Sealed classes are skipped, so sealed CBase types are never found by this scan; open
+            // generic types are skipped too, since no resolver can be built for them.
+            vLoadedTypes.AddRange(vAssembly.GetTypes().Where(t => t.IsClass && t.IsPublic && !t.IsSealed && !t.IsGenericTypeDefinition).ToList());
         }
 
         return vLoadedTypes;

@@ -31,14 +31,14 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             using XmlWriter writer = XmlWriter.Create(ms, new XmlWriterSettings()
             {
                 Indent = pIndent,
-                Encoding = pEncoding ?? new UTF8Encoding(true),
+                Encoding = pEncoding ?? new UTF8Encoding(false),
                 OmitXmlDeclaration = pOmettiDichiarazioneXml,
             });
             root.WriteTo(writer);
             writer.Flush();
             writer.Close();
-            // Bytes are always decoded as UTF-8 whatever pEncoding is, and a BOM written by the
-            // default encoding stays as a leading character.
+            // Bytes are always decoded as UTF-8 whatever pEncoding is; the default encoding writes
+            // no BOM, so the string can be parsed back.
             string xml = Encoding.UTF8.GetString(ms.ToArray());
             return xml;
         }
@@ -89,7 +89,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             Type type = pObject.GetType();
 
             // Controlla se è un tipo primitivo o 'DateTime' o string
-            if (type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime))
+            if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime))
                 return CreaXElement(pElementName, pObject, pParent);
 
             // DateOnly is written in ISO form, independent of culture.

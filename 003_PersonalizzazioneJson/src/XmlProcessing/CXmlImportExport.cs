@@ -157,7 +157,7 @@ public interface IXmlImportExport
         var tipoObj = pObject.GetType();
 
         // Tipi primitivi e stringhe
-        if (tipoObj.IsPrimitive || tipoObj == typeof(string)
+        if (tipoObj.IsPrimitive || tipoObj.IsEnum || tipoObj == typeof(string)
                                 || tipoObj == typeof(decimal))
         {
             return CreaXElement(pElementName, pObject, pParent);
@@ -386,10 +386,12 @@ public interface IXmlImportExport
                     ? xmlElementAttr.ElementName
                     : itemType.Name;
 
-                // Cerca i nodi figli con il nome dell’elemento
+                // Cerca i nodi figli con il nome dell’elemento; senza CXmlHideEnumerable la lista è
+                // scritta dentro l'elemento della proprietà, e gli elementi sono i suoi figli
                 var wrappers = pXmlElement.Elements()
                                           .Where(e => e.Name.LocalName == prop.Name ||
                                                       e.Name.LocalName == itemElementName)
+                                          .SelectMany(e => e.Name.LocalName == prop.Name && prop.GetCustomAttribute<CXmlHideEnumerable>() == null ? e.Elements() : [e])
                                           .ToList();
                 if (wrappers.Count == 0)
                     continue;
@@ -471,6 +473,11 @@ public interface IXmlImportExport
     //Converte il valore dal tipo della stringa a quello dell'elemento
     internal static object? ConvertiValore(string pValue, Type pTipo)
     {
+        pTipo = Nullable.GetUnderlyingType(pTipo) ?? pTipo;
+        if (pTipo == typeof(CDataSection))
+            return (CDataSection)pValue;
+        if (pTipo.IsEnum)
+            return Enum.Parse(pTipo, pValue);
         if (pTipo == typeof(string))
             return pValue;
         if (pTipo == typeof(decimal))

@@ -41,7 +41,7 @@ namespace StruttureTracciati.Campi
             return risultato;
         }
         /// <summary>
-        /// The shifted index must exist in the row, or reading throws.
+        /// A shifted index past the end of the row (a group occurrence not written) reads as null.
         /// </summary>
         public override string Leggi(string pRiga)
         {
@@ -50,7 +50,7 @@ namespace StruttureTracciati.Campi
             start += this.Campo.ContenutoIn.Offset();
 
             String[] campi = pRiga.Split(tracciatoCSV.Separatore);
-            String valoreTracciato = campi[start];
+            String valoreTracciato = start < campi.Length ? campi[start] : null;
             return valoreTracciato;
         }
     }

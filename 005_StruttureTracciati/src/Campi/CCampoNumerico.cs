@@ -28,8 +28,9 @@ namespace StruttureTracciati.Campi
                     // set; any other separator throws.
                     if (SeparatoreDecimali != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                         throw new Exception("Gestire il separatore diverso da " + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-                    s = s + "0." + new String('0', this.NumeroDecimali);
                 }
+                // Also with implied decimals (empty separator), so 12.5 is written as 1250.
+                s = s + "0." + new String('0', this.NumeroDecimali);
             }
             return s;
         }
@@ -46,7 +47,7 @@ namespace StruttureTracciati.Campi
             if (!String.IsNullOrEmpty(this.SeparatoreDecimali))
                 pippo = pippo.Replace(this.SeparatoreDecimali, virgola);
             // Without a separator, decimals are implied: with 2 decimals, "12345" becomes 123.45.
-            if (this.NumeroDecimali > 0)
+            if (this.NumeroDecimali > 0 && this.SeparatoreDecimali == "")
                 if (!pippo.Contains(virgola))
                     pippo = pippo.Insert(pippo.Length - this.NumeroDecimali, virgola);
 

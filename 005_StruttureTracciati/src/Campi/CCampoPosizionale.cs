@@ -33,8 +33,9 @@ namespace StruttureTracciati.Campi
             // Pads the row with spaces so the field fits even when the row is shorter.
             pRiga = pRiga.PadRight(start + Campo.Lunghezza - 1, ' ');
             Int32 startIndex = start - 1;
-            // Removes as many characters as the new text has, so text longer than Lunghezza
-            // overwrites the following field.
+            // Text longer than Lunghezza is cut to the field, so it never overwrites the next one.
+            if (pValore.Length > Campo.Lunghezza)
+                pValore = pValore.Substring(0, Campo.Lunghezza);
             pRiga = pRiga.Remove(startIndex, pValore.Length);
             pRiga = pRiga.Insert(startIndex, pValore);
             return pRiga;

@@ -1,16 +1,20 @@
 namespace StruttureTracciati.Struttura
 {
      using PersonalizzazioneJson;
+    using PersonalizzazioneJson.Common;
     using StruttureTracciati.Campi;
     using System;
     using System.Collections.Generic;
     using System.Reflection;
+    using System.Text.Json.Serialization;
     
-    public class COggettoConCampi 
+    // CBase: records and groups are exported as JSON with the options' formatters, as fields are
+    public class COggettoConCampi : CBase
     {
         #region Proprietà
         //Il riferimento al contenitore serve sia per ottenere l'ultimo record del tracciato (appartiene ad esso), che per ottenere l'offset
         //da cui partire, che si ottiene della posizione del campo iniziale del tracciato.
+        [JsonIgnore]
         public COggettoConCampi? ContenutoIn { get; set; }
 
         #endregion
@@ -120,11 +124,15 @@ namespace StruttureTracciati.Struttura
 
         {
             T nuovoGruppoCampi = new();
+            // come in lettura, ogni occorrenza parte dalla posizione calcolata dalla precedente
+            int posizione = nuovoGruppoCampi.GetPosizionePrimaOccorrenza();
             // scrivo ogni occorrenza del gruppo campi presente nella lista
             foreach (T g in pListaGruppiCampi)
             {
                 {
                     CGruppoCampi element = (CGruppoCampi)g;
+                    element.Posizione = posizione;
+                    posizione = element.GetProgressivoSuccessivo(posizione);
                     pRiga = ScriviCampo(pRiga, element);
                 }
             }
@@ -133,6 +141,7 @@ namespace StruttureTracciati.Struttura
 
         public string ScriviCampo(string pRiga, CGruppoCampi pGruppoCampi)
         {
+                pGruppoCampi.ContenutoIn = this;
                 return pGruppoCampi.Scrivi(pRiga);
         }
         #endregion

@@ -18,7 +18,7 @@ namespace StruttureTracciati.Campi.Struttura
         }
         public override Boolean PuòEssereImportato()
         {
-            return true;
+            return ContieneValoriSignificativi();
         }
         public override Int32 GetProgressivoSuccessivo(Int32 pValoreAttuale)
         {

@@ -61,8 +61,9 @@ namespace StruttureTracciati.Classi.RichiedentiJson
             foreach (string percorsoFile in pPercorsiFile)
             {
                 string pTestoTracciato = File.ReadAllText(percorsoFile);
-                // The same instance is refilled for each file, so each JSON string reflects only
-                // the file just read.
+                // The same instance is emptied and refilled for each file, so each JSON string
+                // reflects only the file just read.
+                struttura?.RecordTracciato.Clear();
                 struttura?.Leggi(pTestoTracciato);
                 if (struttura == null)
                     throw new Exception("Errore nella lettura del tracciato");
