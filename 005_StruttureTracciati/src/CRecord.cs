@@ -1,6 +1,7 @@
 namespace StruttureTracciati
 {
     using Common.Estensioni;
+    using PersonalizzazioneJson;
     using StruttureTracciati.Campi;
     using StruttureTracciati.Struttura;
     using System;
@@ -76,11 +77,11 @@ namespace StruttureTracciati
                 // Padding to the record length minus the terminator length minus one, e.g. length
                 // 120 with a two-char terminator pads to 117 characters.
                 if (carattereRiempimentoFinale != null)
-                    risultato = risultato.RiempiDestra(carattereRiempimentoFinale.Value, Tracciato.GetLunghezzaRecord() - terminatore.Length-1);
+                    risultato = risultato.Riempi(carattereRiempimentoFinale.Value, Tracciato.GetLunghezzaRecord() - terminatore.Length-1, false);
             pTestoDaAggiornare += risultato + terminatore; 
                 // Nested records, either single CRecord properties or List of a CRecord type, are
                 // written after this record, in property order.
-                var oggettiRicorsivi = this.GetType().GetPropertiesEx(BindingFlags.Instance| BindingFlags.Public).Where(x =>
+                var oggettiRicorsivi = this.GetType().GetProprietà().Where(x =>
                typeof(CRecord).IsAssignableFrom(x.PropertyType) ||
                (x.PropertyType.IsGenericType &&
                 x.PropertyType.GetGenericTypeDefinition() == typeof(List<>) &&

@@ -1,0 +1,104 @@
+using System.Text.Json;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using Common.Estensioni;
+using PersonalizzazioneJson;
+using PersonalizzazioneJson.Common;
+using PersonalizzazioneJson.XmlProcessing;
+using Tests.Tracciati;
+using Xunit;
+
+namespace Tests.Json
+{
+    #region Classi di prova
+    public class CAnimale { public string Verso { get; set; } }
+
+    public class CCane : CAnimale { public int Zampe { get; set; } }
+
+    public class CCuccia { public CAnimale Ospite { get; set; } }
+
+    public class CPersonaJson : CBase
+    {
+        public string Nome { get; set; }
+        public string Segreto { get; set; }
+        public bool Attivo { get; set; }
+        public DateOnly Nascita { get; set; }
+        public CCuccia Cuccia { get; set; }
+    }
+
+    public class CDocumentoXml : IXmlImportExport
+    {
+        [XmlIgnore]
+        public CXmlMetadata XmlAttributes { get; set; } = new();
+        [XmlAttribute]
+        public int Id { get; set; }
+        public List<CFiglio> Figli { get; set; } = new();
+        public List<string> Etichette { get; set; } = new();
+        public EColore Colore { get; set; }
+        public int? Quantità { get; set; }
+        public CDataSection Nota { get; set; }
+    }
+    #endregion
+
+    public class TestJson
+    {
+        [Fact]
+        public void EsportaJson_FormattaNascondeEPolimorfismo()
+        {
+            var opzioni = new CJSonOpzioni();
+            opzioni.AggiungiFormattatoreProprietà<CPersonaJson, DateOnly>("dd/MM/yyyy", "Nascita");
+            opzioni.AggiungiFormattatoreProprietà<CPersonaJson, bool>("Sì|No", "Attivo");
+            opzioni.NascondiProprietà<CPersonaJson, string>("Segreto");
+
+            string json = opzioni.EsportaJson(new CPersonaJson
+            {
+                Nome = "Anna", Segreto = "x", Attivo = true, Nascita = new DateOnly(2024, 3, 5),
+                Cuccia = new CCuccia { Ospite = new CCane { Verso = "bau", Zampe = 4 } },
+            });
+            var radice = JsonDocument.Parse(json).RootElement;
+            Assert.Equal("05/03/2024", radice.GetProperty("Nascita").GetString());
+            Assert.Equal("Sì", radice.GetProperty("Attivo").GetString());
+            Assert.False(radice.TryGetProperty("Segreto", out _));
+            Assert.Equal(4, radice.GetProperty("Cuccia").GetProperty("Ospite").GetProperty("Zampe").GetInt32());
+        }
+
+        [Fact]
+        public void XmlImportExport_RileggeListeEnumNullableECData()
+        {
+            var doc = new CDocumentoXml { Id = 7, Colore = EColore.Verde, Quantità = 3, Nota = "a < b" };
+            doc.Figli.AddRange([new CFiglio { Nome = "uno" }, new CFiglio { Nome = "due" }]);
+            doc.Etichette.AddRange(["t1", "t2"]);
+            string xml = ((IXmlImportExport)doc).GeneraXml(doc, "Documento");
+            Assert.Contains("<![CDATA[a < b]]>", xml);
+
+            var letto = new CDocumentoXml();
+            ((IXmlImportExport)letto).PopolaDaXml(letto, xml);
+            Assert.Equal((7, EColore.Verde, (int?)3, "a < b"), (letto.Id, letto.Colore, letto.Quantità, (string)letto.Nota));
+            Assert.Equal(new[] { "uno", "due" }, letto.Figli.Select(x => x.Nome));
+            Assert.Equal(new[] { "t1", "t2" }, letto.Etichette);
+        }
+
+        [Fact]
+        public void EsportaXml_GeneraXmlLeggibile()
+        {
+            var t = new CTracciatoXmlProva { Titolo = "Prova", Colore = EColore.Verde };
+            t.Righe.Add(new CFiglio { Nome = "uno" });
+
+            var radice = XElement.Parse(((PersonalizzazioneJson.SerializzazioneXml.IEsportaXml)t).GeneraXmlString(t, "Tracciato"));
+            Assert.Equal("Verde", radice.Element("Colore").Value);
+            Assert.Equal("uno", radice.Element("Righe").Element("CFiglio").Element("Nome").Value);
+        }
+
+        [Fact]
+        public void Stringhe_Helper()
+        {
+            Assert.Equal("DICIASSETTE", CStringExtension.ImportoToLettere(17));
+            Assert.Equal("MILLE DUECENTO TRENTAQUATTRO/50", CStringExtension.ImportoToLettere(1234.50m));
+            Assert.Equal("00042", "42".Riempi('0', 5, true));
+            Assert.Equal("abc..", "abcdefgh".Tronca(5, ".."));
+            Assert.Equal("a, b", "a".Concatena("b").Concatena(""));
+            Assert.True("0123".ContieneSoloNumeri());
+            Assert.False("12a".ContieneSoloNumeri());
+        }
+    }
+}
