@@ -29,7 +29,7 @@ namespace StruttureTracciati.Campi
                     if (SeparatoreDecimali != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)
                         throw new Exception("Gestire il separatore diverso da " + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 }
-                // Also with implied decimals (empty separator), so 12.5 is written as 1250.
+                // Anche con i decimali impliciti (separatore vuoto): 12.5 si scrive 1250.
                 s = s + "0." + new String('0', this.NumeroDecimali);
             }
             return s;

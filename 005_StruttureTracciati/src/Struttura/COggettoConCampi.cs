@@ -8,7 +8,7 @@ namespace StruttureTracciati.Struttura
     using System.Reflection;
     using System.Text.Json.Serialization;
     
-    // CBase: records and groups are exported as JSON with the options' formatters, as fields are
+    // CBase: record e gruppi si esportano in JSON con i formattatori delle opzioni, come i campi
     public class COggettoConCampi : CBase
     {
         #region Proprietà
