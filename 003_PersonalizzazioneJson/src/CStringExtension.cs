@@ -47,7 +47,7 @@ public static class CStringExtension
         var unità = new[] { "ZERO", "UNO", "DUE", "TRE", "QUATTRO", "CINQUE", "SEI", "SETTE", "OTTO", "NOVE" };
         var speciali = new[]
         {
-            "DIECI", "UNDICI", "DODICI", "TREDICI", "QUATTORDICI", "QUINDICI", "SEDICI", "DICIASETTE", "DICIOTTO",
+            "DIECI", "UNDICI", "DODICI", "TREDICI", "QUATTORDICI", "QUINDICI", "SEDICI", "DICIASSETTE", "DICIOTTO",
             "DICIANNOVE",
         };
         var decine = new[] { "", "", "VENTI", "TRENTA", "QUARANTA", "CINQUANTA", "SESSANTA", "SETTANTA", "OTTANTA", "NOVANTA" };
@@ -114,65 +114,5 @@ public static class CStringExtension
             sb.Append(caratteriENV.ToString("x2"));
 
         return sb.ToString();
-    }
-
-    /// <summary>
-    /// Splits the string into pSezioni chunks of pLunghezzaSezione characters each. Throws if the
-    /// text does not fit. Unused slots stay null unless pRitornaStringheVuote is set. For example,
-    /// "abcdefg" with size 3 and 3 sections gives "abc", "def", "g".
-    /// </summary>
-    public static string[] SplittaInSezioni(this string pStringa, int pLunghezzaSezione, int pSezioni,
-                                            bool pRitornaStringheVuote = false)
-    {
-        var stringhe = new string[pSezioni];
-
-        if (pRitornaStringheVuote)
-            for (var i = 0; i < pSezioni; i++)
-                stringhe[i] = string.Empty; // inizializza tutto a ""
-
-        if (pStringa == null)
-            return stringhe; // uscita rapida per pStringa == null
-
-        var lunghezza = pStringa.Length;
-
-        if (lunghezza > pLunghezzaSezione * pSezioni)
-            throw new ArgumentException($"La stringa è di {lunghezza} caratteri, " +
-                                        $"ma la lunghezza massima calcolata è di {pLunghezzaSezione * pSezioni} caratteri.");
-
-        // Se è solo "" => lasciamo tutti gli elementi a ""
-        if (lunghezza == 0)
-            return stringhe;
-
-        for (var i = 0; i < pSezioni; i++)
-        {
-            var start = i * pLunghezzaSezione;
-            if (start >= lunghezza) break; // oltre la fine di pStringa, esci.
-
-            var daCopiare = Math.Min(pLunghezzaSezione, lunghezza - start);
-            stringhe[i] = pStringa.Substring(start, daCopiare);
-        }
-
-        return stringhe;
-    }
-
-    /// <summary>
-    /// True only when the trimmed text is non-empty and made of digits. char.IsDigit also accepts
-    /// Unicode decimal digits from other scripts.
-    /// </summary>
-    public static bool ContieneSoloNumeri(this string pStringa)
-    {
-        if (string.IsNullOrWhiteSpace(pStringa))
-            return false;
-
-        var haCifra = false;
-        var stringaPulita = pStringa.Trim();
-
-        foreach (var car in stringaPulita)
-        {
-            if (!char.IsDigit(car)) return false;
-            haCifra = true;
-        }
-
-        return haCifra;
     }
 }
