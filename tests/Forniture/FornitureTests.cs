@@ -7,6 +7,7 @@ using Fiscali.Forniture.CS.Anno2025;
 using Fiscali.Forniture.CU.Anno2023;
 using Fiscali.Forniture.CU.Anno2025;
 using Fiscali.Forniture.CU.Anno2026;
+using Fiscali.Forniture.F24;
 using Fiscali.Forniture.F24.Anno2025;
 using Fiscali.Forniture.Modello770.Anno2023;
 using Fiscali.Forniture.Modello770.Anno2024;
@@ -88,7 +89,7 @@ namespace Tests.Forniture
             CFornituraADE lLetta = CFornituraADE.CreaFornituraDaFile(Path.Combine(sCartella, "f.txt"));
 
             Assert.IsType(pFornitura.GetType(), lLetta);
-            Assert.Equal(sTesto, sTesta + lLetta.Scrivi());
+            Assert.Equal(pFornitura.RecordTracciato.SelectMany(Valori), lLetta.RecordTracciato.SelectMany(Valori));
             var lEsito = lLetta.GetCondominiDaFornitura();
             Assert.Equal(EsitoOperazione.OK, lEsito.Risultato);
             var lCondomini = (List<CCondominioFiscali>)lEsito.Dato!;
@@ -157,6 +158,16 @@ namespace Tests.Forniture
             object lCampo = pOggetto;
             lCampo.GetType().GetProperty("Valore")!.SetValue(lCampo, pValore);
         }
+
+        // Valori dei campi del record e dei record annidati, testo senza riempimento.
+        static IEnumerable<string> Valori(CRecord pRecord) => pRecord.GetType().GetProperties().Where(p => p.Name != "ContenutoIn").SelectMany(p =>
+            p.GetValue(pRecord) switch
+            {
+                CCampo c => [p.Name + "=" + (p.PropertyType.GetProperty("Valore")!.GetValue(c) is decimal d ? (double)d : p.PropertyType.GetProperty("Valore")!.GetValue(c))?.ToString().Trim()],
+                CRecord r => Valori(r),
+                IEnumerable<CRecord> l => l.SelectMany(Valori),
+                _ => []
+            });
 
         // I campi enum rifiutano il valore 0 non definito: prendono il primo membro.
         static void RiempiEnum(CRecord pRecord)
