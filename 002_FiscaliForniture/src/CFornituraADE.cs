@@ -98,8 +98,8 @@ namespace Fiscali.Forniture
 
             foreach (Type tipo in tipiDerivati)
             {
-                // A new instance is created only to ask for its code; the first type whose code
-                // matches reads the whole file.
+                // A new instance is created only to ask for its code; the first type whose code and header
+                // match reads the whole file.
                 if (Activator.CreateInstance(tipo) is CFornituraADE oFornitura)
                     if (oFornitura.GetCodiceFornitura() == sCodiceFornitura && oFornitura.IsTestaDellaFornitura(sTesta))
                     {
