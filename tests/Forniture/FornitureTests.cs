@@ -99,6 +99,7 @@ namespace Tests.Forniture
             if (pFornitura is CRPF_2025)
             {
                 Assert.Equal("RSSMRA80A01H501U", lCondomini[0].CodiceFiscaleAmministratore.Trim());
+                Assert.Contains("AC004008" + "1500".PadLeft(16), sTesto); // euro interi, senza decimali impliciti
                 Assert.Equal(1500m, ((CRPF_2025_C)lLetta.RecordTracciato[0]).AC.Dati[0].ImportoComplessivoAcquisto.Valore);
             }
             Directory.Delete(sCartella, true);
