@@ -1,0 +1,22 @@
+using System.Diagnostics;
+
+namespace SolteDex.Classi
+{
+    /// <summary>
+    /// Dati dell'istanza del programma in esecuzione.
+    /// </summary>
+    public static class CIstanzaScraping
+    {
+        public static string nomeProdotto { get; set; } = "TestScrapingLauncher";
+
+        /// <summary>
+        /// Vero quando il programma gira sotto il debugger dell'ambiente di sviluppo.
+        /// </summary>
+        public static bool EsecuzioneDaVisualStudio => Debugger.IsAttached;
+
+        /// <summary>
+        /// In modalità debug gli errori delle richieste web vengono rilanciati.
+        /// </summary>
+        public static bool modalitaDebug { get; set; }
+    }
+}

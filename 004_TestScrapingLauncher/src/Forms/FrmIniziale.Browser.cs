@@ -1,0 +1,20 @@
+using SolteDex.Classi;
+
+namespace TestScrapingLauncher.Forms
+{
+    public partial class FrmIniziale
+    {
+        /// <summary>
+        /// La finestra del browser delle operazioni web, creata alla prima richiesta.
+        /// </summary>
+        public FrmEdge FinestraBrowser { get; private set; }
+
+        public async Task MostraBrowser(string pUrl)
+        {
+            if (FinestraBrowser == null || FinestraBrowser.IsDisposed)
+                FinestraBrowser = new FrmEdge();
+            FinestraBrowser.Show();
+            await FinestraBrowser.NavigaEAttendiPagina(pUrl, 30);
+        }
+    }
+}
