@@ -1,21 +1,18 @@
 using Common;
 using Common.GestioneErrori;
-using Common.Path;
-using Common.Tracciati;
 using Common.Utility;
 using Common.Validatori;
 using Fiscali.Forniture;
 using SolteDex.Classi;
 using MessaggiTrayGeco.Fiscali;
 using MinimalGwsVM.ViewModel.FB;
-using MinimalGwsVM.ViewModel.RT;
 using StruttureTracciati.Struttura;
 using System.Collections.Generic;
-using TMaxLibraries;
 using Microsoft.Web.WebView2.Core;
 using AppCaronte;
 using System.IO;
 using System.IO.Compression;
+using TestScrapingLauncher.Forms.Controlli;
 
 namespace TestScrapingLauncher.Classi
 {
@@ -93,9 +90,9 @@ namespace TestScrapingLauncher.Classi
         {
             switch (tipoFile)
             {
-                case TipoFornituraADE.Sostituto:
+                case TipoFornituraADE.Mod770:
                     return TipoFileFiscaleEnum.Sostituto;
-                case TipoFornituraADE.Esterno:
+                case TipoFornituraADE.CS:
                     return TipoFileFiscaleEnum.Esterno;
                 case TipoFornituraADE.CU:
                     return TipoFileFiscaleEnum.CU;
@@ -386,11 +383,11 @@ namespace TestScrapingLauncher.Classi
 
                 CEsitoBase risultato;
                 risultato = fornitura.GetCondominiDaFornitura();
-                // Nonimpostato counts as success here; an empty or missing list is caught just
+                // ND (not set) counts as success here; an empty or missing list is caught just
                 // below instead.
-                if (risultato.Risultato != EsitoOperazione.Ok && risultato.Risultato != EsitoOperazione.Nonimpostato)
+                if (risultato.Risultato != EsitoOperazione.OK && risultato.Risultato != EsitoOperazione.ND)
                 {
-                    esito.AggiungiSottoEsito(new CEsitoOperazione(EsitoOperazioneEnum.Errore, TipoErroreEnum.Indefinito, risultato.Descrizione));
+                    esito.AggiungiSottoEsito(new CEsitoOperazione(EsitoOperazioneEnum.Errore, TipoErroreEnum.Indefinito, string.IsNullOrEmpty(risultato.DescrizioneAggiuntiva) ? risultato.Descrizione : risultato.DescrizioneAggiuntiva));
                     return esito;
                 }
 
