@@ -1,6 +1,7 @@
 using Common.Validatori;
 using StruttureTracciati;
 using StruttureTracciati.Struttura;
+using Fiscali.Forniture.Struttura;
 using CCampo = StruttureTracciati.Campi.CCampo;
 
 namespace Fiscali.Forniture.CS.Anno2026;
@@ -68,7 +69,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
     /// Name falls back to surname + space + first name when Denominazione is empty, so a legal
     /// entity with a blank name yields a single space.
     /// </summary>
-    protected override Fiscali.CCondominioFiscali IstanziaCondominioFiscali(CRecordADE_SostitutoImposta pRecord)
+    protected override CCondominioFiscali IstanziaCondominioFiscali(CRecordADE_SostitutoImposta pRecord)
     {
         CCS_2026_B lTransFrontalieri = (CCS_2026_B)pRecord;
 
@@ -76,7 +77,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
         {
             CodiceFiscale =  lTransFrontalieri.CodiceFiscaleCondominio.Valore,
             CodiceCatastale =lTransFrontalieri.CodiceCatastaleUbicazione.Valore,
-            IsCondominioMinimo = lTransFrontalieri.FlagCondominioMinimo.Valore == DatiInput.eTipoCondominio_CS_2026.Minimo,
+            IsCondominioMinimo = lTransFrontalieri.FlagCondominioMinimo.Valore == eTipoCondominio_CS_2026.Minimo,
             CodiceFiscaleAmministratore = lTransFrontalieri.CFSoggettoObbligato.Valore, 
             CognomeNomeAmministratore = !string.IsNullOrEmpty(lTransFrontalieri.Denominazione.Valore) ? lTransFrontalieri.Denominazione.Valore : lTransFrontalieri.Cognome.Valore + " " +
                                                                                       lTransFrontalieri.Nome.Valore
@@ -85,18 +86,18 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
 
     CEsitoBase ITracciatoImportabile<DatiInput.CDatiInputCS_2026>.ValidaDatiInput(DatiInput.CDatiInputCS_2026 pDatiInput)
     {
-        var lRet = new CEsitoBase(Common.GestioneErrori.EsitoOperazione.Ok, "");
+        var lRet = new CEsitoBase(Common.GestioneErrori.EsitoOperazione.OK, "");
         return lRet;
     }
 
     CEsitoBase ITracciatoImportabile<DatiInput.CDatiInputCS_2026>.ElaboraDatiInput(DatiInput.CDatiInputCS_2026 pDatiInput)
     {
-        var lRet = new CEsitoBase(Common.GestioneErrori.EsitoOperazione.Ok, "");
+        var lRet = new CEsitoBase(Common.GestioneErrori.EsitoOperazione.OK, "");
 
-        // Record A stores the supplier type as 1 for intermediated submissions and 10 otherwise.
+        // Record A stores the supplier type as 1 for a self-filer and 10 for an intermediary.
         var lRecordA = (CCS_2026_A)IstanziaRecord("A");
         lRecordA.CodiceFornitura.Valore = GetCodiceFornitura();
-        lRecordA.TipoFornitore.Valore = pDatiInput.DatiFornitore.Tipo == DatiInput.eTipoFornitore_CS_2026.SoggettoIndividuatoPerIntermediazione ? 1 : 10;
+        lRecordA.TipoFornitore.Valore = pDatiInput.DatiFornitore.Tipo == DatiInput.eTipoFornitore_CS_2026.SoggettoCheInviaLaPropriaDichiarazione ? 1 : 10;
         lRecordA.CodiceFiscaleSoggettoObbligato.Valore = pDatiInput.CodiceFiscaleAmministratore;
         
         // A self-filer is its own supplier, so the intermediary and commitment fields are left
@@ -104,12 +105,12 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
         if (pDatiInput.DatiFornitore.Tipo == DatiInput.eTipoFornitore_CS_2026.SoggettoCheInviaLaPropriaDichiarazione)
         {
             lRecordA.CodiceFiscaleFornitore.Valore = pDatiInput.CodiceFiscaleAmministratore;
-            
+            lRecordA.ImpegnoTrasmissione.Valore = eTipoImpegnoTrasmissioneCS_2026.NonApplicabile;
         }
         else
         {
             lRecordA.CodiceFiscaleFornitore.Valore = pDatiInput.DatiFornitore.CodiceFiscale;
-            lRecordA.CodiceFiscaleIntermediario.Valore = pDatiInput.DatiFornitore.CodiceFiscale;
+            lRecordA.CodiceFiscaleIntermediario.Valore = pDatiInput.DatiIntermediario.CodiceFiscale;
             lRecordA.ImpegnoTrasmissione.Valore = pDatiInput.DatiIntermediario.TipoImpegnoTrasmissione;
         }
         lRecordA.IndirizzoEmail.Valore = pDatiInput.IndirizzoEmail;
@@ -120,6 +121,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
         {
             var lRecordB = (CCS_2026_B)IstanziaRecord("B");
             lRecordB.TipoComunicazione.Valore=lComune.DatiComunicazione.Tipo;
+            lRecordB.ProtocolloTelematico.Valore = lComune.DatiComunicazione.ProtocolloTelematico;
             lRecordB.AnnoRiferimento.Valore = GetAnnoFiscale();
             lRecordB.TipologiaSoggetto.Valore = lComune.TipoSoggettoObbligato;
             lRecordB.CFSoggettoObbligato.Valore = pDatiInput.CodiceFiscaleAmministratore;
@@ -137,24 +139,26 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
             else    
             {
                 DatiInput.CDatiInputCS_2026_Amministratore_PersonaGiuridica lPersonaGiuridica = (DatiInput.CDatiInputCS_2026_Amministratore_PersonaGiuridica)lComune.Amministratore;
+                lRecordB.Sesso.Valore = eSesso.ND;
                 lRecordB.Denominazione.Valore = lPersonaGiuridica.Denominazione;
                 lRecordB.ComuneDomicilioFiscale.Valore = lPersonaGiuridica.ComuneDomicilioFiscale;
                 lRecordB.ProvinciaDomicilioFiscale.Valore = lPersonaGiuridica.ProvinciaDomicilioFiscale;
             }
 
             // A normal condominium is identified by tax code and cadastral code, a minimal one
-            // only by its progressive number.
+            // by its progressive number and cadastral code.
             if (lComune.DatiCondominio is DatiInput.CDatiInput_CS_2026_DatiCondominioNormale lDatiCondominioNormale)
             {
-                lRecordB.FlagCondominioMinimo.Valore = DatiInput.eTipoCondominio_CS_2026.Normale;
+                lRecordB.FlagCondominioMinimo.Valore = eTipoCondominio_CS_2026.Normale;
                 lRecordB.CodiceFiscaleCondominio.Valore = lDatiCondominioNormale.CodiceFiscale;
                 lRecordB.CodiceCatastaleUbicazione.Valore = lDatiCondominioNormale.CodiceCatastale;
             }
             else
             {
-                DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo lDatiCondominioNormale = (DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo)lComune.DatiCondominio;
-                lRecordB.FlagCondominioMinimo.Valore = DatiInput.eTipoCondominio_CS_2026.Minimo;
-                lRecordB.ProgressivoCondominioMinimo.Valore = lDatiCondominioNormale.Progressivo;
+                DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo lDatiCondominioMinimo = (DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo)lComune.DatiCondominio;
+                lRecordB.FlagCondominioMinimo.Valore = eTipoCondominio_CS_2026.Minimo;
+                lRecordB.ProgressivoCondominioMinimo.Valore = lDatiCondominioMinimo.Progressivo;
+                lRecordB.CodiceCatastaleUbicazione.Valore = lDatiCondominioMinimo.CodiceCatastale;
             }
 
             foreach (DatiInput.CDatiInputCS_2026_Intervento lIntervento in lComune.Interventi)
@@ -189,12 +193,13 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
                     }
                     else
                     {
-                        DatiInput.CDatiInputCS_2026_DatiCatastaliNonDisponibili lDatiCatastaliPresenti = (DatiInput.CDatiInputCS_2026_DatiCatastaliNonDisponibili)lUnitàImmobiliare.DatiCatastali;
+                        DatiInput.CDatiInputCS_2026_DatiCatastaliNonDisponibili lDatiCatastaliNonDisponibili = (DatiInput.CDatiInputCS_2026_DatiCatastaliNonDisponibili)lUnitàImmobiliare.DatiCatastali;
                         lRecordCUnità.DisponibilitàDatiCatastali.Valore = false;
-                        lRecordCUnità.DataDomandaAccatastamento.Valore = lDatiCatastaliPresenti.DataDomanda;
-                        lRecordCUnità.NumeroDomandaAccatastamento.Valore = lDatiCatastaliPresenti.NumeroDomanda;
-                        lRecordCUnità.CodiceProvinciaAgenzia.Valore = lDatiCatastaliPresenti.Provincia;
-                        lRecordCUnità.CodiceUnitàImmobiliare.Valore = lDatiCatastaliPresenti.CodiceUnitàImmobiliare;
+                        lRecordCUnità.TipoImmobile.Valore = eTipoImmobile_CS_2026.NonPresente;
+                        lRecordCUnità.DataDomandaAccatastamento.Valore = lDatiCatastaliNonDisponibili.DataDomanda;
+                        lRecordCUnità.NumeroDomandaAccatastamento.Valore = lDatiCatastaliNonDisponibili.NumeroDomanda;
+                        lRecordCUnità.CodiceProvinciaAgenzia.Valore = lDatiCatastaliNonDisponibili.Provincia;
+                        lRecordCUnità.CodiceUnitàImmobiliare.Valore = lDatiCatastaliNonDisponibili.CodiceUnitàImmobiliare;
                     }
                     foreach (DatiInput.CDatiInputCS_2026_SoggettoSpesa lSoggettoSpesa in lUnitàImmobiliare.SoggettiSpesa)
                     {
@@ -216,11 +221,11 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
                         }
                         else
                         {
-                            lRecordCSoggetto.TipoSoggettoSpesa.Valore = DatiInput.eTipoSoggettoSpesa_CS_2026.NonDefinibile;
-                            lRecordCSoggetto.FlagPagamento.Valore = DatiInput.eFlagPagamento_CS_2026.NonDefinibile;
+                            lRecordCSoggetto.TipoSoggettoSpesa.Valore = eTipoSoggettoSpesa_CS_2026.NonDefinibile;
+                            lRecordCSoggetto.FlagPagamento.Valore = eFlagPagamento_CS_2026.NonDefinibile;
                             lRecordCSoggetto.FlagCredito.Valore = lSoggettoSpesa.ImpostazioneCredito;
                             lRecordCSoggetto.ImportoSpesaUnitàImmobiliare.Valore = lSoggettoSpesa.ImportoSpesaAttribuita;
-                            lRecordCSoggetto.FlagAbitazionePrincipale.Valore = DatiInput.eFlagAbitazionePrincipale_CS_2026.InformazioneNonDisponibile;
+                            lRecordCSoggetto.FlagAbitazionePrincipale.Valore = eFlagAbitazionePrincipale_CS_2026.InformazioneNonDisponibile;
                         }
 
                         lRecordB.RecordC.Add(lRecordCSoggetto);
@@ -245,7 +250,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
 
     CEsitoBase ITracciatoImportabile<DatiInput.CDatiInputCS_2026>.ValidaDatiElaborati()
     {
-        var lRet = new CEsitoBase(Common.GestioneErrori.EsitoOperazione.Ok, "");
+        var lRet = new CEsitoBase(Common.GestioneErrori.EsitoOperazione.OK, "");
         return lRet;
     }
 }

@@ -193,7 +193,7 @@ namespace Fiscali.Forniture.CS.Anno2026
             // written as "007".
             ConfiguraCampoPosizionale(ProgressivoIntervento, 2, 3);
             ProgressivoIntervento.CarattereRiempimento = '0';
-            ProgressivoIntervento.Allineamento = Campo_Allineamento.DestraConRiempimentoCarattere;
+            ProgressivoIntervento.Allineamento = Campo_Allineamento.Destra;
             ConfiguraCampoPosizionale(TipoIntervento, 5, 2);
             ConfiguraCampoPosizionale(Filler, 7, 1);
             ConfiguraCampoPosizionale(SuperBonus, 8, 1);

@@ -46,12 +46,14 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
         public CDatiInputCS_2026() : base() { }
 
         /// <summary>
-        /// Only the base checks run here. The validators of the nested objects are not called from
-        /// this method.
+        /// The base checks run first, then the validators of every condominium, which descend into
+        /// their nested objects.
         /// </summary>
         public override CEsitoBase Valida()
         {
             CEsitoBase ret = base.Valida();
+            foreach (CDatiInputCS_2026_Condominio lCondominio in Condomini)
+                ret.AggiungiEsito(lCondominio.Valida());
 
             return ret;
         }

@@ -25,7 +25,7 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
         /// </summary>
         public override CEsitoBase Valida()
         {
-            CEsitoBase ret = new CEsitoBase(EsitoOperazione.Ok, "");
+            CEsitoBase ret = new CEsitoBase(EsitoOperazione.OK, "");
 
             if (string.IsNullOrEmpty(Cognome))
                 ret.AggiungiEsito(new CEsitoBase(EsitoOperazione.Errore, "Cognome mancante: si tratta di dato obbligatorio."));

@@ -38,16 +38,18 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
             if (DatiComunicazione.Tipo == eTipoComunicazione_CS_2026.Annullamento)
             {
                 if (Interventi.Count > 0)
-                    Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "Se Annullamento non devono essere presenti interventi");
+                    Esito.AggiungiEsito(EsitoOperazione.Warning, "Se Annullamento non devono essere presenti interventi");
             }
             else
             {
                 if (Interventi.Count == 0)
-                    Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "Deve essere presente almeno un intervento");
+                    Esito.AggiungiEsito(EsitoOperazione.Warning, "Deve essere presente almeno un intervento");
             }
 
             Esito.AggiungiEsito(Amministratore.Valida());
             Esito.AggiungiEsito(DatiCondominio.Valida());
+            foreach (CDatiInputCS_2026_Intervento lIntervento in Interventi)
+                Esito.AggiungiEsito(lIntervento.Valida());
 
             return Esito;
         }

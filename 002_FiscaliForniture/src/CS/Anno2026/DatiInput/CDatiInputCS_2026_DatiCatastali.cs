@@ -39,10 +39,10 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
             CEsitoBase Esito = new CEsitoBase(EsitoOperazione.OK, "");
 
             // Validazioni di base
-            if (string.IsNullOrEmpty(ComuneCatastale)) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "ComuneCatastale mancante: è dato obbligatorio.");
-            if (string.IsNullOrEmpty(Foglio)) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "Foglio mancante: è dato obbligatorio.");
-            if (string.IsNullOrEmpty(Particella)) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "Particella mancante: è dato obbligatorio.");
-            if (string.IsNullOrEmpty(Subalterno)) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "Subalterno mancante: è dato obbligatorio.");
+            if (string.IsNullOrEmpty(ComuneCatastale)) Esito.AggiungiEsito(EsitoOperazione.Warning, "ComuneCatastale mancante: è dato obbligatorio.");
+            if (string.IsNullOrEmpty(Foglio)) Esito.AggiungiEsito(EsitoOperazione.Warning, "Foglio mancante: è dato obbligatorio.");
+            if (string.IsNullOrEmpty(Particella)) Esito.AggiungiEsito(EsitoOperazione.Warning, "Particella mancante: è dato obbligatorio.");
+            if (string.IsNullOrEmpty(Subalterno)) Esito.AggiungiEsito(EsitoOperazione.Warning, "Subalterno mancante: è dato obbligatorio.");
 
             return Esito;
         }
@@ -66,10 +66,10 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
             CEsitoBase Esito = new CEsitoBase(EsitoOperazione.OK, "");
 
             // Validazioni di base
-            if (DataDomanda == DateOnly.MinValue) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "DataDomanda mancante: è dato obbligatorio.");
-            if (string.IsNullOrEmpty(NumeroDomanda)) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "NumeroDomanda mancante: è dato obbligatorio.");
-            if (string.IsNullOrEmpty(Provincia)) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "Provincia mancante: è dato obbligatorio.");
-            if (CodiceUnitàImmobiliare <= 0) Esito.AggiungiEsito(EsitoOperazione.ATTENZIONE, "CodiceUnitàImmobiliare mancante: è dato obbligatorio.");
+            if (DataDomanda == DateOnly.MinValue) Esito.AggiungiEsito(EsitoOperazione.Warning, "DataDomanda mancante: è dato obbligatorio.");
+            if (string.IsNullOrEmpty(NumeroDomanda)) Esito.AggiungiEsito(EsitoOperazione.Warning, "NumeroDomanda mancante: è dato obbligatorio.");
+            if (string.IsNullOrEmpty(Provincia)) Esito.AggiungiEsito(EsitoOperazione.Warning, "Provincia mancante: è dato obbligatorio.");
+            if (CodiceUnitàImmobiliare <= 0) Esito.AggiungiEsito(EsitoOperazione.Warning, "CodiceUnitàImmobiliare mancante: è dato obbligatorio.");
 
             return Esito;
         }

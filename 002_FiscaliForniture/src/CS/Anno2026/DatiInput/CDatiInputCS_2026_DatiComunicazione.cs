@@ -38,7 +38,7 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
 
         public override CEsitoBase Valida()
         {
-            CEsitoBase esito = new CEsitoBase(EsitoOperazione.Ok, "");
+            CEsitoBase esito = new CEsitoBase(EsitoOperazione.OK, "");
 
             // An ordinary communication must leave the protocol empty; otherwise it must be digits
             // only. Null and "" both count as empty here.

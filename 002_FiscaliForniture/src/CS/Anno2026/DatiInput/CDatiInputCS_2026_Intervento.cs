@@ -22,11 +22,13 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
 
 
         /// <summary>
-        /// This always returns OK. Units and their paying persons are not checked from here.
+        /// The work itself has no checks; it collects those of its units.
         /// </summary>
         public override CEsitoBase Valida()
         {
             CEsitoBase Esito = new CEsitoBase(EsitoOperazione.OK, "");
+            foreach (CDatiInputCS_2026_UnitàImmobiliare lUnitàImmobiliare in UnitàImmobiliari)
+                Esito.AggiungiEsito(lUnitàImmobiliare.Valida());
 
             return Esito;
         }

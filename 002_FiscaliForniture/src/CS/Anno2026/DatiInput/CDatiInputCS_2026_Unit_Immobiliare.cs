@@ -14,14 +14,16 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
         {
         }
         /// <summary>
-        /// DatiCatastali must be set because it is validated unconditionally. The paying persons
-        /// are not validated here.
+        /// DatiCatastali must be set because it is validated unconditionally, followed by the
+        /// paying persons.
         /// </summary>
         public override CEsitoBase Valida()
         {
             CEsitoBase Esito = new CEsitoBase(EsitoOperazione.OK, "");
 
             Esito.AggiungiEsito(DatiCatastali.Valida());
+            foreach (CDatiInputCS_2026_SoggettoSpesa lSoggettoSpesa in SoggettiSpesa)
+                Esito.AggiungiEsito(lSoggettoSpesa.Valida());
 
             return Esito;
         }

@@ -28,7 +28,7 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
         /// </summary>
         public override CEsitoBase Valida()
         {
-            CEsitoBase ret = new CEsitoBase(EsitoOperazione.Ok, "");
+            CEsitoBase ret = new CEsitoBase(EsitoOperazione.OK, "");
 
             if (Progressivo <= 0)
                 ret.AggiungiEsito(new CEsitoBase(EsitoOperazione.Errore, "Progressivo dev'essere maggiore di 0"));

@@ -12,6 +12,23 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
         /// </summary>
         public static void TestDatiInputCS_2026()
         {
+            CDatiInputCS_2026 DatiInput = CreaDatiInputCS_2026();
+
+            // Importa maps the input tree onto the layout records before saving. SalvaFile takes a
+            // base name and a folder.
+            CCS_2026 CS2026 = new CCS_2026();
+            CTracciatoEstensioni.Importa(CS2026, DatiInput);
+
+            CS2026.SalvaFile("CS2026_Test", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
+
+        }
+
+        /// <summary>
+        /// Input of the test above: one ordinary communication with a single condominium, one work
+        /// and three units.
+        /// </summary>
+        public static CDatiInputCS_2026 CreaDatiInputCS_2026()
+        {
             CDatiInputCS_2026 DatiInput = new CDatiInputCS_2026();
             DatiInput.CodiceFiscaleAmministratore = "LPNRSN72B02C751Z";
             DatiInput.DatiFornitore = new CDatiInputCS_2026_DatiFornitore(DatiInput) { Tipo = eTipoFornitore_CS_2026.Intermediario, CodiceFiscale = "RSSMRA80A01H501U" };
@@ -152,13 +169,7 @@ namespace Fiscali.Forniture.CS.Anno2026.DatiInput
 
             DatiInput.Condomini.Add(Cond1);
 
-            // Importa maps the input tree onto the layout records before saving. SalvaFile takes a
-            // base name and a folder.
-            CCS_2026 CS2026 = new CCS_2026();
-            CTracciatoEstensioni.Importa(CS2026, DatiInput);
-
-            CS2026.SalvaFile("CS2026_Test", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
-
+            return DatiInput;
         }
     }
 }
