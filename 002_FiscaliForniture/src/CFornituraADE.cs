@@ -26,6 +26,10 @@ namespace Fiscali.Forniture
         public abstract TipoFornituraADE GetTipoFornitura();
         public abstract int GetAnnoFiscale();
         public abstract string GetCodiceFornitura();
+        /// <summary>
+        /// Basta il codice fornitura, salvo per le forniture che lo condividono con un'altra.
+        /// </summary>
+        protected virtual bool IsTestaDellaFornitura(string pTesta) => true;
         #endregion
 
         #region Costruttori
@@ -94,10 +98,10 @@ namespace Fiscali.Forniture
 
             foreach (Type tipo in tipiDerivati)
             {
-                // A new instance is created only to ask for its code; the first type whose code
-                // matches reads the whole file.
+                // A new instance is created only to ask for its code; the first type whose code and header
+                // match reads the whole file.
                 if (Activator.CreateInstance(tipo) is CFornituraADE oFornitura)
-                    if (oFornitura.GetCodiceFornitura() == sCodiceFornitura)
+                    if (oFornitura.GetCodiceFornitura() == sCodiceFornitura && oFornitura.IsTestaDellaFornitura(sTesta))
                     {
                         // The whole file is read only after a type has been found, so an
                         // unsupported file costs just its first line.
@@ -143,7 +147,7 @@ namespace Fiscali.Forniture
             // Risultato and not just look for exceptions.
             if (RecordTracciato == null || RecordTracciato.Count == 0)
             {
-                oEsito.Risultato = EsitoOperazione.AvvisoRilevato;
+                oEsito.Risultato = EsitoOperazione.Warning;
                 oEsito.DescrizioneAggiuntiva = "Fornitura non caricata.";
                 return oEsito;
             }
@@ -156,7 +160,7 @@ namespace Fiscali.Forniture
                 List<CRecordADE_SostitutoImposta> lRecords = RecordTracciato.Where(r => r is CRecordADE_SostitutoImposta).Cast<CRecordADE_SostitutoImposta>().ToList();
                 if (lRecords == null || lRecords.Count == 0)
                 {
-                    oEsito.Risultato = EsitoOperazione.AvvisoRilevato;
+                    oEsito.Risultato = EsitoOperazione.Warning;
                     oEsito.DescrizioneAggiuntiva = "Non trovati condomini nella fornitura.";
                     return oEsito;
                 }

@@ -1,12 +1,14 @@
 namespace StruttureTracciati
 {
     using Common.Estensioni;
+    using PersonalizzazioneJson;
     using StruttureTracciati.Campi;
     using StruttureTracciati.Struttura;
     using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
+    using System.Text.Json.Serialization;
 
     /// <summary>
     /// Describes one selectable field: the record or group type that declares it, the field type,
@@ -34,6 +36,7 @@ namespace StruttureTracciati
     {
         #region Proprietà
 
+        [JsonIgnore]
         public CTracciatoConRecord Tracciato { get; set; }
         public virtual string GetTerminatoreRecord() => Tracciato.TerminatoreRiga;
         #endregion
@@ -74,11 +77,11 @@ namespace StruttureTracciati
                 // Padding to the record length minus the terminator length minus one, e.g. length
                 // 120 with a two-char terminator pads to 117 characters.
                 if (carattereRiempimentoFinale != null)
-                    risultato = risultato.RiempiDestra(carattereRiempimentoFinale.Value, Tracciato.GetLunghezzaRecord() - terminatore.Length-1);
+                    risultato = risultato.Riempi(carattereRiempimentoFinale.Value, Tracciato.GetLunghezzaRecord() - terminatore.Length-1, false);
             pTestoDaAggiornare += risultato + terminatore; 
                 // Nested records, either single CRecord properties or List of a CRecord type, are
                 // written after this record, in property order.
-                var oggettiRicorsivi = this.GetType().GetPropertiesEx(BindingFlags.Instance| BindingFlags.Public).Where(x =>
+                var oggettiRicorsivi = this.GetType().GetProprietà().Where(x =>
                typeof(CRecord).IsAssignableFrom(x.PropertyType) ||
                (x.PropertyType.IsGenericType &&
                 x.PropertyType.GetGenericTypeDefinition() == typeof(List<>) &&

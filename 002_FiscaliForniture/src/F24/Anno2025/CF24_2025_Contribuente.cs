@@ -11,6 +11,7 @@ namespace Fiscali.Forniture.F24.Anno2025
         public override string EstensioneFile { get => "f24"; }
         public override string GetCodiceFornitura() => "F24A0";
         public override int GetAnnoFiscale() => 2024;
+        protected override bool IsTestaDellaFornitura(string pTesta) => !IsTestaIntermediario(pTesta);
         /// <summary>
         /// Record type letter is matched case-insensitively; an unknown type returns null, and the
         /// caller must handle that.
@@ -35,7 +36,6 @@ namespace Fiscali.Forniture.F24.Anno2025
         {
             base.GestisciRecordImportato(pRecord);
 
-            if (pRecord is CF24_2025_M_Contribuente) RecordTracciato.Add(pRecord);
             if (pRecord is CF24_2025_V)
             {
                 CF24_2025_M_Contribuente lM = (CF24_2025_M_Contribuente)(RecordTracciato.Last());
@@ -46,7 +46,7 @@ namespace Fiscali.Forniture.F24.Anno2025
 
         /// <summary>
         /// The base passes the record to describe; it must be an M record of this file kind or the
-        /// cast throws. CAP goes through ToString, so a leading zero is not kept.
+        /// cast throws. CAP is written on five digits, so a leading zero is kept.
         /// </summary>
         protected override CCondominioFiscali IstanziaCondominioFiscali(CRecordADE_SostitutoImposta pRecord)
         {
@@ -56,7 +56,7 @@ namespace Fiscali.Forniture.F24.Anno2025
                 CodiceFiscale = lRecordM.CFContribuente.Valore,
                 Comune = lRecordM.ComuneResidenzaContribuente.Valore,
                 Provincia = lRecordM.ProvinciaResidenzaContribuente.Valore,
-                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString(),
+                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString("D5"),
                 Indirizzo = lRecordM.IndirizzoResidenzaContribuente.Valore,
                 Denominazione = lRecordM.Denominazione.Valore
             };

@@ -11,6 +11,7 @@ namespace Fiscali.Forniture.F24.Anno2025
         public override string EstensioneFile { get => "f24"; }
         public override string GetCodiceFornitura() => "F24A0";
         public override int GetAnnoFiscale() => 2024;
+        protected override bool IsTestaDellaFornitura(string pTesta) => IsTestaIntermediario(pTesta);
         /// <summary>
         /// Same dispatch as the taxpayer file, but "a" and "m" build the intermediary variants; V
         /// and Z are shared.
@@ -35,7 +36,6 @@ namespace Fiscali.Forniture.F24.Anno2025
         {
             base.GestisciRecordImportato(pRecord);
 
-            if (pRecord is CF24_2025_M_Intermediario) RecordTracciato.Add(pRecord);
             if (pRecord is CF24_2025_V)
             {
                 CF24_2025_M_Intermediario lM = (CF24_2025_M_Intermediario)(RecordTracciato.Last());
@@ -56,7 +56,7 @@ namespace Fiscali.Forniture.F24.Anno2025
                 CodiceFiscale = lRecordM.CFContribuente.Valore,
                 Comune = lRecordM.ComuneResidenzaContribuente.Valore,
                 Provincia = lRecordM.ProvinciaResidenzaContribuente.Valore,
-                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString(),
+                CAP = lRecordM.CapResidenzaContribuente.Valore.ToString("D5"),
                 Indirizzo = lRecordM.IndirizzoResidenzaContribuente.Valore,
                 Denominazione = lRecordM.Denominazione.Valore
             };
