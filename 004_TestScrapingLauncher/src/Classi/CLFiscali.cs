@@ -1,6 +1,5 @@
 using Common;
 using Common.GestioneErrori;
-using Common.Utility;
 using Common.Validatori;
 using Fiscali.Forniture;
 using SolteDex.Classi;
