@@ -1,5 +1,5 @@
 using StruttureTracciati.Classi;
-using PersonalizzazioneJson;
+using Common.Estensioni;
 using Common.GestioneErrori;
 using Common.Validatori;
 
