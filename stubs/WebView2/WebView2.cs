@@ -21,16 +21,17 @@ namespace Microsoft.Web.WebView2.WinForms
     {
         public CoreWebView2 CoreWebView2 { get; private set; }
 
+        private Task avvio;
+
         /// <summary>
-        /// Avvia chromium alla prima chiamata; le successive non fanno nulla.
+        /// Avvia chromium alla prima chiamata; le successive attendono lo stesso avvio.
         /// </summary>
-        public async Task EnsureCoreWebView2Async()
+        public Task EnsureCoreWebView2Async() => avvio ??= AvviaAsync();
+
+        private async Task AvviaAsync()
         {
-            if (CoreWebView2 == null)
-            {
-                CoreWebView2 = await CoreWebView2.AvviaAsync();
-                CoreWebView2.SourceChanged += (s, e) => { if (IsHandleCreated) BeginInvoke(new Action(Invalidate)); };
-            }
+            CoreWebView2 = await CoreWebView2.AvviaAsync();
+            CoreWebView2.SourceChanged += (s, e) => { if (IsHandleCreated) BeginInvoke(new Action(Invalidate)); };
         }
 
         public Task<string> ExecuteScriptAsync(string pScript) => CoreWebView2.ExecuteScriptAsync(pScript);
