@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Fiscali.Forniture;
-using Fiscali.Forniture.CS.Anno2025;
+using Fiscali.Forniture.CS.Anno2026;
 using Fiscali.Forniture.CU.Anno2026;
 using Fiscali.Forniture.Modello770.Anno2025;
 using MinimalGwsVM.ViewModel.FB;
@@ -125,7 +125,7 @@ public class LauncherTests
     [MemberData(nameof(Forniture))]
     public async Task InvioFornitura_RevisioneInvioEsiti(string pTipo)
     {
-        CFornituraADE fornitura = pTipo switch { "CU" => new CCU_2026(), "770" => new C770_2025(), _ => new CCS_2025() };
+        CFornituraADE fornitura = pTipo switch { "CU" => new CCU_2026(), "770" => new C770_2025(), _ => new CCS_2026() };
         string campoCF = pTipo switch { "CU" => "CFSostitutoImposta", "770" => "CFSoggettoDichiarante", _ => "CodiceFiscaleCondominio" };
         List<CCondominioDaCompletareVM> revisione = null;
 
