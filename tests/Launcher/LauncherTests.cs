@@ -31,7 +31,7 @@ public class LauncherTests
         Assert.NotNull(frm);
 
         var voci = (List<string>[])frm.Invoke((Func<List<string>[]>)(() => new[] { "lstOperazioni", "lstProfili" }
-            .Select(n => ((ListBox)frm.Controls.Find(n, true)[0]).Items.Cast<object>().Select(v => v is KeyValuePair<SolteDex.Classi.OperazioniDisponibiliEnum, string> kv ? kv.Value : v.ToString()).ToList()).ToArray()));
+            .Select(n => ((ListBox)frm.Controls.Find(n, true)[0]).Items.Cast<object>().Select(v => v is KeyValuePair<OperazioniDisponibiliEnum, string> kv ? kv.Value : v.ToString()).ToList()).ToArray()));
         frm.Invoke((Action)frm.Close);
         Assert.True(avvio.Join(10000));
 

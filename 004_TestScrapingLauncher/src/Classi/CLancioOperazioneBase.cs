@@ -35,7 +35,7 @@ namespace TestScrapingLauncher.Classi
         {
             formRef = pFormRef;
             TipoOperazione = pTipoOperazione;
-            esitoGenerale = new CEsitoOperazione(EsitoOperazioneEnum.Ok, pTipoOperazione.ToString());
+            esitoGenerale = new CEsitoOperazione(EsitoOperazioneEnum.Ok, FrmIniziale.Descrizione(pTipoOperazione));
 
             IstanziaParametriDefault();
             profiliDaElaborare = ParametriLancio.AbilitaProfiliMultipli ? pProfili.ToList() : pProfili.Take(1).ToList();
