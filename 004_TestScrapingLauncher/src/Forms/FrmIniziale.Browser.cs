@@ -5,9 +5,9 @@ namespace TestScrapingLauncher.Forms
     public partial class FrmIniziale
     {
         /// <summary>
-        /// La finestra del browser delle operazioni web, creata alla prima richiesta.
+        /// La finestra del browser delle operazioni web (CLInvioModelloAA56 la mostra prima di aprirvi una pagina).
         /// </summary>
-        public FrmEdge FinestraBrowser { get; private set; }
+        public FrmEdge FinestraBrowser { get; private set; } = new FrmEdge();
 
         public async Task MostraBrowser(string pUrl)
         {

@@ -1,0 +1,93 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+
+namespace Tests.Browser
+{
+    /// <summary>
+    /// Avvia i server sostitutivi (stubs/ServerSostituti) su porte libere e punta la mappa degli indirizzi del
+    /// sostituto di WebView2 sul server di telefonia; offre il thread dell'interfaccia su cui girano le operazioni.
+    /// </summary>
+    public sealed class CServerSostitutiFixture : IDisposable
+    {
+        private readonly Process server;
+        private readonly string cartella = Path.Combine(Path.GetTempPath(), "test_browser_" + Guid.NewGuid().ToString("N"));
+        public string UrlBackOffice { get; }
+        public string UrlTelefonia { get; }
+
+        public CServerSostitutiFixture()
+        {
+            DirectoryInfo bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'));
+            DirectoryInfo radice = bin;
+            while (!File.Exists(Path.Combine(radice.FullName, "Soluzione.slnx"))) radice = radice.Parent;
+            string exe = Path.Combine(radice.FullName, "stubs", "ServerSostituti", "bin", bin.Parent.Name, "net48", "ServerSostituti.exe");
+            int iPortaBackOffice = PortaLibera(), iPortaTelefonia = PortaLibera();
+            server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {iPortaBackOffice} {iPortaTelefonia} \"{cartella}\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            string riga;
+            while ((riga = server.StandardOutput.ReadLine()) != null && !riga.StartsWith("In ascolto")) { }
+            Task.Run(() => server.StandardOutput.ReadToEnd());
+            UrlBackOffice = $"http://127.0.0.1:{iPortaBackOffice}";
+            UrlTelefonia = $"http://127.0.0.1:{iPortaTelefonia}";
+            ImpostaMappa($"https://pbx.t-phone.it/ {UrlTelefonia}/pbx/");
+        }
+
+        /// <summary>
+        /// Scrive la mappa degli indirizzi letta dal sostituto di WebView2 all'avvio di ogni browser.
+        /// </summary>
+        public void ImpostaMappa(string pRegolaPbx)
+        {
+            Directory.CreateDirectory(cartella);
+            string sFile = Path.Combine(cartella, Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllLines(sFile, new[] { pRegolaPbx, $"https://t-phone.it/ {UrlTelefonia}/" });
+            Environment.SetEnvironmentVariable("WEBVIEW2_MAPPA", sFile);
+        }
+
+        private static int PortaLibera()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int iPorta = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return iPorta;
+        }
+
+        #region Thread dell'interfaccia
+        private static readonly Lazy<WindowsFormsSynchronizationContext> contestoUI = new Lazy<WindowsFormsSynchronizationContext>(() =>
+        {
+            TaskCompletionSource<WindowsFormsSynchronizationContext> pronto = new TaskCompletionSource<WindowsFormsSynchronizationContext>();
+            Thread t = new Thread(() =>
+            {
+                WindowsFormsSynchronizationContext c = new WindowsFormsSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(c);
+                pronto.SetResult(c);
+                Application.Run();
+            }) { IsBackground = true };
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            return pronto.Task.Result;
+        });
+
+        /// <summary>
+        /// Esegue l'azione sul thread dell'interfaccia, con il suo ciclo di messaggi, come fa il programma.
+        /// </summary>
+        public static Task SuThreadUI(Func<Task> pAzione)
+        {
+            TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
+            contestoUI.Value.Post(async _ =>
+            {
+                try { await pAzione(); tcs.SetResult(true); }
+                catch (Exception ex) { tcs.SetException(ex); }
+            }, null);
+            return tcs.Task;
+        }
+        #endregion
+
+        public void Dispose()
+        {
+            try { server.Kill(); } catch (Exception) { }
+            try { Directory.Delete(cartella, true); } catch (Exception) { }
+        }
+    }
+}
