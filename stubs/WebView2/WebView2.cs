@@ -85,6 +85,8 @@ namespace Microsoft.Web.WebView2.Core
             ProcessStartInfo psi = new ProcessStartInfo("chromium",
                 "--headless --no-sandbox --disable-gpu --no-first-run --disable-background-networking " +
                 "--disable-component-update --disable-sync --remote-debugging-port=0 " +
+                // nessun host esterno è risolto: si aprono solo i server locali della mappa
+                "--host-resolver-rules=\"MAP * ~NOTFOUND, EXCLUDE 127.0.0.1, EXCLUDE localhost\" " +
                 $"--user-data-dir=\"{oCore.cartellaProfilo}\" about:blank")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             oCore.chromium = Process.Start(psi);

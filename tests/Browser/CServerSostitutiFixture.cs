@@ -15,6 +15,7 @@ namespace Tests.Browser
         private readonly string cartella = Path.Combine(Path.GetTempPath(), "test_browser_" + Guid.NewGuid().ToString("N"));
         public string UrlBackOffice { get; }
         public string UrlTelefonia { get; }
+        public string CartellaRicevuti => cartella;
 
         public CServerSostitutiFixture()
         {
@@ -23,7 +24,10 @@ namespace Tests.Browser
             while (!File.Exists(Path.Combine(radice.FullName, "Soluzione.slnx"))) radice = radice.Parent;
             string exe = Path.Combine(radice.FullName, "stubs", "ServerSostituti", "bin", bin.Parent.Name, "net48", "ServerSostituti.exe");
             int iPortaBackOffice = PortaLibera(), iPortaTelefonia = PortaLibera();
-            server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {iPortaBackOffice} {iPortaTelefonia} \"{cartella}\"")
+            string utenze = Directory.CreateDirectory(cartella + "_utenze").FullName;
+            File.WriteAllText(Path.Combine(utenze, "utenti_backoffice.txt"), "LIC0001;rossi2026");
+            File.WriteAllText(Path.Combine(utenze, "utenti_telefonia.txt"), "rossi;tphone2026");
+            server = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {iPortaBackOffice} {iPortaTelefonia} \"{cartella}\" \"{utenze}\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             string riga;
             while ((riga = server.StandardOutput.ReadLine()) != null && !riga.StartsWith("In ascolto")) { }

@@ -92,7 +92,7 @@ namespace Tests.Browser
             Lancia(new CLMRDOC(), OperazioniDisponibiliEnum.importaDatiDaMrDoc, new CConfigurazioneProfiloCaronte { descrizione = "Prova" }, async (esito, browser) =>
             {
                 for (int i = 0; i < 100 && Indirizzo(browser) is null or "about:blank"; i++) await Task.Delay(100);
-                Assert.Equal("https://www.gartevik360.it/mrdoc.php", Indirizzo(browser));
+                Assert.Matches("^https://[^/]+/mrdoc.php$", Indirizzo(browser));
                 Assert.Empty(esito.sottoEsiti);
             });
 

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests.Launcher;
 
-public class LauncherTests
+public class LauncherTests(Tests.Browser.CServerSostitutiFixture pServer) : IClassFixture<Tests.Browser.CServerSostitutiFixture>
 {
     /// <summary>
     /// Program.Main legge impostazioni.json accanto al programma e apre la finestra principale con
@@ -36,7 +36,7 @@ public class LauncherTests
         Assert.True(avvio.Join(10000));
 
         Assert.Equal(["Invio telematico 770/CU/CS", "Copy H/24 del futuro", "Importa file da MrDoc", "Modello A56"], voci[0]);
-        Assert.Equal(["Studio Rossi", "Prova gratuita (demo)"], voci[1]);
+        Assert.Equal(["Studio Rossi (demo)", "Prova gratuita (demo)"], voci[1]);
     }
 
     #region Invio telematico 770/CU/CS (CLFiscali)
@@ -48,13 +48,14 @@ public class LauncherTests
     /// (pRevisione restituisce il pulsante da premere; null se la revisione non deve comparire),
     /// restituisce l'esito e le righe della finestra degli esiti.
     /// </summary>
-    private static async Task<(CEsitoOperazione esito, List<string> righe)> InviaFileFiscale(string pFile, Func<List<CCondominioDaCompletareVM>, string> pRevisione, string pPassword = null)
+    private async Task<(CEsitoOperazione esito, List<string> righe)> InviaFileFiscale(string pFile, Func<List<CCondominioDaCompletareVM>, string> pRevisione, string pPassword = null)
     {
-        CServerTest.Avvia();
         CImpostazioni impostazioni = CImpostazioni.Carica(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CImpostazioni.C_NOME_FILE));
-        impostazioni.url_base_crm = CServerTest.Url;
+        impostazioni.url_base_crm = pServer.UrlBackOffice;
         CConfigurazioneProfiloCaronte profilo = impostazioni.profili[0];
-        profilo.password_licenza = pPassword ?? profilo.password_licenza;
+        // il codice licenza è del test: il file di impostazioni spedito non ne ha
+        profilo.codice_licenza = "LIC0001";
+        profilo.password_licenza = pPassword ?? "rossi2026";
         FrmIniziale frm = CUiTest.Esegui(() => new FrmIniziale(impostazioni));
         Task<CEsitoOperazione> lancio = CUiTest.EseguiAsync(() => new CLFiscali().LanciaOperazioneAsync(frm, OperazioniDisponibiliEnum.invioFileTelematici_770_CU_CS, [profilo]));
 
@@ -137,7 +138,7 @@ public class LauncherTests
         Assert.Equal(EsitoOperazioneEnum.Ok, esito.esito);
         string codice = fornitura.GetCodiceFornitura();
         Assert.Contains(righe, r => r.Contains($"Ok: Fornitura {codice} dell'anno {fornitura.GetAnnoFiscale()} ricevuta"));
-        Assert.Single(Directory.GetFiles(Path.Combine(CServerTest.CartellaRicevuti, "LIC0001"), $"{codice}_*"));
+        Assert.Single(Directory.GetFiles(Path.Combine(pServer.CartellaRicevuti, "LIC0001"), $"{codice}_*"));
     }
 
     /// <summary>
