@@ -24,7 +24,6 @@ namespace SolteDex.Classi
         #region Proprietà
 
         public EsitoOperazioneEnum esito { get; set; } = EsitoOperazioneEnum.Ok;
-        public TipoErroreEnum tipoErrore { get; set; } = TipoErroreEnum.Indefinito;
         public string descrizione { get; set; } = "";
         public object datoAggiuntivo { get; set; }
         public List<CEsitoOperazione> sottoEsiti { get; } = new List<CEsitoOperazione>();
@@ -47,7 +46,6 @@ namespace SolteDex.Classi
 
         public CEsitoOperazione(EsitoOperazioneEnum pEsito, TipoErroreEnum pTipoErrore, string pDescrizione) : this(pEsito, pDescrizione)
         {
-            tipoErrore = pTipoErrore;
         }
 
         #endregion
@@ -63,7 +61,6 @@ namespace SolteDex.Classi
         public void AssegnaEsito(EsitoOperazioneEnum pEsito, TipoErroreEnum pTipoErrore, string pDescrizione)
         {
             AssegnaEsito(pEsito, pDescrizione);
-            tipoErrore = pTipoErrore;
         }
 
         public void AssegnaEsitoDaEccezione(Exception pEccezione)

@@ -7,7 +7,7 @@ namespace SolteDex.Classi
     /// </summary>
     public static class CIstanzaScraping
     {
-        public static string nomeProdotto { get; set; } = "TestScrapingLauncher";
+        public static string nomeProdotto { get; } = "TestScrapingLauncher";
 
         /// <summary>
         /// Vero quando il programma gira sotto il debugger dell'ambiente di sviluppo.
@@ -17,6 +17,6 @@ namespace SolteDex.Classi
         /// <summary>
         /// In modalità debug gli errori delle richieste web vengono rilanciati.
         /// </summary>
-        public static bool modalitaDebug { get; set; }
+        public static bool modalitaDebug { get; }
     }
 }

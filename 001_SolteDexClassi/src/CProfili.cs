@@ -14,11 +14,6 @@ namespace SolteDex.Classi
         public string codice_catastale_comune { get; set; } = "";
         public string cap { get; set; } = "";
         public string provincia { get; set; } = "";
-
-        public override string ToString()
-        {
-            return $"{nome} ({cf_piva})";
-        }
     }
 
     /// <summary>

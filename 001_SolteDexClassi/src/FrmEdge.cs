@@ -31,8 +31,6 @@ namespace SolteDex.Classi
         #endregion
 
         #region Metodi pubblici
-        public WebView2 getBrowser() => browser;
-
         public void SetCancellationToken(CancellationTokenSource pCancellationTokenSource)
         {
             cancellationTokenSource = pCancellationTokenSource;

@@ -3,7 +3,7 @@
 // #kt_quick_panel_toggle che mostra il link mrdoc.php), mrdoc.php e clienti/vardati.php, solo con la sessione.
 // API: POST /api/fiscali.php (multipart: codice_licenza, password_licenza, tipo_file, anno e lo zip nel campo
 // "file"): controlla la licenza, apre lo zip, legge il record di testa della fornitura, conserva il file e
-// risponde {"Esito":{"esito","descrizione"},"Dati":{"codice_fornitura","anno","nome_file"}}.
+// risponde {"Esito":{"esito","descrizione"}}.
 using System.IO.Compression;
 using System.Net;
 using System.Text;
@@ -66,13 +66,12 @@ namespace ServerSostituti
         #region API invio file fiscali
         private void InvioFileFiscale(HttpListenerContext ctx)
         {
-            string sEsito = "Errore", sDescrizione, sCodice = "", sAnno = "", sNomeFile = "";
+            string sEsito = "Errore", sDescrizione;
             try
             {
                 Dictionary<string, KeyValuePair<string, byte[]>> parti = LeggiMultipart(ctx);
                 string Campo(string n) => parti.TryGetValue(n, out var p) ? Encoding.UTF8.GetString(p.Value).Trim() : "";
                 string[] mancanti = new[] { "codice_licenza", "password_licenza", "tipo_file", "anno" }.Where(n => Campo(n) == "").ToArray();
-                sAnno = Campo("anno");
                 if (mancanti.Length > 0)
                     sDescrizione = "Parametri mancanti: " + string.Join(", ", mancanti);
                 else if (!CredenzialiValide(Campo("codice_licenza"), Campo("password_licenza")))
@@ -80,24 +79,20 @@ namespace ServerSostituti
                 else if (!parti.TryGetValue("file", out var oFile) || oFile.Value.Length == 0)
                     sDescrizione = "Nessun file ricevuto";
                 else
-                    sEsito = LeggiEConservaFornitura(oFile.Value, Campo("codice_licenza"), sAnno, ref sCodice, ref sNomeFile, out sDescrizione);
+                    sEsito = LeggiEConservaFornitura(oFile.Value, Campo("codice_licenza"), Campo("anno"), out sDescrizione);
             }
             catch (InvalidDataException ex)
             {
                 sDescrizione = ex.Message;
             }
-            Rispondi(ctx, 200, "application/json", JsonSerializer.Serialize(new
-            {
-                Esito = new { esito = sEsito, descrizione = sDescrizione },
-                Dati = new { codice_fornitura = sCodice, anno = sAnno, nome_file = sNomeFile }
-            }));
+            Rispondi(ctx, 200, "application/json", JsonSerializer.Serialize(new { Esito = new { esito = sEsito, descrizione = sDescrizione } }));
         }
 
         /// <summary>
         /// Apre lo zip, legge il record di testa del file di fornitura (tipo record A, codice fornitura alle posizioni
         /// 16-20, le cui ultime due cifre sono l'anno di presentazione) e lo conserva nella cartella della licenza.
         /// </summary>
-        private string LeggiEConservaFornitura(byte[] pZip, string pLicenza, string pAnno, ref string pCodice, ref string pNomeFile, out string pDescrizione)
+        private string LeggiEConservaFornitura(byte[] pZip, string pLicenza, string pAnno, out string pDescrizione)
         {
             ZipArchive oZip;
             try { oZip = new ZipArchive(new MemoryStream(pZip), ZipArchiveMode.Read); }
@@ -105,33 +100,30 @@ namespace ServerSostituti
             using (oZip)
             {
                 ZipArchiveEntry oVoce = oZip.Entries.FirstOrDefault(v => v.Name != "") ?? throw new InvalidDataException("L'archivio zip è vuoto");
-                pNomeFile = oVoce.Name;
+                string sNomeFile = oVoce.Name;
                 byte[] aFornitura;
                 using (MemoryStream ms = new MemoryStream()) { using (Stream s = oVoce.Open()) s.CopyTo(ms); aFornitura = ms.ToArray(); }
 
                 string sTesta = new StreamReader(new MemoryStream(aFornitura), Encoding.GetEncoding("iso-8859-1")).ReadLine()?.Trim() ?? "";
                 if (sTesta.Length < 20 || sTesta[0] != 'A')
-                    throw new InvalidDataException($"Il file {pNomeFile} non inizia con il record di testa (A) di una fornitura");
-                pCodice = sTesta.Substring(15, 5);
-                if (!pCodice.All(char.IsLetterOrDigit))
-                    throw new InvalidDataException($"Codice fornitura non valido nel file {pNomeFile}");
+                    throw new InvalidDataException($"Il file {sNomeFile} non inizia con il record di testa (A) di una fornitura");
+                string sCodice = sTesta.Substring(15, 5);
+                if (!sCodice.All(char.IsLetterOrDigit))
+                    throw new InvalidDataException($"Codice fornitura non valido nel file {sNomeFile}");
                 // l'anno d'imposta dichiarato è quello di presentazione della fornitura o il precedente
-                if (Regex.IsMatch(pCodice, @"\d\d$"))
+                if (Regex.IsMatch(sCodice, @"\d\d$"))
                 {
-                    int iAnnoFornitura = 2000 + int.Parse(pCodice.Substring(3));
+                    int iAnnoFornitura = 2000 + int.Parse(sCodice.Substring(3));
                     if (!int.TryParse(pAnno, out int iAnno) || (iAnno != iAnnoFornitura && iAnno != iAnnoFornitura - 1))
-                        throw new InvalidDataException($"L'anno {pAnno} non corrisponde alla fornitura {pCodice}");
+                        throw new InvalidDataException($"L'anno {pAnno} non corrisponde alla fornitura {sCodice}");
                 }
 
                 string sCartella = Path.Combine(cartellaRicevuti, pLicenza);
                 Directory.CreateDirectory(sCartella);
-                string sPercorso = Path.Combine(sCartella, $"{pCodice}_{pAnno}_{pNomeFile}");
-                bool bGiaRicevuto = File.Exists(sPercorso);
+                string sPercorso = Path.Combine(sCartella, $"{sCodice}_{pAnno}_{sNomeFile}");
                 File.WriteAllBytes(sPercorso, aFornitura);
-                pDescrizione = bGiaRicevuto
-                    ? $"Il file {pNomeFile} della fornitura {pCodice} era già stato ricevuto: sostituito con questo invio"
-                    : $"Fornitura {pCodice} dell'anno {pAnno} ricevuta ({pNomeFile})";
-                return bGiaRicevuto ? "Warning" : "Ok";
+                pDescrizione = $"Fornitura {sCodice} dell'anno {pAnno} ricevuta ({sNomeFile})";
+                return "Ok";
             }
         }
 

@@ -1,13 +1,12 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
-using System.Windows.Forms;
 
 namespace Tests.Browser
 {
     /// <summary>
     /// Avvia i server sostitutivi (stubs/ServerSostituti) su porte libere e punta la mappa degli indirizzi del
-    /// sostituto di WebView2 sul server di telefonia; offre il thread dell'interfaccia su cui girano le operazioni.
+    /// sostituto di WebView2 sul server di telefonia.
     /// </summary>
     public sealed class CServerSostitutiFixture : IDisposable
     {
@@ -56,37 +55,6 @@ namespace Tests.Browser
             l.Stop();
             return iPorta;
         }
-
-        #region Thread dell'interfaccia
-        private static readonly Lazy<WindowsFormsSynchronizationContext> contestoUI = new Lazy<WindowsFormsSynchronizationContext>(() =>
-        {
-            TaskCompletionSource<WindowsFormsSynchronizationContext> pronto = new TaskCompletionSource<WindowsFormsSynchronizationContext>();
-            Thread t = new Thread(() =>
-            {
-                WindowsFormsSynchronizationContext c = new WindowsFormsSynchronizationContext();
-                SynchronizationContext.SetSynchronizationContext(c);
-                pronto.SetResult(c);
-                Application.Run();
-            }) { IsBackground = true };
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            return pronto.Task.Result;
-        });
-
-        /// <summary>
-        /// Esegue l'azione sul thread dell'interfaccia, con il suo ciclo di messaggi, come fa il programma.
-        /// </summary>
-        public static Task SuThreadUI(Func<Task> pAzione)
-        {
-            TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
-            contestoUI.Value.Post(async _ =>
-            {
-                try { await pAzione(); tcs.SetResult(true); }
-                catch (Exception ex) { tcs.SetException(ex); }
-            }, null);
-            return tcs.Task;
-        }
-        #endregion
 
         public void Dispose()
         {

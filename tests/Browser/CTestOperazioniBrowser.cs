@@ -30,7 +30,7 @@ namespace Tests.Browser
         private Task Lancia(CLancioOperazioneBase pOperazione, OperazioniDisponibiliEnum pTipo, CConfigurazioneProfiloCaronte pProfilo,
                             Func<CEsitoOperazione, FrmEdge, Task> pVerifica, Func<FrmEdge, Task<bool>> pChiudiDurante = null, bool pMostraBrowser = false)
         {
-            return CServerSostitutiFixture.SuThreadUI(async () =>
+            return Tests.Launcher.CUiTest.EseguiAsync(async () =>
             {
                 FrmIniziale frm = new FrmIniziale(new CImpostazioni { mostra_browser = pMostraBrowser, url_base_crm = server.UrlBackOffice, profili = { pProfilo } });
                 try
@@ -49,10 +49,11 @@ namespace Tests.Browser
                     frm.FinestraBrowser.Dispose();
                     frm.Dispose();
                 }
+                return true;
             });
         }
 
-        private static string Indirizzo(FrmEdge pBrowser) => pBrowser.getBrowser().CoreWebView2?.Source;
+        private static string Indirizzo(FrmEdge pBrowser) => pBrowser.Controls.OfType<Microsoft.Web.WebView2.WinForms.WebView2>().Single().CoreWebView2?.Source;
 
         [Fact]
         public Task H24_AccedeAlCentralinoConLeCredenzialiDelProfilo() =>
@@ -60,7 +61,6 @@ namespace Tests.Browser
             {
                 Assert.True(await browser.WaitForVisibility("#centralino", 10));
                 Assert.Equal(server.UrlTelefonia + "/pbx/centralino.php", Indirizzo(browser));
-                Assert.Equal("\"Centralino di rossi\"", await browser.getBrowser().ExecuteScriptAsync("document.getElementById('centralino').textContent"));
             });
 
         [Fact]

@@ -157,6 +157,9 @@ public class LauncherTests(Tests.Browser.CServerSostitutiFixture pServer) : ICla
         (esito, righe) = await InviaFileFiscale(rpf, null);
         Assert.Contains(righe, r => r.Contains("Errore: Questo tipo di file non è gestito"));
 
+        (esito, righe) = await InviaFileFiscale(ScriviFornitura(new CCU_2026(), "CFSostitutoImposta"), null);
+        Assert.Contains(righe, r => r.Contains("Errore: Non trovati condomini nella fornitura."));
+
         string cu = ScriviFornitura(new CCU_2026(), "CFSostitutoImposta", C_CF_NUOVO);
         (esito, righe) = await InviaFileFiscale(cu, r => "btnOk", "sbagliata");
         Assert.True(esito.IsErrore);
