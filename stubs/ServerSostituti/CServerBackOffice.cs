@@ -21,55 +21,55 @@ namespace ServerSostituti
             cartellaRicevuti = pCartellaRicevuti;
         }
 
-        protected override void GestisciRichiesta(HttpListenerContext ctx)
+        protected override void GestisciRichiesta(HttpListenerContext pContesto)
         {
-            string sPercorso = ctx.Request.Url.AbsolutePath;
-            if (sPercorso == "/" || sPercorso == "/login.php") { Login(ctx); return; }
-            if (sPercorso == "/api/fiscali.php" && ctx.Request.HttpMethod == "POST") { InvioFileFiscale(ctx); return; }
+            string sPercorso = pContesto.Request.Url.AbsolutePath;
+            if (sPercorso == "/" || sPercorso == "/login.php") { Login(pContesto); return; }
+            if (sPercorso == "/api/fiscali.php" && pContesto.Request.HttpMethod == "POST") { InvioFileFiscale(pContesto); return; }
 
-            string sUtente = UtenteSessione(ctx);
+            string sUtente = UtenteSessione(pContesto);
             if (sUtente == null && (sPercorso == "/index.php" || sPercorso == "/mrdoc.php" || sPercorso == "/clienti/vardati.php"))
             {
-                Reindirizza(ctx, "/login.php");
+                Reindirizza(pContesto, "/login.php");
                 return;
             }
             switch (sPercorso)
             {
                 case "/index.php":
-                    Pagina(ctx, "Back office", "<div id=\"kt_aside\"><a href=\"index.php\">Home</a> <a href=\"clienti/vardati.php\">Variazione dati</a></div>" +
+                    Pagina(pContesto, "Back office", "<div id=\"kt_aside\"><a href=\"index.php\">Home</a> <a href=\"clienti/vardati.php\">Variazione dati</a></div>" +
                            "<button id=\"kt_quick_panel_toggle\" onclick=\"document.getElementById('kt_quick_panel').style.display='block'\">Pannello rapido</button>" +
                            "<div id=\"kt_quick_panel\" style=\"display:none\"><a href=\"mrdoc.php\">MR DOC</a></div>" +
                            $"<p>Benvenuto {Html(sUtente)}</p>");
                     break;
                 case "/mrdoc.php":
-                    Pagina(ctx, "MR DOC", $"<h1 id=\"mrdoc\">Area documentale di {Html(sUtente)}</h1>");
+                    Pagina(pContesto, "MR DOC", $"<h1 id=\"mrdoc\">Area documentale di {Html(sUtente)}</h1>");
                     break;
                 case "/clienti/vardati.php":
-                    Pagina(ctx, "Variazione dati", $"<h1 id=\"vardati\">Variazione dati (modello AA5/AA6) di {Html(sUtente)}</h1>");
+                    Pagina(pContesto, "Variazione dati", $"<h1 id=\"vardati\">Variazione dati (modello AA5/AA6) di {Html(sUtente)}</h1>");
                     break;
                 default:
-                    Rispondi(ctx, 404, "text/plain", "Pagina non trovata");
+                    Rispondi(pContesto, 404, "text/plain", "Pagina non trovata");
                     break;
             }
         }
 
         #region Pagine
-        private void Login(HttpListenerContext ctx)
+        private void Login(HttpListenerContext pContesto)
         {
-            if (EseguiLogin(ctx, "pwd", "/index.php", out string sErrore)) return;
-            Pagina(ctx, "Accesso", "<h1>Accesso al back office</h1>" + sErrore +
+            if (EseguiLogin(pContesto, "pwd", "/index.php", out string sErrore)) return;
+            Pagina(pContesto, "Accesso", "<h1>Accesso al back office</h1>" + sErrore +
                    "<form method=\"post\" action=\"/login.php\"><input type=\"text\" name=\"username\">" +
                    "<input type=\"password\" name=\"pwd\"><input type=\"submit\" value=\"Accedi\"></form>");
         }
         #endregion
 
         #region API invio file fiscali
-        private void InvioFileFiscale(HttpListenerContext ctx)
+        private void InvioFileFiscale(HttpListenerContext pContesto)
         {
             string sEsito = "Errore", sDescrizione;
             try
             {
-                Dictionary<string, KeyValuePair<string, byte[]>> parti = LeggiMultipart(ctx);
+                Dictionary<string, KeyValuePair<string, byte[]>> parti = LeggiMultipart(pContesto);
                 string Campo(string n) => parti.TryGetValue(n, out var p) ? Encoding.UTF8.GetString(p.Value).Trim() : "";
                 string[] mancanti = new[] { "codice_licenza", "password_licenza", "tipo_file", "anno" }.Where(n => Campo(n) == "").ToArray();
                 if (mancanti.Length > 0)
@@ -85,7 +85,7 @@ namespace ServerSostituti
             {
                 sDescrizione = ex.Message;
             }
-            Rispondi(ctx, 200, "application/json", JsonSerializer.Serialize(new { Esito = new { esito = sEsito, descrizione = sDescrizione } }));
+            Rispondi(pContesto, 200, "application/json", JsonSerializer.Serialize(new { Esito = new { esito = sEsito, descrizione = sDescrizione } }));
         }
 
         /// <summary>
@@ -130,13 +130,13 @@ namespace ServerSostituti
         /// <summary>
         /// Legge il corpo multipart/form-data: nome del campo -> (nome del file, contenuto).
         /// </summary>
-        private static Dictionary<string, KeyValuePair<string, byte[]>> LeggiMultipart(HttpListenerContext ctx)
+        private static Dictionary<string, KeyValuePair<string, byte[]>> LeggiMultipart(HttpListenerContext pContesto)
         {
-            Match oConfine = Regex.Match(ctx.Request.ContentType ?? "", "^multipart/form-data;.*boundary=\"?([^\";]+)");
+            Match oConfine = Regex.Match(pContesto.Request.ContentType ?? "", "^multipart/form-data;.*boundary=\"?([^\";]+)");
             if (!oConfine.Success) throw new InvalidDataException("La richiesta non è multipart/form-data");
             byte[] aConfine = Encoding.ASCII.GetBytes("--" + oConfine.Groups[1].Value);
             byte[] aCorpo;
-            using (MemoryStream ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); aCorpo = ms.ToArray(); }
+            using (MemoryStream ms = new MemoryStream()) { pContesto.Request.InputStream.CopyTo(ms); aCorpo = ms.ToArray(); }
 
             Dictionary<string, KeyValuePair<string, byte[]>> parti = new Dictionary<string, KeyValuePair<string, byte[]>>();
             int iPos = Cerca(aCorpo, aConfine, 0);

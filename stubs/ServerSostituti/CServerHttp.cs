@@ -31,27 +31,27 @@ namespace ServerSostituti
             {
                 while (true)
                 {
-                    HttpListenerContext ctx = await listener.GetContextAsync();
-                    _ = Task.Run(() => Servi(ctx));
+                    HttpListenerContext oContesto = await listener.GetContextAsync();
+                    _ = Task.Run(() => Servi(oContesto));
                 }
             });
         }
 
-        private void Servi(HttpListenerContext ctx)
+        private void Servi(HttpListenerContext pContesto)
         {
             try
             {
-                Console.WriteLine($"{ctx.Request.HttpMethod} {ctx.Request.Url.AbsolutePath}");
-                GestisciRichiesta(ctx);
+                Console.WriteLine($"{pContesto.Request.HttpMethod} {pContesto.Request.Url.AbsolutePath}");
+                GestisciRichiesta(pContesto);
             }
             catch (Exception ex)
             {
                 Console.WriteLine("Errore: " + ex);
-                try { Rispondi(ctx, 500, "text/plain", "Errore interno: " + ex.Message); } catch (Exception) { }
+                try { Rispondi(pContesto, 500, "text/plain", "Errore interno: " + ex.Message); } catch (Exception) { }
             }
         }
 
-        protected abstract void GestisciRichiesta(HttpListenerContext ctx);
+        protected abstract void GestisciRichiesta(HttpListenerContext pContesto);
 
         #region Utenze e sessioni
         /// <summary>
@@ -69,65 +69,65 @@ namespace ServerSostituti
         /// Gestisce l'invio di un modulo di login (campo username e il campo password indicato): con credenziali valide
         /// apre la sessione e reindirizza alla pagina dopo il login (true); altrimenti dà il messaggio d'errore da mostrare.
         /// </summary>
-        protected bool EseguiLogin(HttpListenerContext ctx, string pCampoPassword, string pDopoLogin, out string pErrore)
+        protected bool EseguiLogin(HttpListenerContext pContesto, string pCampoPassword, string pDopoLogin, out string pErrore)
         {
             pErrore = "";
-            if (ctx.Request.HttpMethod != "POST") return false;
-            NameValueCollection oModulo = LeggiModulo(ctx);
+            if (pContesto.Request.HttpMethod != "POST") return false;
+            NameValueCollection oModulo = LeggiModulo(pContesto);
             if (CredenzialiValide(oModulo["username"], oModulo[pCampoPassword]))
             {
-                ApriSessione(ctx, oModulo["username"]);
-                Reindirizza(ctx, pDopoLogin);
+                ApriSessione(pContesto, oModulo["username"]);
+                Reindirizza(pContesto, pDopoLogin);
                 return true;
             }
             pErrore = "<p id=\"errore\">Nome utente o password errati</p>";
             return false;
         }
 
-        private void ApriSessione(HttpListenerContext ctx, string pUtente)
+        private void ApriSessione(HttpListenerContext pContesto, string pUtente)
         {
             string sId = Guid.NewGuid().ToString("N");
             sessioni[sId] = pUtente;
-            ctx.Response.Headers.Add("Set-Cookie", $"{C_COOKIE_SESSIONE}={sId}; Path=/; HttpOnly");
+            pContesto.Response.Headers.Add("Set-Cookie", $"{C_COOKIE_SESSIONE}={sId}; Path=/; HttpOnly");
         }
 
         /// <summary>
         /// Utente della sessione della richiesta, null se non c'è login.
         /// </summary>
-        protected string UtenteSessione(HttpListenerContext ctx)
+        protected string UtenteSessione(HttpListenerContext pContesto)
         {
-            Cookie oCookie = ctx.Request.Cookies[C_COOKIE_SESSIONE];
+            Cookie oCookie = pContesto.Request.Cookies[C_COOKIE_SESSIONE];
             return oCookie != null && sessioni.TryGetValue(oCookie.Value, out string sUtente) ? sUtente : null;
         }
         #endregion
 
         #region Richieste e risposte
-        private static NameValueCollection LeggiModulo(HttpListenerContext ctx)
+        private static NameValueCollection LeggiModulo(HttpListenerContext pContesto)
         {
-            using (StreamReader sr = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
+            using (StreamReader sr = new StreamReader(pContesto.Request.InputStream, Encoding.UTF8))
                 return HttpUtility.ParseQueryString(sr.ReadToEnd());
         }
 
-        protected static void Rispondi(HttpListenerContext ctx, int pStato, string pTipo, string pTesto)
+        protected static void Rispondi(HttpListenerContext pContesto, int pStato, string pTipo, string pTesto)
         {
             byte[] aDati = Encoding.UTF8.GetBytes(pTesto);
-            ctx.Response.StatusCode = pStato;
-            ctx.Response.ContentType = pTipo + "; charset=utf-8";
-            ctx.Response.ContentLength64 = aDati.Length;
-            ctx.Response.OutputStream.Write(aDati, 0, aDati.Length);
-            ctx.Response.Close();
+            pContesto.Response.StatusCode = pStato;
+            pContesto.Response.ContentType = pTipo + "; charset=utf-8";
+            pContesto.Response.ContentLength64 = aDati.Length;
+            pContesto.Response.OutputStream.Write(aDati, 0, aDati.Length);
+            pContesto.Response.Close();
         }
 
-        protected static void Pagina(HttpListenerContext ctx, string pTitolo, string pCorpo)
+        protected static void Pagina(HttpListenerContext pContesto, string pTitolo, string pCorpo)
         {
-            Rispondi(ctx, 200, "text/html", $"<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{pTitolo}</title></head><body>{pCorpo}</body></html>");
+            Rispondi(pContesto, 200, "text/html", $"<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>{pTitolo}</title></head><body>{pCorpo}</body></html>");
         }
 
-        protected static void Reindirizza(HttpListenerContext ctx, string pIndirizzo)
+        protected static void Reindirizza(HttpListenerContext pContesto, string pIndirizzo)
         {
-            ctx.Response.StatusCode = 302;
-            ctx.Response.RedirectLocation = pIndirizzo;
-            ctx.Response.Close();
+            pContesto.Response.StatusCode = 302;
+            pContesto.Response.RedirectLocation = pIndirizzo;
+            pContesto.Response.Close();
         }
 
         protected static string Html(string pTesto) => HttpUtility.HtmlEncode(pTesto);

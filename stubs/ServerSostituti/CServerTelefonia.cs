@@ -9,31 +9,31 @@ namespace ServerSostituti
     {
         public CServerTelefonia(int pPorta, string pFileUtenti) : base(pPorta, pFileUtenti) { }
 
-        protected override void GestisciRichiesta(HttpListenerContext ctx)
+        protected override void GestisciRichiesta(HttpListenerContext pContesto)
         {
-            switch (ctx.Request.Url.AbsolutePath)
+            switch (pContesto.Request.Url.AbsolutePath)
             {
                 case "/":
-                    Pagina(ctx, "t-phone", "<h1>t-phone</h1><p>Centralino telefonico in cloud.</p><a href=\"/pbx/\">Area clienti</a>");
+                    Pagina(pContesto, "t-phone", "<h1>t-phone</h1><p>Centralino telefonico in cloud.</p><a href=\"/pbx/\">Area clienti</a>");
                     break;
                 case "/pbx/":
-                    Login(ctx);
+                    Login(pContesto);
                     break;
                 case "/pbx/centralino.php":
-                    string sUtente = UtenteSessione(ctx);
-                    if (sUtente == null) Reindirizza(ctx, "/pbx/");
-                    else Pagina(ctx, "Centralino", $"<h1 id=\"centralino\">Centralino di {Html(sUtente)}</h1>");
+                    string sUtente = UtenteSessione(pContesto);
+                    if (sUtente == null) Reindirizza(pContesto, "/pbx/");
+                    else Pagina(pContesto, "Centralino", $"<h1 id=\"centralino\">Centralino di {Html(sUtente)}</h1>");
                     break;
                 default:
-                    Rispondi(ctx, 404, "text/plain", "Pagina non trovata");
+                    Rispondi(pContesto, 404, "text/plain", "Pagina non trovata");
                     break;
             }
         }
 
-        private void Login(HttpListenerContext ctx)
+        private void Login(HttpListenerContext pContesto)
         {
-            if (EseguiLogin(ctx, "password", "/pbx/centralino.php", out string sErrore)) return;
-            Pagina(ctx, "Accesso centralino", "<h1>Accesso al centralino</h1>" + sErrore +
+            if (EseguiLogin(pContesto, "password", "/pbx/centralino.php", out string sErrore)) return;
+            Pagina(pContesto, "Accesso centralino", "<h1>Accesso al centralino</h1>" + sErrore +
                    "<form method=\"post\" action=\"/pbx/\"><input type=\"text\" name=\"username\">" +
                    "<input type=\"password\" name=\"password\"><button type=\"submit\">Accedi</button></form>");
         }
