@@ -42,13 +42,15 @@ public class CS2026Test : IDisposable
     [Fact]
     public void Esempio_ScrittoConRecordABCYZ_ERiletto()
     {
-        var (lRighe, lCondominio) = ScriviERileggi(TestDatiInputCS.CreaDatiInputCS_2026());
+        var lDati = TestDatiInputCS.CreaDatiInputCS_2026();
+        lDati.DatiIntermediario.CodiceFiscale = "VRDLRA00A41G913Q";
+        var (lRighe, lCondominio) = ScriviERileggi(lDati);
 
         Assert.Equal("ABCCCCYZ", string.Concat(lRighe.Select(r => r[0])));
         Assert.All(lRighe, r => Assert.Equal(1898, r.Length));
         string lA = lRighe[0], lB = lRighe[1];
         Assert.Equal("SAC2510RSSMRA80A01H501ULPNRSN72B02C751Z", Col(lA, 16, 39));
-        Assert.Equal("RSSMRA80A01H501U1INFO@INTERMEDIARIO.EXAMPLE ", Col(lA, 152, 44));
+        Assert.Equal("VRDLRA00A41G913Q1INFO@INTERMEDIARIO.EXAMPLE ", Col(lA, 152, 44));
         Assert.Equal("B0" + new string(' ', 17), Col(lB, 1, 19));
         Assert.Equal("2025ALPNRSN72B02C751ZLUPIN", Col(lB, 26, 26));
         Assert.Equal("M02021972CITTIGLIO", Col(lB, 91, 18));
