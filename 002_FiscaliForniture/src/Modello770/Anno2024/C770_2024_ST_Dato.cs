@@ -45,8 +45,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024
 		{
 			base.Inizializza(pIndice);
 
-			// The period is right-aligned and zero-padded, so a short month/year value still fills
-			// the field.
+			// The period is right-aligned and, like every non-positional field, padded with blanks.
 			this.ConfiguraCampoNonPosizionale(this.PeriodoRiferimento, 1, 0);
 			this.PeriodoRiferimento.Allineamento = StruttureTracciati.Campi.Campo_Allineamento.Destra;
 			this.ConfiguraCampoNonPosizionale(this.RitenutaOperata, 2, 0);
