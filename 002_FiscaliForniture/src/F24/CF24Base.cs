@@ -11,6 +11,6 @@ namespace Fiscali.Forniture.F24
         /// Contribuente e intermediario condividono il codice fornitura: li distingue il tipo
         /// fornitore della testa (posizioni 21-22).
         /// </summary>
-        protected static bool IsTestaIntermediario(string pTesta) => pTesta.Substring(20, 2) == ((int)FornituraADE_TipoFornitore.Intermediario).ToString("D2");
+        protected static bool IsTestaIntermediario(string pTesta) => pTesta.Length >= 22 && pTesta.Substring(20, 2) == ((int)FornituraADE_TipoFornitore.Intermediario).ToString("D2");
     }
 }
