@@ -120,13 +120,11 @@ namespace StruttureTracciati
             }
 
         /// <summary>
-        /// I campi selezionabili di un record per tipo: di quelli nel tracciato o, se non ce ne sono,
-        /// del record che IstanziaRecord dà per il tipo "" (come l'intestazione CSV).
+        /// I campi selezionabili del record che IstanziaRecord dà per il tipo "" (come l'intestazione CSV).
         /// </summary>
         public virtual List<CCampoSelezionabile>? GetCampiTracciato()
         {
-            var records = RecordTracciato.Count > 0 ? RecordTracciato.GroupBy(x => x.GetType()).Select(x => x.First()).ToList() : [IstanziaRecord("")];
-            return records.Where(x => x != null).SelectMany(x => x.ProcessaProprietà()).ToList();
+            return IstanziaRecord("")?.ProcessaProprietà();
         }
         #endregion
 

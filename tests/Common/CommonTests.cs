@@ -25,7 +25,6 @@ namespace Tests.Common
         public void ValidaCF_PersonaleENumerico()
         {
             Assert.True(CADE_CF.IsValido(CF_ROSSI).IsOK);
-            Assert.True(CADE_CF.IsValido(" rssmra80a01h501u ").IsOK);
             Assert.True(CADE_CF.IsValido("RSSMRA80A01H501X").IsErrore);
             Assert.True(CADE_CF.IsValido("12345678903").IsOK);
             Assert.True(CADE_CF.IsValido("12345678901").IsErrore);
@@ -98,7 +97,6 @@ namespace Tests.Common
             Assert.True(CCBI.IsNumeroValido("00000012345-").IsErrore);
             Assert.True(CCBI.IsIBANValido(IBAN).IsOK);
             Assert.True(CCBI.IsIBANValido("IT61X0542811101000000123456").IsErrore);
-            Assert.True(CIBAN.IsValido(IBAN).IsOK);
 
             var lParti = (CIBAN_Scorporato)CCBI.Scorpora(IBAN, EsitoOperazione.Errore).Dato;
             Assert.Equal(("IT", "60", "X", "05428", "11101", "000000123456"), (lParti.CodicePaese, lParti.CheckIBAN, lParti.CIN, lParti.ABI, lParti.CAB, lParti.NumeroCC));

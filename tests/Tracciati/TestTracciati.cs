@@ -226,13 +226,14 @@ namespace Tests.Tracciati
         public void SelezioneCampi_EsportaJsonDiOgniFile()
         {
             string cartella = CartellaTemp();
-            CTracciatoCsvProva.Crea(("Mario", 1m, ["A"])).SalvaFile("f1", cartella);
+            CTracciatoCsvProva.Crea(("Mario", 1m, ["A"]), ("Anna", 3m, ["C"])).SalvaFile("f1", cartella);
             CTracciatoCsvProva.Crea(("Luigi", 2m, ["B"])).SalvaFile("f2", cartella);
 
             var json = new CEsportaSelezioneCampi().EsportaJsonFiles(new CTracciatoCsvProva(),
                 [Path.Combine(cartella, "f1.csv"), Path.Combine(cartella, "f2.csv")],
                 [new CCampoSelezionabile(typeof(CRecordCsv), typeof(CCampoStringa), "Nome")]);
 
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(json[0], "\"Valore\": \"Anna\""));   // ogni record una volta sola
             Assert.Contains("Mario", json[0]);
             Assert.DoesNotContain("Luigi", json[0]);
             Assert.Contains("Luigi", json[1]);

@@ -19,7 +19,6 @@ namespace StruttureTracciati.Campi
         public Campo_Allineamento Allineamento { get; set; } = Campo_Allineamento.NonDefinito;
 
         public CCampo_Struttura? Struttura { get; set; }
-        [JsonIgnore]
         public COggettoConCampi ContenutoIn { get; set; }
         public Int32 Lunghezza { get; set; }
 

@@ -6,7 +6,6 @@ namespace StruttureTracciati.Struttura
     using System;
     using System.Collections.Generic;
     using System.Reflection;
-    using System.Text.Json.Serialization;
     
     // CBase: record e gruppi si esportano in JSON con i formattatori delle opzioni, come i campi
     public class COggettoConCampi : CBase
@@ -14,7 +13,6 @@ namespace StruttureTracciati.Struttura
         #region Proprietà
         //Il riferimento al contenitore serve sia per ottenere l'ultimo record del tracciato (appartiene ad esso), che per ottenere l'offset
         //da cui partire, che si ottiene della posizione del campo iniziale del tracciato.
-        [JsonIgnore]
         public COggettoConCampi? ContenutoIn { get; set; }
 
         #endregion
