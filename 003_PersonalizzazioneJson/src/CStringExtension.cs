@@ -7,7 +7,7 @@ public static class CStringExtension
 {
     /// <summary>
     /// Accepts 0 to 999999.99 with at most two decimals. For example, 1234.5 gives "MILLE
-    /// DUECENTOTRENTAQUATTRO/5", with the cents written as digits after the slash.
+    /// DUECENTOTRENTAQUATTRO/50", with the cents written as digits after the slash.
     /// </summary>
     public static string ImportoToLettere(decimal pImporto)
     {
@@ -33,7 +33,7 @@ public static class CStringExtension
         var result = IntToLettere(parteIntera) ?? "";
 
         if (parteFrazionaria > 0)
-            result += "/" + parteFrazionaria.ToString().Substring(2);
+            result += "/" + ((int)(parteFrazionaria * 100)).ToString("00");
 
         return result;
     }

@@ -135,6 +135,28 @@ namespace Tests.Forniture
         }
 
         [Fact]
+        public void CS2025_UnitàSenzaDatiCatastaliSiRilegge()
+        {
+            var lCS = new CCS_2025();
+            var lA = (CRecordADE_Testa)lCS.IstanziaRecord("A");
+            var lB = (CCS_2025_B)lCS.IstanziaRecord("B");
+            var lC = (CCS_2025_C)lCS.IstanziaRecord("C");
+            lB.RecordY = (CCS_2025_Y)lCS.IstanziaRecord("Y");
+            foreach (CRecord r in new CRecord[] { lA, lB, lC }) RiempiEnum(r);
+            lA.CodiceFornitura.Valore = lCS.GetCodiceFornitura();
+            lC.TipoImmobile.Valore = eTipoImmobile_CS_2025.Terreno;
+            lB.RecordC.Add(lC);
+            lCS.RecordTracciato.AddRange([lA, lB]);
+            string sTesto = lCS.Scrivi();
+            int iTipoImmobile = sTesto.IndexOf(Environment.NewLine + "C") + Environment.NewLine.Length + 70; // colonna 71
+            string sFile = Path.GetTempFileName();
+            File.WriteAllText(sFile, sTesto.Remove(iTipoImmobile, 1).Insert(iTipoImmobile, " "));
+            var lLetta = (CCS_2025)CFornituraADE.CreaFornituraDaFile(sFile);
+            Assert.Equal((eTipoImmobile_CS_2025)' ', ((CCS_2025_B)lLetta.RecordTracciato[1]).RecordC[0].TipoImmobile.Valore);
+            File.Delete(sFile);
+        }
+
+        [Fact]
         public void GetCondomini_FornituraVuotaDaAvviso()
         {
             var lEsito = new CCU_2026().GetCondominiDaFornitura();

@@ -26,6 +26,26 @@ namespace Tests.Json
         public CCuccia Cuccia { get; set; }
     }
 
+    public class CContoJson : CBase
+    {
+        public string Intestatario { get; set; }
+        public decimal Saldo { get; set; }
+    }
+
+    public class CEventoJson : CBase
+    {
+        public DateOnly Inizio { get; set; }
+        public DateOnly Fine { get; set; }
+    }
+
+    public class CNotaJson : CBase
+    {
+        public string Testo { get; set; }
+        public string Riservata { get; set; }
+
+        public override void DefinisciEsportazioneJson() => Globale.Istanza.JSonOpzioniDefault.NascondiProprietà<CNotaJson, string>("Riservata");
+    }
+
     public class CDocumentoXml : IXmlImportExport
     {
         [XmlIgnore]
@@ -63,6 +83,32 @@ namespace Tests.Json
         }
 
         [Fact]
+        public void NascondiProprietà_DecimaleNonEsportato()
+        {
+            var opzioni = new CJSonOpzioni();
+            opzioni.NascondiProprietà<CContoJson, decimal>("Saldo");
+            var radice = JsonDocument.Parse(opzioni.EsportaJson(new CContoJson { Intestatario = "Anna", Saldo = 10.5m })).RootElement;
+            Assert.False(radice.TryGetProperty("Saldo", out _));
+        }
+
+        [Fact]
+        public void AggiungiFormattatoreProprietà_SenzaNomeValePerOgniProprietàDelTipo()
+        {
+            var opzioni = new CJSonOpzioni();
+            opzioni.AggiungiFormattatoreProprietà<CEventoJson, DateOnly>("dd/MM/yyyy");
+            var radice = JsonDocument.Parse(opzioni.EsportaJson(new CEventoJson { Inizio = new DateOnly(2024, 3, 5), Fine = new DateOnly(2024, 3, 6) })).RootElement;
+            Assert.Equal(("05/03/2024", "06/03/2024"), (radice.GetProperty("Inizio").GetString(), radice.GetProperty("Fine").GetString()));
+        }
+
+        [Fact]
+        public void DefinisciEsportazioneJson_ApplicataAlleOpzioniDefault()
+        {
+            var radice = JsonDocument.Parse(new CJSonOpzioni().EsportaJson(new CNotaJson { Testo = "a", Riservata = "b" })).RootElement;
+            Assert.Equal("a", radice.GetProperty("Testo").GetString());
+            Assert.False(radice.TryGetProperty("Riservata", out _));
+        }
+
+        [Fact]
         public void XmlImportExport_RileggeListeEnumNullableECData()
         {
             var doc = new CDocumentoXml { Id = 7, Colore = EColore.Verde, Quantità = 3, Nota = "a < b" };
@@ -72,7 +118,7 @@ namespace Tests.Json
             Assert.Contains("<![CDATA[a < b]]>", xml);
 
             var letto = new CDocumentoXml();
-            ((IXmlImportExport)letto).PopolaDaXml(letto, xml);
+            ((IXmlImportExport)new CDocumentoXml()).PopolaDaXml(letto, xml); // il target, non il chiamante
             Assert.Equal((7, EColore.Verde, (int?)3, "a < b"), (letto.Id, letto.Colore, letto.Quantità, (string)letto.Nota));
             Assert.Equal(new[] { "uno", "due" }, letto.Figli.Select(x => x.Nome));
             Assert.Equal(new[] { "t1", "t2" }, letto.Etichette);
@@ -93,7 +139,8 @@ namespace Tests.Json
         public void Stringhe_Helper()
         {
             Assert.Equal("DICIASSETTE", CStringExtension.ImportoToLettere(17));
-            Assert.Equal("MILLE DUECENTO TRENTAQUATTRO/50", CStringExtension.ImportoToLettere(1234.50m));
+            Assert.Equal("MILLE DUECENTO TRENTAQUATTRO/50", CStringExtension.ImportoToLettere(1234.5m));
+            Assert.Equal("CINQUE/10", CStringExtension.ImportoToLettere(5.100m));
             Assert.Equal("00042", "42".Riempi('0', 5, true));
             Assert.Equal("abc..", "abcdefgh".Tronca(5, ".."));
             Assert.Equal("a, b", "a".Concatena("b").Concatena(""));

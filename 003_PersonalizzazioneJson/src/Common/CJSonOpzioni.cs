@@ -71,7 +71,7 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			_ when vType.IsGenericEnumerable() => IstanziaFormattatoreProprietàLista((dynamic)GetDefaultValue(vType)),
 			_ when vType == typeof(CBase) || vType.IsSubclassOf(typeof(CBase)) => IstanziaFormattatoreProprietàCBase((dynamic)GetDefaultValue(vType)),
 			_ when vType.IsClass => IstanziaFormattatoreProprietàClasse((dynamic)GetDefaultValue(vType)),
-			_ => null
+			_ => new CFormatterInfoProprietà<T>()
 		};
 		return k;
 	}
@@ -119,12 +119,13 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			if (vFormatterEntità != null)
 			{
 				Type vTipoPropietàCorrente = pProprietà.PropertyType;
-				// The lookup is by property name only, so this inner loop repeats the same search
-				// while stepping up the property type's bases.
+				// A formatter named for the property wins; otherwise the nameless one registered for
+				// the property type, or for one of its bases, applies.
 				while ((cFoundFormatter == null) & (vTipoPropietàCorrente != typeof(object)))
 				{
 					var vFormattatori = ((CFormatterInfo)vFormatterEntità).GetListaFormatters();
-					cFoundFormatter = vFormattatori.FirstOrDefault(x => x.NomeProprietà == pProprietà.Name);
+					cFoundFormatter = vFormattatori.FirstOrDefault(x => x.NomeProprietà == pProprietà.Name)
+						?? vFormattatori.FirstOrDefault(x => x.NomeProprietà == "" && typeof(CFormatterInfoProprietà<>).MakeGenericType(vTipoPropietàCorrente).IsInstanceOfType(x));
 					vTipoPropietàCorrente = vTipoPropietàCorrente.BaseType;
 				}
 			}

@@ -29,6 +29,7 @@ public static class Globale
         // Runs in the static constructor so the default options exist before first use; it needs
         // Istanza and the encoder, initialised just above.
         Istanza.JSonOpzioniDefault.OpzioniEsportazione = Istanza.JSonOpzioniDefault.IstanzaJsonSerializerOptions();
+        EseguiDefinisciEsportazioneJson(LoadedTypes);
     }
     
     private static List<Assembly> GetExecutingAssemblies()

@@ -303,7 +303,7 @@ public interface IXmlImportExport
         var nodiMappati = 0;
 
         // Popola l'oggetto
-        PopolaOggettoDaXElement(this, radice, ref totaleNodi, ref nodiMappati);
+        PopolaOggettoDaXElement(pTarget, radice, ref totaleNodi, ref nodiMappati);
 
         // Calcolo della coerenza dei nodi mappabili rispetto a quelli effettivamente mappati
         double rapporto = totaleNodi == 0 ?
