@@ -4,6 +4,7 @@ using Common.GestioneErrori;
 using Fiscali.Comunicazioni.AA5;
 using Fiscali.Forniture;
 using Fiscali.Forniture.CS.Anno2025;
+using Fiscali.Forniture.CS.Anno2025.DatiInput;
 using Fiscali.Forniture.CU.Anno2023;
 using Fiscali.Forniture.CU.Anno2025;
 using Fiscali.Forniture.CU.Anno2026;
@@ -172,6 +173,22 @@ namespace Tests.Forniture
             Assert.False(fSegnalato());
             lCondominio.Denominazione = "CONDOMINIO ROMA";
             Assert.True(fSegnalato());
+        }
+
+        [Fact]
+        public void DatiInput_CodiceUnitàFuoriIntervalloEDatiDiProva770()
+        {
+            var lUI = new CDatiInputCS_2025_UI { CodiceUnitàImmobiliare = "99999999999" };
+            Assert.Contains(lUI.Valida(new CDatiInputCS_2025_Intervento()), e => e.Titolo == "Codice Unità Immobiliare non corretto");
+            Assert.Equal(16, new CTestDatiInput770_2024().Inizializza().Condomini.Single().Ritenute.Count);
+        }
+
+        [Fact]
+        public void F24V_SaldoFinaleConDecimaliImpliciti()
+        {
+            var lV = new CF24_2025_V();
+            lV.SaldoFinale.Valore = 250.5m;
+            Assert.Equal("000000000025050", lV.SaldoFinale.Scrivi(new string(' ', 1897)).Substring(1792, 15));
         }
 
         #region Aiuti

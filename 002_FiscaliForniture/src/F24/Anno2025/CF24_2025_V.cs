@@ -54,8 +54,9 @@ namespace Fiscali.Forniture.F24.Anno2025
             // must end before this point.
             ConfiguraCampoPosizionale(Filler2, 1743, 50);
             ConfiguraCampoPosizionale(SaldoFinale, 1793, 15);
-            // The final balance is written with 2 decimals.
+            // The final balance is written with 2 implied decimals and no separator.
             SaldoFinale.NumeroDecimali = 2;
+            SaldoFinale.SeparatoreDecimali = "";
             // Unlike the header, the date here is 8 characters with the default format, covering
             // 1808 to 1815.
             ConfiguraCampoPosizionale(DataVersamento, 1808, 8);

@@ -113,11 +113,11 @@ namespace Fiscali.Forniture.CS.Anno2025.DatiInput
                 if (DataDomandaAccatastamento == DateOnly.MinValue) o.Add(new("Data Domanda Accatastamento non valorizzata", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
                 if (string.IsNullOrWhiteSpace(NumeroDomandaAccatastamento))o.Add(new("Numero Domanda Accatastamento non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
                 if (string.IsNullOrWhiteSpace(CodiceProvinciaAgenzia)) o.Add(new("Codice Provincia Agenzia non valorizzato", StruttureTracciati.Classi.Esito.TipoEsito.Errore));
-                // The code must be all digits and greater than 0. A value over int.MaxValue passes
-                // the digit test and then throws in Convert.ToInt32.
-                if (Common.Estensioni.CEstensioniString.ContieneSoloNumeri(CodiceUnitàImmobiliare))
+                // The code must be all digits and greater than 0. A value over int.MaxValue is
+                // reported as not correct.
+                if (Common.Estensioni.CEstensioniString.ContieneSoloNumeri(CodiceUnitàImmobiliare) && int.TryParse(CodiceUnitàImmobiliare, out int wCodiceUnità))
                 {
-                    if (Convert.ToInt32(CodiceUnitàImmobiliare)<=0) o.Add(new("Se presente il Codice Unità Immobiliare dev'essere maggiore di 0.", StruttureTracciati.Classi.Esito.TipoEsito.Errore)); 
+                    if (wCodiceUnità<=0) o.Add(new("Se presente il Codice Unità Immobiliare dev'essere maggiore di 0.", StruttureTracciati.Classi.Esito.TipoEsito.Errore)); 
                 }
                 else o.Add(new("Codice Unità Immobiliare non corretto", StruttureTracciati.Classi.Esito.TipoEsito.Errore));        
                     

@@ -2,6 +2,7 @@ using Common.Validatori;
 using Fiscali.Forniture.Struttura;
 using PersonalizzazioneJson;
 using System;
+using System.Collections.Generic;
 
 namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 {
@@ -19,6 +20,10 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 		public bool InvioAvvisoTelematico { get; set; }
 		public bool Ricezione_Avviso_Telematico { get; set; }
 		public bool FirmaIntermediario { get; set; }
+		/// <summary>
+		/// Condomini dichiaranti, ciascuno con le sue ritenute.
+		/// </summary>
+		public List<CDatiInput770_2024_Condominio> Condomini { get; set; } = new List<CDatiInput770_2024_Condominio>();
 
 		public override CEsitoBase Valida()
 		{

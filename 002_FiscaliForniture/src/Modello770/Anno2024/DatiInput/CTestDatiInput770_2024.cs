@@ -14,6 +14,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 			CDatiInput770_2024 l_CDatiInput770_2023 = new CDatiInput770_2024();
 
 			CDatiInput770_2024_Condominio l_DatiInput = new CDatiInput770_2024_Condominio();
+			l_CDatiInput770_2023.Condomini.Add(l_DatiInput);
 
 			DateOnly l_Data = new DateOnly(2023, 2, 16);
 			l_DatiInput.Ritenute.Add(CreaRitenuta(1, 2023,"1019", 10.5M, 10.5M, l_Data));
