@@ -1,5 +1,7 @@
 using System.Globalization;
+using System.Text.RegularExpressions;
 using Common.ADE;
+using Common.Annotazioni;
 using Common.CBI;
 using Common.GestioneErrori;
 using Common.Istat;
@@ -67,6 +69,10 @@ namespace Tests.Common
 
             var lCFLuogoIgnoto = (string)CADE_CF.CalcolaCF_Personale("Rossi", "Mario", new DateOnly(1980, 1, 1), "M", "Z999").Dato;
             Assert.True(CADE_CF.ScorporaCF_Personale(lCFLuogoIgnoto).IsErrore);
+
+            // omocodia: lettere al posto delle cifre di anno, giorno e luogo
+            lCF = (CADE_CF_Scorporato)CADE_CF.ScorporaCF_Personale("RSSMRA8LAL1H50MI").Dato;
+            Assert.Equal(("Roma", new DateOnly(1980, 1, 1)), (lCF.LuogoNascita.Denominazione, lCF.DataNascita));
         }
 
         [Fact]
@@ -102,6 +108,8 @@ namespace Tests.Common
             Assert.Equal(("IT", "60", "X", "05428", "11101", "000000123456"), (lParti.CodicePaese, lParti.CheckIBAN, lParti.CIN, lParti.ABI, lParti.CAB, lParti.NumeroCC));
 #pragma warning disable CS0618
             lParti = CIBAN.Scorpora(IBAN);
+            Assert.Null(CIBAN.Scorpora("").ABI);
+            Assert.Null(CIBAN.Scorpora(null).ABI);
 #pragma warning restore CS0618
             Assert.Equal(("IT", "05428", "11101", "000000123456"), (lParti.CodicePaese, lParti.ABI, lParti.CAB, lParti.NumeroCC));
         }
@@ -113,9 +121,38 @@ namespace Tests.Common
             Assert.Equal(new DateOnly(2024, 3, 12), CDateTimeBase.StringToDate("12/03/2024"));
             Assert.Null(CDateTimeBase.StringToDate("31022024"));
             Assert.Null(CDateTimeBase.StringToDate("12/03/2_"));
+            Assert.Null(CDateTimeBase.StringToDate("12/03/20__"));
             Assert.Equal(new DateOnly(2024, 1, 31), CDateTimeBase.StringNoSeparatorToDateOnly("310124"));
             Assert.Equal("dal 01/02/2024, al 03/02/2024", CDateTimeBase.GetTestoPeriodo(new DateOnly(2024, 2, 1), new DateOnly(2024, 2, 3)));
             Assert.Equal(3, CDateTimeBase.GetNumeroGiorni(new DateOnly(2024, 2, 28), new DateOnly(2024, 3, 1)));
+        }
+
+        class CGestoreRecapitiProva : CGestoreRecapitiBase
+        {
+            class CPatternProva : CPatternRecapitoBase { }
+            public override CPatternRecapitoBase IstanziaPattern() => new CPatternProva();
+            public override void ConfiguraPatterns() { }
+        }
+
+        [Fact]
+        public void PatternEmail_DominiLunghiESenzaStalli()
+        {
+            var lEmail = new Regex(new CGestoreRecapitiProva().GetPatternEmail, RegexOptions.None, TimeSpan.FromSeconds(1));
+            Assert.Matches(lEmail, "mario.rossi@esempio.info");
+            Assert.DoesNotMatch(lEmail, new string('a', 40) + "!");
+        }
+
+        class CSostituisciNullo : CAnnotazioneSostituisci
+        {
+            public override object ValoreDaAssegnare() => "";
+        }
+
+        [Fact]
+        public void AnnotazioneSostituisci_NulloInVuoto()
+        {
+            object lValore = null;
+            new CSostituisciNullo().DoParse(ref lValore);
+            Assert.Equal("", lValore);
         }
     }
 }

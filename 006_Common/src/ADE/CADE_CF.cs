@@ -602,10 +602,9 @@ namespace Common.ADE
         // Verifica CF autodeterminante (PV + CF)
         public static CEsitoBase IsValido(string? pCF, EsitoOperazione pEsitoSeNonValito = EsitoOperazione.Errore)
         {
-            // All-digit input goes to the VAT check, whose rejection severity is always Errore
-            // regardless of pEsitoSeNonValito.
+            // All-digit input goes to the VAT check, with the same rejection severity.
             if (pCF.ContieneSoloNumeri())
-                return IsValido_Numerico(pCF, EsitoOperazione.Errore);
+                return IsValido_Numerico(pCF, pEsitoSeNonValito);
             else
                 return IsValido_Testuale(pCF, pEsitoSeNonValito);
 
@@ -629,9 +628,13 @@ namespace Common.ADE
                 // Scorpora CF
                 CADE_CF_Scorporato cf = new CADE_CF_Scorporato();
                 cf.CF = pCF.Trim().ToUpper();
+                // Omocodia: le lettere al posto delle cifre (L=0 ... V=9) tornano cifre per la scomposizione
+                char[] cifre = cf.CF.ToCharArray();
+                foreach (int i in new[] { 6, 7, 9, 10, 12, 13, 14 }) if ("LMNPQRSTUV".Contains(cifre[i])) cifre[i] = (char)('0' + "LMNPQRSTUV".IndexOf(cifre[i]));
+                string cfBase = new string(cifre);
 
                 // Luogo nascita
-                esito2 = CIstat.TrovaLuogo(cf.CF.Substring(11, 4));
+                esito2 = CIstat.TrovaLuogo(cfBase.Substring(11, 4));
                 esito.AggiungiEsito(esito2);
 
                 if( esito.IsOK)
@@ -639,13 +642,13 @@ namespace Common.ADE
                     cf.LuogoNascita = esito2.Dato as CIstat_Luogo;
 
                     // Anno
-                    string anno = cf.CF.Substring(6, 2);
+                    string anno = cfBase.Substring(6, 2);
 
                     // Mese
                     string mese = (Convert.ToInt32("ABCDEHLMPRST".IndexOf(cf.CF[8])) + 1).ToString(); // +1 pechè come anche sotto parte da 0 e non da 1
 
                     // Giorno
-                    int giorno = Convert.ToInt32(cf.CF.Substring(9, 2));
+                    int giorno = Convert.ToInt32(cfBase.Substring(9, 2));
                     // Days above 40 denote a female birth, e.g. 45 → day 5, sex F.
                     if (giorno >= 41)
                     {

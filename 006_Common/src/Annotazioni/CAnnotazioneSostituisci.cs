@@ -10,8 +10,8 @@ namespace Common.Annotazioni
         /// </summary>
         public virtual bool IsValoreDaSostituire(object pValore)
         {
-            // Throws if pValore is null, because Equals is called on it.
-            return pValore.Equals(this.ValoreDaSostituire());
+            // Static Equals, so a null value is compared too (null is the default value to replace).
+            return Equals(pValore, this.ValoreDaSostituire());
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Common.Annotazioni
         /// F: Effettua la sostituzione a seconda dei valori ricevuti dall'apposito metodo {IsValoreDaSostituire()}
         /// </summary>
         /// <param name="pValore">eventuale valore da sostitutire</param>
-        public virtual void DoParse(object pValore)
+        public virtual void DoParse(ref object pValore)
         {
             if (this.IsValoreDaSostituire(pValore))
                 pValore = this.ValoreDaAssegnare();

@@ -101,10 +101,10 @@ namespace Common.CBI
         [Obsolete("Usare CCBI.Scorpora(string pIBAN, EsitoOperazione pEsitoSeNonValido) al suo posto", false)]
         public static CIBAN_Scorporato Scorpora(string pIBAN)
         {
-            // Returns an empty object when the value is invalid. The parts are cut from the
+            // Returns an empty object when the value is invalid or empty. The parts are cut from the
             // cleaned IBAN.
             CIBAN_Scorporato IBAN_Scorporato = new CIBAN_Scorporato();
-            if (CIBAN.IsValido(pIBAN, EsitoOperazione.Errore).IsOK)
+            if (GetPulito(pIBAN) != "" && CIBAN.IsValido(pIBAN, EsitoOperazione.Errore).IsOK)
             {
                 pIBAN = GetPulito(pIBAN);
                 IBAN_Scorporato.CodicePaese = pIBAN.Substring(0, 2);

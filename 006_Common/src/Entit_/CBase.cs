@@ -68,8 +68,8 @@ namespace Common.Entità
                     foreach (KeyValuePair<string, object?> lValore in (Dictionary<string, object?>)lCommit.Valori)
                     {
                         // Each stored name must resolve to a writable property, as
-                        // GetValoriPerCommit produces.
-                        this.GetPropertyEx(lValore.Key, out object? lPropOwner).SetValue(this, lValore.Value);
+                        // GetValoriPerCommit produces; the cancellation code just set is kept.
+                        if (lValore.Key != nameof(CodiceAnnullamento)) this.GetPropertyEx(lValore.Key, out object? lPropOwner).SetValue(this, lValore.Value);
                     }
                 }
                 // Only commits strictly after the restored one are removed, so the restored commit

@@ -73,6 +73,7 @@ namespace Common.Entità
             {
                 CEsitoBase lEsito = new(EsitoOperazione.Errore, "");
                 lEsito.Descrizione = "Scartato: \"Vero\"";
+                lRis.AggiungiEsito(lEsito);
             }
             return lRis;
         }

@@ -133,16 +133,17 @@ namespace Common.Utility
             return (pLista is null) || (!pLista.Any());
         }
 
-        public static Type ListOfWhat(dynamic pLista)
+        public static Type? ListOfWhat(dynamic pLista)
         {
             // pLista is dynamic, so the overload is chosen at run time. For an IList<T> argument,
-            // the generic overload wins and T is inferred from it.
-            return ListOfWhat(pLista);
+            // the generic overload wins and T is inferred from it; anything else (null included) gives null.
+            return ListOfWhat_Elemento(pLista);
         }
-        private static Type ListOfWhat<T>(IList<T> pLista)
+        private static Type ListOfWhat_Elemento<T>(IList<T> pLista)
         {
             return typeof(T);
         }
+        private static Type? ListOfWhat_Elemento(object? pLista) => null;
         public static string? FormattaValore(object? pValore, string? formatString)
         {
             if (pValore is null)

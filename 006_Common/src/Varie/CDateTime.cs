@@ -95,9 +95,10 @@ namespace Common.Varie
             if (regex.IsMatch(shortDate) == false)
                 return shortDate;
 
-            // The regex checks only the shape, so an impossible day or month such as "31/02/24"
-            // makes ParseExact throw.
-            var dateTime = DateTime.ParseExact(shortDate, mask, CultureInfo.InvariantCulture);
+            // The regex checks only the shape; an impossible day or month such as "31/02/24"
+            // comes back unchanged.
+            if (DateTime.TryParseExact(shortDate, mask, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime) == false)
+                return shortDate;
             var fullDate = dateTime.ToString(dateTimeFormat);
             return fullDate;
         }
@@ -126,8 +127,8 @@ namespace Common.Varie
 
         /// <summary>
         /// The placeholder is removed before measuring, so "12/03/2024" and "12/03/20__" are both
-        /// checked, the latter as 8 characters. An 8-digit string without separators is read as
-        /// GGMMAAAA; other strings are parsed with the current culture.
+        /// checked, the latter as 8 characters. An 8-character string is read only as GGMMAAAA
+        /// (so "12/03/20__" is no date); a 10-character one is parsed with the current culture.
         /// </summary>
         public static bool StringIsDate(string pValore, out DateOnly? pDataRestituita, string pSegnaposto = "_")
         {
@@ -147,8 +148,7 @@ namespace Common.Varie
                 //la data viene accettata in due formati: 8 caratteri (GGMMAAAA) o 10 caratteri (GG/MM/AAAA)
                 if (vQuanteCifre == 8)
                 {
-                    if (DateOnly.TryParseExact(vQuery, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var vData) == true
-                        || DateOnly.TryParse(vQuery, out vData) == true)
+                    if (DateOnly.TryParseExact(vQuery, "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var vData) == true)
                     {
                         pDataRestituita = vData;
                         return true;

@@ -61,7 +61,7 @@ namespace Common.Varie
 
         public string GetPatternCellulare => @"^(\+39|\(39\)|0039)?3\d{1,3}?[-.\s]?\(?\d{1,3}?\)?[-.\s]?\d{1,4}[-.\s]?\d{1,4}[-.\s]?\d{1,9}$";
         public string GetPatternTelefonoFisso => @"^(\+39|\(39\)|0039)?0\d{1,3}?[-.\s]?\(?\d{1,3}?\)?[-.\s]?\d{1,4}[-.\s]?\d{1,4}[-.\s]?\d{1,9}$";
-        public string GetPatternEmail => @"^\w+([\.-]?\w+)*@\w+([\.-]?\w+)*(\.\w{2,3})+$";
+        public string GetPatternEmail => @"^\w+([\.-]\w+)*@\w+([\.-]\w+)*\.\w{2,}$";
         public string GetPatternSitoWeb => @"^((http|https)://)?(www\.)?[a-zA-Z0-9.-]+\.[a-zA-Z]{2,}(/\S*)?$";
 
         //------------- override per con il tipo enumerativo specifico dell'applicazione consumatrice -------------

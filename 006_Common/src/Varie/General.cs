@@ -126,28 +126,27 @@ namespace Common.Varie
                 throw new ArgumentException("L'ora massima deve essere maggiore o uguale all'ora minima.");
 
             // Genera un TimeSpan casuale compreso tra pOraMinima e pOraMassima
-            var vTotalMinutes = (int)(pOraMassima.ToTimeSpan() - pOraMinima.ToTimeSpan()).TotalMinutes;
+            var vTotalMinutes = (int)pOraMassima.ToTimeSpan().TotalMinutes - (int)pOraMinima.ToTimeSpan().TotalMinutes;
 
-            // Minutes are inclusive of max; the seconds and milliseconds drawn below are capped
-            // only when the last minute is hit, so the result never passes max.
+            // Minutes are inclusive of max; the seconds and milliseconds drawn below (as
+            // milliseconds of the minute) start from min in the first minute and are capped by max
+            // in the last one, so the result never leaves the range.
             var vRandomMinutes = _random.Next(vTotalMinutes + 1);
             var vRandomTime = pOraMinima.AddMinutes(vRandomMinutes);
 
 
-            var vMaxS = 59;
-            var vMaxMs = 999;
+            var vMinMs = vRandomMinutes == 0 ? pOraMinima.Second * 1000 + pOraMinima.Millisecond : 0;
+            var vMaxMs = 59999;
 
-            if (vRandomTime == pOraMassima)
+            if (vRandomMinutes == vTotalMinutes)
             {
                 //elaboro le parti rimanenti
-                vMaxS = pOraMassima.Second;
-                vMaxMs = pOraMassima.Millisecond;
+                vMaxMs = pOraMassima.Second * 1000 + pOraMassima.Millisecond;
             }
 
-            var vSecondi = _random.Next(0, vMaxS + 1);
-            var vMillisecondi = _random.Next(0, vMaxMs + 1);
+            var vMillisecondi = _random.Next(vMinMs, vMaxMs + 1);
 
-            return new TimeOnly(hour: vRandomTime.Hour, minute: vRandomTime.Minute, second: vSecondi, millisecond: vMillisecondi);
+            return new TimeOnly(hour: vRandomTime.Hour, minute: vRandomTime.Minute, second: vMillisecondi / 1000, millisecond: vMillisecondi % 1000);
         }
 
 
