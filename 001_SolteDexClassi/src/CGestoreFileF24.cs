@@ -34,8 +34,9 @@ namespace SolteDex.Classi
 
 
         /// <summary>
-        /// Kept across calls. Validation switches it to CafCommercialista when the built-in
-        /// credentials are used, and the multi-taxpayer overload overwrites it from its argument.
+        /// Set at each call: the single-taxpayer overload resets it to AmministratoreCondominio, the
+        /// multi-taxpayer overload takes it from its argument, and validation switches it to
+        /// CafCommercialista when the built-in credentials are used.
         /// </summary>
         public TipologiaUtenza_Enum _tipologiaUtente { get; set; } = TipologiaUtenza_Enum.AmministratoreCondominio;
 
@@ -69,6 +70,7 @@ namespace SolteDex.Classi
             try
             {
                 formRef.GestioneCafInterno = false;
+                _tipologiaUtente = TipologiaUtenza_Enum.AmministratoreCondominio;
                 // Validation runs with the check flag set, so an empty pPIVA is rejected even when
                 // the built-in credentials are not in use.
                 CEsitoOperazione esitoValidazione = ValidazioneParametri(pDataDa, pDataA, true, pPIVA);
@@ -227,9 +229,10 @@ namespace SolteDex.Classi
                 return esitoValidazione;
             }
 
+            // The cap goes into the run parameters, which fill the portal's search form.
             if (pDataA > DateTime.Today)
             {
-                pDataA = DateTime.Today;
+                _parametriLancio.pDataA = DateTime.Today;
             }
 
             if(pChiamataDaObridex && String.IsNullOrEmpty(pPIVA))
@@ -555,6 +558,11 @@ namespace SolteDex.Classi
                 if (!String.IsNullOrEmpty(fileCsvVersamenti))
                     creaRigaIntestazioniCSV = false;
 
+                // The first search leaves the form for its results page, so the credit search
+                // starts from the form opened again, with no box ticked.
+                await formRef.NavigaEAttendiPagina("https://cassetto.agenziaentrate.gov.it/cassfisc-web/CassettoFiscaleServlet?Ric=F24Sel", 30);
+                await formRef.WaitForVisibilityText("#tabf-1 > h2", "textContent", "Ricerca per data versamento", 6);
+
                 string fileCompensazioni = "";
                 risposta = await PrelevaFileCsv(TipoFileF24Enum.Compensazioni, creaRigaIntestazioniCSV);
                 fileCompensazioni = risposta.CSV;
@@ -574,9 +582,9 @@ namespace SolteDex.Classi
                      *  dobbiamo salvare fisicamente il file csv su disco.
                      */
 
-                    string percorsoCompleto = System.IO.Path.Combine(formRef.CartellaDownloadFiles, pSoggettoFiscale.cf_piva);
-                    // The folder is created here regardless of the per-taxpayer folder setting, so
-                    // saving never depends on that option.
+                    // The per-taxpayer subfolder is used only when that option is on; the folder
+                    // is created here too if it is missing.
+                    string percorsoCompleto = formRef.SeparaInCartellePerCondominio ? System.IO.Path.Combine(formRef.CartellaDownloadFiles, pSoggettoFiscale.cf_piva) : formRef.CartellaDownloadFiles;
                     if (!System.IO.Directory.Exists(percorsoCompleto))
                         System.IO.Directory.CreateDirectory(percorsoCompleto);
 

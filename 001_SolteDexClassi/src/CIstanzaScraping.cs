@@ -15,7 +15,7 @@ namespace SolteDex.Classi
         public static bool EsecuzioneDaVisualStudio => Debugger.IsAttached;
 
         /// <summary>
-        /// In modalità debug gli errori delle richieste web vengono rilanciati.
+        /// Modalità debug dell'istanza (gli errori delle richieste web arrivano comunque al chiamante).
         /// </summary>
         public static bool modalitaDebug { get; }
     }

@@ -171,4 +171,41 @@ public class LauncherTests(Tests.Browser.CServerSostitutiFixture pServer) : ICla
     }
 
     #endregion
+
+    #region Richieste al back office (CRichiestaWebService)
+
+    /// <summary>
+    /// Un errore HTTP del back office (404 sotto un indirizzo base sbagliato) arriva nell'esito
+    /// dell'invio con il suo stato; un JSON con lettere accentate arriva al server intatto (UTF-8).
+    /// </summary>
+    [Fact]
+    public async Task RichiestaWebService_ErroreHttpNellEsitoEJsonUtf8()
+    {
+        string file = Path.GetTempFileName();
+        AppCaronte.Session.GestoreComunicazioni.urlBaseCrmDalriNixLab = pServer.UrlBackOffice + "/inesistente";
+        var esitoInvio = await AppCaronte.Session.GestoreComunicazioni.InvioFileTelematico("LIC0001", "rossi2026", TipoFileFiscaleEnum.CU, file, 2025);
+        Assert.True(esitoInvio.IsErrore);
+        Assert.Contains("404", esitoInvio.descrizione);
+
+        var porta = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        porta.Start();
+        string url = $"http://127.0.0.1:{((System.Net.IPEndPoint)porta.LocalEndpoint).Port}";
+        porta.Stop();
+        using var ascolto = new System.Net.HttpListener();
+        ascolto.Prefixes.Add(url + "/");
+        ascolto.Start();
+        Task<string> ricevuto = Task.Run(() =>
+        {
+            var contesto = ascolto.GetContext();
+            string corpo = new StreamReader(contesto.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
+            contesto.Response.Close();
+            return corpo;
+        });
+        AppCaronte.Session.GestoreComunicazioni.urlBaseCrmDalriNixLab = url;
+        string json = "{\"oggetto\":\"Società Perù, l'àncora è qui\"}";
+        await new TestScrapingLauncher.Classi.API.CRichiestaWebService(TestScrapingLauncher.Classi.API.CRichiestaWebService.C_SERVIZIO_CREA_TICKET).PostJSONAsync(json);
+        Assert.Equal(json, await ricevuto);
+    }
+
+    #endregion
 }

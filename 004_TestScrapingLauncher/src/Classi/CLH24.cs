@@ -36,6 +36,7 @@ namespace TestScrapingLauncher.Classi
                         {
                             risultato.AssegnaEsito(EsitoOperazioneEnum.Errore, TipoErroreEnum.Interno,
                                                             "Impossibile accedere all'area di login t-phone del proprio profilo utente");
+                            return risultato;
                         }
                         await formRef.FinestraBrowser.ImpostaTestoCampoForm("username", profilo.login_tphone);
                         await formRef.FinestraBrowser.ImpostaTestoCampoForm("password", profilo.password_tphone);

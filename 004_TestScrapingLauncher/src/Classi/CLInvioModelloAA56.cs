@@ -48,6 +48,7 @@ namespace TestScrapingLauncher.Classi
                     {
                         risultato.AssegnaEsito(EsitoOperazioneEnum.Errore, TipoErroreEnum.Interno,
                                                         "Impossibile accedere all'area riservata del profilo utente");
+                        return risultato;
                     }
                     
                     await formRef.FinestraBrowser.ImpostaTestoCampoForm("username", profilo.codice_licenza);

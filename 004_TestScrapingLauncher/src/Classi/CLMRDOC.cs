@@ -34,6 +34,7 @@ namespace TestScrapingLauncher.Classi
                     {
                         risultato.AssegnaEsito(EsitoOperazioneEnum.Errore, TipoErroreEnum.Interno,
                                                         "Impossibile accedere all'area di login mr-doc del proprio profilo utente");
+                        return risultato;
                     }
                     await formRef.FinestraBrowser.ImpostaTestoCampoForm("username", profilo.codice_licenza);
                     await formRef.FinestraBrowser.ImpostaTestoCampoForm("pwd", profilo.password_licenza);

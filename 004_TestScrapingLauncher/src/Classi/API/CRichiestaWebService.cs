@@ -227,7 +227,7 @@ namespace TestScrapingLauncher.Classi.API
                 else if (aParametro.tipo == TipoParametroEnum.fileZippato)
                 {
                     //comprimo il file
-                    string aNomeFileCompresso = Path.Combine(CUtility.GetPercorsoTemporaneo(), "richiestaHelp_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".zip");
+                    string aNomeFileCompresso = Path.Combine(CUtility.GetPercorsoTemporaneo(), "richiestaHelp_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".zip");
                     // FileMode.CreateNew throws if a zip with the same second-resolution name
                     // already exists, for example two calls within one second.
                     using (var fileStreamZip = new FileStream(Path.Combine(aNomeFileCompresso), FileMode.CreateNew))
@@ -251,8 +251,9 @@ namespace TestScrapingLauncher.Classi.API
                     byte[] fileBytes = new byte[fs.Length];
                     fs.Read(fileBytes, 0, fileBytes.Length);
                     fs.Close();
+                    // The zip is deleted from the temporary folder once read into memory.
+                    File.Delete(aNomeFileCompresso);
 
-                    // The zip stays in the temporary folder after it is read.
                     postParameters.Add(aParametro.chiave, new FileParameter(fileBytes, Path.GetFileName(aNomeFileCompresso)));
                 }
                 else if (aParametro.tipo == TipoParametroEnum.file)
@@ -294,7 +295,6 @@ namespace TestScrapingLauncher.Classi.API
         {
             string postURL = urlBase + nomeWebService;
             string userAgent = "Someone";
-            // PostForm can return null outside debug mode, and the next line would then throw.
             HttpWebResponse webResponse = await MultipartFormDataPost(postURL, userAgent);
 
             string aRisposta = new StreamReader(webResponse.GetResponseStream()).ReadToEnd();
@@ -399,20 +399,16 @@ namespace TestScrapingLauncher.Classi.API
 
             HttpWebResponse response = null;
 
-            // Errors from the response, HTTP error statuses included, return null unless debug
-            // mode rethrows.
+            // Errors from the response, HTTP error statuses included, go to the caller, which
+            // reports them in its result.
             try
             {
                 var aRisposta = await request1.GetResponseAsync();
                 response = (aRisposta as HttpWebResponse);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                if (CIstanzaScraping.modalitaDebug)
-                {
-                    // throw ex resets the stack trace to this point.
-                    throw ex;
-                }
+                throw;
             }
 
             return response;
@@ -436,13 +432,13 @@ namespace TestScrapingLauncher.Classi.API
             request1.ContentType = contentType;
             request1.UserAgent = userAgent;
             request1.CookieContainer = new CookieContainer();
-            // Counts characters, while ASCII encoding below writes one byte each; non-ASCII
-            // characters become '?', so the length still matches.
-            request1.ContentLength = datiJSON.Length;
+            // Counts the UTF-8 bytes written below (without byte order mark), so accented letters
+            // travel intact.
+            request1.ContentLength = encoding.GetByteCount(datiJSON);
 
 
 
-            var writeStreamMy = new StreamWriter(request1.GetRequestStream(), Encoding.ASCII);
+            var writeStreamMy = new StreamWriter(request1.GetRequestStream(), new UTF8Encoding(false));
             writeStreamMy.Write(datiJSON);
             writeStreamMy.Close();
             string result = "";
