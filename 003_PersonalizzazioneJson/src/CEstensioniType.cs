@@ -86,8 +86,8 @@ public static class CEstensioniType
             }
             else
             {
-                // Confronto con il valore di default del tipo
-                if (value != null && !Equals(value, Activator.CreateInstance(prop.PropertyType)))
+                // Confronto con il valore di default del tipo (null per i tipi riferimento)
+                if (value != null && (!prop.PropertyType.IsValueType || !Equals(value, Activator.CreateInstance(prop.PropertyType))))
                     return false;
             }
         }

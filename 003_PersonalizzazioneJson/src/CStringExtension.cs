@@ -105,7 +105,8 @@ public static class CStringExtension
         var inputBytes = Encoding.UTF8.GetBytes(pInput);
 
         // Calcolo dell'HASH MD5
-        var hashBytes = System.Security.Cryptography.MD5.Create().ComputeHash(inputBytes);
+        using var md5 = System.Security.Cryptography.MD5.Create();
+        var hashBytes = md5.ComputeHash(inputBytes);
 
         // Conversione da Array di byte a esadecimale
         var sb = new StringBuilder();

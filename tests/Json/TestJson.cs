@@ -58,6 +58,23 @@ namespace Tests.Json
         public int? Quantità { get; set; }
         public CDataSection Nota { get; set; }
     }
+    public class CVoceJson : CBase
+    {
+        public string Testo { get; set; }
+        public bool Esclusa;
+
+        public override bool Serializzabile(CJSonOpzioniDefault pOpzioni) => !Esclusa;
+    }
+
+    public class CElencoJson : CBase { public List<CVoceJson> Voci { get; set; } }
+
+    public class CScadenzaJson : CBase
+    {
+        public DateOnly? Scadenza { get; set; }
+        public bool? Pagato { get; set; }
+        public IList<string> Etichette { get; set; }
+        public List<int> Numeri { get; set; }
+    }
     #endregion
 
     public class TestJson
@@ -133,6 +150,45 @@ namespace Tests.Json
             var radice = XElement.Parse(((PersonalizzazioneJson.SerializzazioneXml.IEsportaXml)t).GeneraXmlString(t, "Tracciato"));
             Assert.Equal("Verde", radice.Element("Colore").Value);
             Assert.Equal("uno", radice.Element("Righe").Element("CFiglio").Element("Nome").Value);
+        }
+
+        [Fact]
+        public void EsportaJson_VoceNonSerializzabileScrittaComeNull()
+        {
+            var voce = new CVoceJson { Testo = "b", Esclusa = true };
+            var elenco = new CElencoJson { Voci = [new CVoceJson { Testo = "a" }, voce] };
+            var opzioni = new CJSonOpzioni();
+            Assert.Equal(JsonValueKind.Null, JsonDocument.Parse(opzioni.EsportaJson(elenco)).RootElement.GetProperty("Voci")[1].ValueKind);
+            voce.Esclusa = false;
+            Assert.Equal("b", JsonDocument.Parse(opzioni.EsportaJson(elenco)).RootElement.GetProperty("Voci")[1].GetProperty("Testo").GetString());
+        }
+
+        [Fact]
+        public void EsportaJson_NullableInterfacceEListeDiValori()
+        {
+            var opzioni = new CJSonOpzioni();
+            opzioni.NascondiProprietà<CScadenzaJson, List<int>>("Numeri");
+            opzioni.AggiungiFormattatoreProprietà<CScadenzaJson, DateOnly>("dd/MM/yyyy", "Scadenza").SostituzioneNull = "-";
+            opzioni.AggiungiFormattatoreProprietà<CScadenzaJson, bool>("Sì|No", "Pagato").SostituzioneNull = "n.d.";
+
+            var radice = JsonDocument.Parse(opzioni.EsportaJson(new CScadenzaJson { Etichette = ["a"], Numeri = [1] })).RootElement;
+            Assert.Equal(("-", "n.d.", "a"), (radice.GetProperty("Scadenza").GetString(), radice.GetProperty("Pagato").GetString(), radice.GetProperty("Etichette")[0].GetString()));
+            Assert.False(radice.TryGetProperty("Numeri", out _));
+        }
+
+        [Fact]
+        public void GetFormattatoreProprietà_SenzaCreareRestituisceNull()
+        {
+            Assert.Null(new CJSonOpzioni().GetFormattatoreProprietà<CContoJson, decimal>("Saldo", false));
+            IJSonFormattazione registrazione = new CRegistrazioneOpzioniJson { FormattatoriJson = new() };
+            Assert.Null(registrazione.GetFormattatoreProprietà<CContoJson, decimal>("Saldo", false));
+        }
+
+        [Fact]
+        public void IsDefaultInstance_ProprietàInterfaccia()
+        {
+            Assert.True(CEstensioniType.IsDefaultInstance(new CScadenzaJson()));
+            Assert.False(CEstensioniType.IsDefaultInstance(new CScadenzaJson { Etichette = ["a"] }));
         }
 
         [Fact]

@@ -106,8 +106,14 @@ namespace PersonalizzazioneJson.Common
 			}
 			else
 			{
+				// Un oggetto non serializzabile è scritto come null, così il JSON resta valido, ed
+				// esce dai visitati.
 				if (!value.Serializzabile (RichiestoDa))
+				{
+					_visited.Remove (value);
+					writer.WriteNullValue();
 					return;
+				}
 				writer.WriteStartObject(); 
 				foreach (var lNomeProp in value.GetType().GetProprietà())
 				{

@@ -100,7 +100,8 @@ public class CFormatterInfoProprietàDateOnly : CFormatterInfoProprietà<DateOnl
 	public override object? Formatta(object? pValore)
 	{
 		var k = base.Formatta(pValore);
-		if (k != null)
+		// Un valore mancante resta la SostituzioneNull, senza conversione.
+		if (pValore != null)
 		{
 			// Formato is a DateOnly format string, e.g. "dd/MM/yyyy" turns 5 March 2024 into
 			// "05/03/2024".
@@ -155,9 +156,9 @@ public class CFormatterInfoProprietàBool : CFormatterInfoProprietà<bool>
 	
 	public override object? Formatta(object? pValore)
 	{
-		// If SostituzioneNull replaced a null, k is a string and the bool cast throws.
+		// Un valore mancante resta la SostituzioneNull, senza conversione.
 		var k = base.Formatta(pValore);
-		if (k != null)
+		if (pValore != null)
 		{
 			k = ((bool)k) ? _valoreVero : _valoreFalso;
 		}

@@ -68,7 +68,7 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			_ when vType == typeof(string) => new CFormatterInfoProprietàStringa(),
             _ when vType == typeof(int) => new CFormatterInfoProprietà<int>(),
             _ when vType == typeof(bool) => new CFormatterInfoProprietàBool(),
-			_ when vType.IsGenericEnumerable() => IstanziaFormattatoreProprietàLista((dynamic)GetDefaultValue(vType)),
+			_ when vType.IsGenericEnumerable() && typeof(IEnumerable<CBase>).IsAssignableFrom(vType) => IstanziaFormattatoreProprietàLista((dynamic)GetDefaultValue(vType)),
 			_ when vType == typeof(CBase) || vType.IsSubclassOf(typeof(CBase)) => IstanziaFormattatoreProprietàCBase((dynamic)GetDefaultValue(vType)),
 			_ when vType.IsClass => IstanziaFormattatoreProprietàClasse((dynamic)GetDefaultValue(vType)),
 			_ => new CFormatterInfoProprietà<T>()
@@ -121,7 +121,8 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 				Type vTipoPropietàCorrente = pProprietà.PropertyType;
 				// A formatter named for the property wins; otherwise the nameless one registered for
 				// the property type, or for one of its bases, applies.
-				while ((cFoundFormatter == null) & (vTipoPropietàCorrente != typeof(object)))
+				// Un'interfaccia non ha tipo base: la risalita si ferma al null.
+				while ((cFoundFormatter == null) & (vTipoPropietàCorrente != null) & (vTipoPropietàCorrente != typeof(object)))
 				{
 					var vFormattatori = ((CFormatterInfo)vFormatterEntità).GetListaFormatters();
 					cFoundFormatter = vFormattatori.FirstOrDefault(x => x.NomeProprietà == pProprietà.Name)
@@ -140,7 +141,7 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 	public CFormatterInfoProprietà<TProprietà> GetFormattatoreProprietà<TEntità, TProprietà>(string pNomeProprietà = "", bool pCreaSeMancante = true)
 	{
 		var vFormatter = GetFormattatoreEntità<TEntità>(pCreaSeMancante);
-		return vFormatter.GetFormattatoreProprietà<TProprietà>(pNomeProprietà, pCreaSeMancante);
+		return vFormatter?.GetFormattatoreProprietà<TProprietà>(pNomeProprietà, pCreaSeMancante);
 	}
 
 	public CFormatterInfoProprietà<TProprietà> AggiungiFormattatoreProprietà<TEntità, TProprietà>(string pFormato, string pNomeProprietà = "")
