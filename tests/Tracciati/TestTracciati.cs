@@ -116,6 +116,14 @@ namespace Tests.Tracciati
         public List<CFiglio> Righe { get; set; } = new();
     }
 
+    public class CTracciatoXmlLetto : CTracciatoXml
+    {
+        public int? Numero { get; set; }
+        public decimal Importo { get; set; }
+        public EColore Colore { get; set; }
+        public void Carica(string pXml) => LeggiXml(this, System.Xml.Linq.XElement.Parse(pXml));
+    }
+
     public class CDatiProva : CDatiInputBase
     {
         public string Nome { get; set; }
@@ -206,6 +214,21 @@ namespace Tests.Tracciati
             letto.Leggi(t.Scrivi());
             Assert.Equal(("Prova", 1.5m, EColore.Verde), (letto.Titolo, letto.Totale, letto.Colore));
             Assert.Equal(new[] { "uno", "due" }, letto.Righe.Select(x => x.Nome));
+        }
+
+        [Fact]
+        public void LeggiXml_NullabiliEDecimaliColPunto()
+        {
+            var t = new CTracciatoXmlLetto();
+            t.Carica("<T><Numero>3</Numero><Importo>1.5</Importo><Colore>Verde</Colore></T>");
+            Assert.Equal(((int?)3, 1.5m, EColore.Verde), (t.Numero, t.Importo, t.Colore));
+        }
+
+        [Fact]
+        public void CampoNumerico_DecimaliImplicitiValoreCorto()
+        {
+            var c = new CCampoDecimale { SeparatoreDecimali = "", ValoreTracciato = "5" };
+            Assert.Equal(0.05m, c.ConvertiValoreTracciatoInValore());
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
         }
 
         public static implicit operator string(CDataSection pCdata) =>
-            pCdata == null ? null : pCdata.CData.Value;
+            pCdata?.CData?.Value;
 
         /// <summary>
         /// An instance built with the parameterless constructor has no CData and prints as empty.

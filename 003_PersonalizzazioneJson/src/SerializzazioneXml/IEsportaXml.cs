@@ -37,9 +37,10 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             root.WriteTo(writer);
             writer.Flush();
             writer.Close();
-            // Bytes are always decoded as UTF-8 whatever pEncoding is; the default encoding writes
-            // no BOM, so the string can be parsed back.
-            string xml = Encoding.UTF8.GetString(ms.ToArray());
+            // I byte sono letti con la codifica di scrittura, senza l'eventuale BOM, così la
+            // stringa si può rileggere.
+            ms.Position = 0;
+            string xml = new StreamReader(ms, pEncoding ?? Encoding.UTF8).ReadToEnd();
             return xml;
         }
 
@@ -52,7 +53,8 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             if (pObject is not IEsportaXml)
                 throw new ArgumentException("Il metodo GeneraXml può essere utilizzato solo con classi che implementino l'Interfaccia IEsportaXml");
 
-            return GeneraXmlRicorsivo(pObject, pElementName);
+            // Senza nome personalizzato la radice prende il nome della classe.
+            return GeneraXmlRicorsivo(pObject, pElementName ?? pObject.GetType().Name);
         }
 
         #region Private
@@ -89,7 +91,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             Type type = pObject.GetType();
 
             // Controlla se è un tipo primitivo o 'DateTime' o string
-            if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime))
+            if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(Guid))
                 return CreaXElement(pElementName, pObject, pParent);
 
             // DateOnly is written in ISO form, independent of culture.
@@ -132,10 +134,10 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                 if (value == null)
                     continue;
 
-                // Attributes use the property name, ignoring any name set in XmlAttribute.
-                if (property.GetCustomAttribute<XmlAttributeAttribute>() != null)
+                // Gli attributi usano il nome impostato in XmlAttribute, o in mancanza quello della proprietà.
+                if (property.GetCustomAttribute<XmlAttributeAttribute>() is XmlAttributeAttribute xmlAttribute)
                 {
-                    xception.SetAttributeValue(property.Name, value);
+                    xception.SetAttributeValue(string.IsNullOrEmpty(xmlAttribute.AttributeName) ? property.Name : xmlAttribute.AttributeName, value);
                 }
                 else if (property.GetCustomAttribute<XmlTextAttribute>() != null)
                 {
@@ -146,6 +148,8 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                 else
                 {
                     var xmlElement = (XmlElementAttribute?)property.GetCustomAttribute(typeof(XmlElementAttribute));
+                    // XmlElement senza nome ha ElementName vuoto: vale allora il nome di ripiego.
+                    string? nomeElemento = string.IsNullOrEmpty(xmlElement?.ElementName) ? null : xmlElement.ElementName;
 
                     if (value is IEnumerable pListEnum
                         && value is not string
@@ -155,7 +159,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                         {
                             // Items are added straight to the parent element, without the wrapper
                             // element.
-                            XElement? xmlSingle = GeneraXmlRicorsivo(item, xmlElement?.ElementName ?? item?.GetType().Name ?? "Item", xception);
+                            XElement? xmlSingle = GeneraXmlRicorsivo(item, nomeElemento ?? item?.GetType().Name ?? "Item", xception);
                             if (xmlSingle != null)
                                 xception.Add(xmlSingle);
                         }
@@ -164,7 +168,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
 
                     // Enumerable properties without CXmlHideEnumerable keep a wrapper named after
                     // XmlElement or the property.
-                    XElement? xValue = GeneraXmlRicorsivo(value, xmlElement?.ElementName ?? property.Name, xception);
+                    XElement? xValue = GeneraXmlRicorsivo(value, nomeElemento ?? property.Name, xception);
                     if (xValue != null)
                         xception.Add(xValue);
                 }

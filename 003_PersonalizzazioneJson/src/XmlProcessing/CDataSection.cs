@@ -27,7 +27,7 @@ public class CDataSection
         return pStringa == null ? null : new CDataSection(new XmlDocument().CreateCDataSection(pStringa));
     }
 
-    public static implicit operator string(CDataSection pCdata) => pCdata == null ? null : pCdata.CData.Value;
+    public static implicit operator string(CDataSection pCdata) => pCdata?.CData?.Value;
 
     public override string ToString() => CData?.Value ?? string.Empty;
 }

@@ -27,8 +27,8 @@ public sealed class CXmlMetadata
     public bool TryGetAttributes(string pElement, out List<XAttribute> attrs) => Attributes.TryGetValue(pElement, out attrs);
 
     /// <summary>
-    /// With pForzaNamespace, the namespace is emitted as a literal xmlns attribute instead of
-    /// becoming part of the element's XName.
+    /// Con pForzaNamespace l'elemento prende il namespace e porta anche la dichiarazione xmlns
+    /// esplicita, ripetuta anche dove sarebbe ereditata.
     /// </summary>
     public void AggiungiNamespace(string pElementName, string pNamespace, bool pForzaNamespace = false)
     {
@@ -83,7 +83,8 @@ public interface IXmlImportExport
         // true.
         var encoding = pEncoding ?? new UTF8Encoding(pUseBOM);
 
-        var xmlElement = GeneraXmlRicorsivo(pObject, pElementName);
+        // Senza nome personalizzato la radice prende il nome della classe.
+        var xmlElement = GeneraXmlRicorsivo(pObject, pElementName ?? pObject.GetType().Name);
 
         using var stream = new MemoryStream();
         using (var writer = System.Xml.XmlWriter.Create(stream, new System.Xml.XmlWriterSettings
@@ -115,12 +116,13 @@ public interface IXmlImportExport
         XName elementNS;
 
         // Elements with no own namespace inherit the parent's namespace, so the children of a
-        // namespaced root stay in that namespace.
+        // namespaced root stay in that namespace. Un xmlns forzato mette l'elemento nel suo
+        // namespace, altrimenti la dichiarazione contrasterebbe con il nome senza namespace.
         if (XmlAttributes.TryGetNamespace(pElementName, out var namespaceXml) && namespaceXml is XNamespace ns)
             elementNS = ns + pElementName;
         else
         {
-            var parent = pParent?.Name.Namespace ?? XNamespace.None;
+            var parent = namespaceXml is XAttribute forzato && forzato.Name == "xmlns" ? XNamespace.Get(forzato.Value) : pParent?.Name.Namespace ?? XNamespace.None;
             elementNS = parent + pElementName;
         }
 
@@ -158,7 +160,7 @@ public interface IXmlImportExport
 
         // Tipi primitivi e stringhe
         if (tipoObj.IsPrimitive || tipoObj.IsEnum || tipoObj == typeof(string)
-                                || tipoObj == typeof(decimal))
+                                || tipoObj == typeof(decimal) || tipoObj == typeof(Guid))
         {
             return CreaXElement(pElementName, pObject, pParent);
         }
@@ -228,6 +230,8 @@ public interface IXmlImportExport
                 }
 
                 var elementAttr = (XmlElementAttribute)prop.GetCustomAttribute(typeof(XmlElementAttribute));
+                // XmlElement senza nome ha ElementName vuoto: vale allora il nome di ripiego.
+                var nomeElemento = string.IsNullOrEmpty(elementAttr?.ElementName) ? null : elementAttr.ElementName;
 
                 if (proprietaValore is IEnumerable listaTemp && proprietaValore is not string)
                 {
@@ -240,7 +244,7 @@ public interface IXmlImportExport
                             // Here items are added directly to the parent. Collections without the
                             // marker fall through and get their own wrapper element.
                             var itemElement = GeneraXmlRicorsivo(item, 
-                                                                 elementAttr?.ElementName ?? item.GetType().Name, 
+                                                                 nomeElemento ?? item?.GetType().Name ?? "Item", 
                                                                  elemGenerico);
                             if (itemElement != null)
                                 elemGenerico.Add(itemElement);
@@ -250,7 +254,7 @@ public interface IXmlImportExport
                     }
                 }
 
-                var elementoProperty = GeneraXmlRicorsivo(proprietaValore, elementAttr?.ElementName ?? prop.Name, elemGenerico);
+                var elementoProperty = GeneraXmlRicorsivo(proprietaValore, nomeElemento ?? prop.Name, elemGenerico);
                 if (elementoProperty != null)
                     elemGenerico.Add(elementoProperty);
             }
@@ -331,7 +335,8 @@ public interface IXmlImportExport
             // Salta proprietà marcate con XmlIgnore
             if (prop.GetCustomAttribute(typeof(XmlIgnoreAttribute)) != null) continue;
 
-            var targetType = prop.PropertyType;
+            // Le proprietà nullable si leggono come il loro tipo sottostante.
+            var targetType = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
 
             var xmlAttributeAttr = prop.GetCustomAttribute<XmlAttributeAttribute>();
             var xmlTextAttr = prop.GetCustomAttribute<XmlTextAttribute>();
@@ -443,10 +448,11 @@ public interface IXmlImportExport
             }
 
             // Se non è né attributo, né testo, né lista, può contenere un sotto-elemento
-            // con lo stesso nome della proprietà, oppure un sotto-elemento complesso 
-            var childElement = pXmlElement.Element(ns + prop.Name)
+            // con il nome di XmlElement o della proprietà, oppure un sotto-elemento complesso 
+            var nomeElemento = xmlElementAttr != null && !string.IsNullOrEmpty(xmlElementAttr.ElementName) ? xmlElementAttr.ElementName : prop.Name;
+            var childElement = pXmlElement.Element(ns + nomeElemento)
                                ?? pXmlElement.Elements()
-                                             .FirstOrDefault(e => e.Name.LocalName == prop.Name);
+                                             .FirstOrDefault(e => e.Name.LocalName == nomeElemento);
             if (childElement == null)
                 continue;
 
@@ -482,6 +488,8 @@ public interface IXmlImportExport
             return pValue;
         if (pTipo == typeof(decimal))
             return decimal.Parse(pValue, CultureInfo.InvariantCulture);
+        if (pTipo == typeof(Guid))
+            return Guid.Parse(pValue);
         if (pTipo.IsPrimitive)
             return Convert.ChangeType(pValue, pTipo, CultureInfo.InvariantCulture);
         if (pTipo == typeof(DateOnly))

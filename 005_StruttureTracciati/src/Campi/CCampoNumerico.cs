@@ -46,10 +46,11 @@ namespace StruttureTracciati.Campi
                 pippo = pippo.Replace(this.SeparatoreMigliaia, "");
             if (!String.IsNullOrEmpty(this.SeparatoreDecimali))
                 pippo = pippo.Replace(this.SeparatoreDecimali, virgola);
-            // Without a separator, decimals are implied: with 2 decimals, "12345" becomes 123.45.
+            // Senza separatore i decimali sono impliciti: con 2 decimali "12345" vale 123,45 e "5",
+            // completato con gli zeri a sinistra, vale 0,05.
             if (this.NumeroDecimali > 0 && this.SeparatoreDecimali == "")
                 if (!pippo.Contains(virgola))
-                    pippo = pippo.Insert(pippo.Length - this.NumeroDecimali, virgola);
+                    pippo = pippo.PadLeft(this.NumeroDecimali + 1, '0').Insert(Math.Max(pippo.Length - this.NumeroDecimali, 1), virgola);
 
             return (T)Convert.ChangeType(pippo, typeof(T));
         }

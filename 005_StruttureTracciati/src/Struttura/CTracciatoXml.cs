@@ -1,5 +1,6 @@
 using PersonalizzazioneJson.SerializzazioneXml;
 using PersonalizzazioneJson.XmlProcessing;
+using System.Globalization;
 using System.Reflection;
 using System.Xml.Serialization;
 
@@ -67,22 +68,27 @@ namespace StruttureTracciati.Struttura
                         continue;
                 }
 
+                // Le proprietà nullable si leggono come il loro tipo sottostante.
+                var tipo = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
+
                 if (prop.PropertyType == typeof(string))
                     prop.SetValue(target, (string)e);
-                else if (prop.PropertyType.IsPrimitive || prop.PropertyType == typeof(decimal))
+                else if (tipo.IsPrimitive || tipo == typeof(decimal))
                 {
-                    // Parsing uses the current culture, so "1.5" versus "1,5" depends on the
-                    // machine; bad text throws instead of being skipped.
-                    var convertedValue = Convert.ChangeType((string)e, prop.PropertyType);
+                    // I numeri si leggono senza cultura, con il punto decimale con cui l'XML li
+                    // scrive; un testo non numerico solleva un'eccezione invece di essere saltato.
+                    var convertedValue = Convert.ChangeType((string)e, tipo, CultureInfo.InvariantCulture);
                     prop.SetValue(target, convertedValue);
                 }
-                else if (prop.PropertyType == typeof(DateTime))
+                else if (tipo.IsEnum)
+                    prop.SetValue(target, Enum.Parse(tipo, (string)e));
+                else if (tipo == typeof(DateTime))
                 {
                     // Dates that fail to parse are silently skipped, unlike numbers.
                     if (DateTime.TryParse((string)e, out var dtValue))
                         prop.SetValue(target, dtValue);
                 }
-                else if (prop.PropertyType == typeof(DateOnly))
+                else if (tipo == typeof(DateOnly))
                 {
                     if (DateOnly.TryParse((string)e, out var dtoValue))
                         prop.SetValue(target, dtoValue);
