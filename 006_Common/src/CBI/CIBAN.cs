@@ -104,9 +104,9 @@ namespace Common.CBI
             // Returns an empty object when the value is invalid or empty. The parts are cut from the
             // cleaned IBAN.
             CIBAN_Scorporato IBAN_Scorporato = new CIBAN_Scorporato();
-            if (GetPulito(pIBAN) != "" && CIBAN.IsValido(pIBAN, EsitoOperazione.Errore).IsOK)
+            pIBAN = GetPulito(pIBAN);
+            if (pIBAN != "" && CIBAN.IsValido(pIBAN, EsitoOperazione.Errore).IsOK)
             {
-                pIBAN = GetPulito(pIBAN);
                 IBAN_Scorporato.CodicePaese = pIBAN.Substring(0, 2);
                 IBAN_Scorporato.CheckIBAN = pIBAN.Substring(2, 2);
                 IBAN_Scorporato.CIN = pIBAN.Substring(4, 1);
