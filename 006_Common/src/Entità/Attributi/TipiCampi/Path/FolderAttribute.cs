@@ -3,7 +3,7 @@ namespace Common.Entità.Attributi.TipiCampi.Path
     /// <summary>
     /// Path field for a folder; validated by PathAttribute.
     /// </summary>
-    public class ForlderAttribute : PathAttribute
+    public class FolderAttribute : PathAttribute
     {
     }
 }
