@@ -203,7 +203,7 @@ namespace Common.ADE
             return esito;
         }
         // Verifica codice fiscale personale testuale
-        public static CEsitoBase IsValido_Testuale(string? pCF, EsitoOperazione pEsitoSeNonValito = EsitoOperazione.Errore)
+        public static CEsitoBase IsValido_Testuale(string? pCF, EsitoOperazione pEsitoSeNonValido = EsitoOperazione.Errore)
         {
             // tolgo spazi e rendo maiuscolo
             string? codiceFiscaleDaVerificare = pCF?.Trim().ToUpper();
@@ -247,7 +247,7 @@ namespace Common.ADE
                     // verifica nullo e lunghezza
                     if (codiceFiscaleDaVerificare.Length != LunghezzaCF)
                     {
-                        esito.Risultato = pEsitoSeNonValito;
+                        esito.Risultato = pEsitoSeNonValido;
                         esito.Descrizione = "Il codice fiscale è lungo " + codiceFiscaleDaVerificare.Length + " caratteri invece di " + LunghezzaCF + ")";
                     }
 
@@ -291,7 +291,7 @@ namespace Common.ADE
                             // Errore
                             if (val == -1)
                             {
-                                esito.Risultato = pEsitoSeNonValito;
+                                esito.Risultato = pEsitoSeNonValido;
                                 esito.Descrizione = "Carattere non valido alla posizione " + (indice + 1) + ": " + codiceFiscaleDaVerificare.Substring(0, indice) + " <" + codiceFiscaleDaVerificare[indice] + "> " + codiceFiscaleDaVerificare.Substring(indice + 1, codiceFiscaleDaVerificare.Length - (indice + 1));
                                 break;
                             }
@@ -308,7 +308,7 @@ namespace Common.ADE
                             verificaCarattereControllo -= verificaCarattereControllo / 26 * 26;
                             if (charOrdineControllo[verificaCarattereControllo].ToString() != codiceFiscaleDaVerificare.Substring(15, 1))
                             {
-                                esito.Risultato = pEsitoSeNonValito;
+                                esito.Risultato = pEsitoSeNonValido;
                                 esito.Descrizione = "Il carattere di controllo non è corretto";
                             }
                         }
@@ -347,7 +347,7 @@ namespace Common.ADE
             return produzioneParziale;
         }
         // Verifica codice fiscale personale numerico
-        public static CEsitoBase IsValido_Numerico(string? pCF, EsitoOperazione pEsitoSeNonValito = EsitoOperazione.Errore)
+        public static CEsitoBase IsValido_Numerico(string? pCF, EsitoOperazione pEsitoSeNonValido = EsitoOperazione.Errore)
         {
             // start
             CEsitoBase esito = new(EsitoOperazione.OK);
@@ -362,21 +362,21 @@ namespace Common.ADE
                 // Verifiche
                 if (pCF!.ContieneSoloNumeri() == false)
                 {
-                    esito.Risultato = pEsitoSeNonValito;
+                    esito.Risultato = pEsitoSeNonValido;
                     esito.Descrizione = "Codice fiscale numerico / P.IVA Contiene caratteri non validi.";
                 }
 
                 // verifica nullo e lunghezza
                 else if (pCF!.Length != LunghezzaPIVA)
                 {
-                    esito.Risultato = pEsitoSeNonValito;
+                    esito.Risultato = pEsitoSeNonValido;
                     esito.Descrizione = "Codice fiscale numerico / P.IVA lungo " + pCF!.Length + " caratteri invece di " + LunghezzaPIVA + ")";
                 }
 
                 // verifica codici slavati
                 else if (pCF! == new String(char.Parse("0"), LunghezzaPIVA))
                 {
-                    esito.Risultato = pEsitoSeNonValito;
+                    esito.Risultato = pEsitoSeNonValido;
                     esito.Descrizione = "Il codice fiscale numerico non può essere composto da solo \"0\"";
                 }
 
@@ -387,7 +387,7 @@ namespace Common.ADE
                     // Compares the 11th digit against the value computed from the first ten.
                     if (Convert.ToInt32(pCF![LunghezzaPIVA - 1].ToString()) != verificaCifraControllo)
                     {
-                        esito.Risultato = pEsitoSeNonValito;
+                        esito.Risultato = pEsitoSeNonValido;
                         esito.Descrizione = "Il carattere di controllo non è corretto";
                     }
                 }
@@ -600,13 +600,13 @@ namespace Common.ADE
 #region Verifica CF autodeterminante (PV + CF)
 
         // Verifica CF autodeterminante (PV + CF)
-        public static CEsitoBase IsValido(string? pCF, EsitoOperazione pEsitoSeNonValito = EsitoOperazione.Errore)
+        public static CEsitoBase IsValido(string? pCF, EsitoOperazione pEsitoSeNonValido = EsitoOperazione.Errore)
         {
             // All-digit input goes to the VAT check, with the same rejection severity.
             if (pCF.ContieneSoloNumeri())
-                return IsValido_Numerico(pCF, pEsitoSeNonValito);
+                return IsValido_Numerico(pCF, pEsitoSeNonValido);
             else
-                return IsValido_Testuale(pCF, pEsitoSeNonValito);
+                return IsValido_Testuale(pCF, pEsitoSeNonValido);
 
         }
 #endregion

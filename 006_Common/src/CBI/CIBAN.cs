@@ -45,7 +45,7 @@ namespace Common.CBI
         /// Un valore vuoto viene considerato valido.
         /// </summary>
         /// <returns>risultato della validazione.</returns>
-        public static CEsitoBase IsValido(string pIBAN, EsitoOperazione pEsitoSeNonValito = EsitoOperazione.Errore)
+        public static CEsitoBase IsValido(string pIBAN, EsitoOperazione pEsitoSeNonValido = EsitoOperazione.Errore)
         {
             // Checks only length and check digit. It does no country check and no ABI/CAB lookup,
             // and an empty cleaned value counts as valid.
@@ -59,7 +59,7 @@ namespace Common.CBI
             const int LUNGHEZZA_IBAN = 27; // lunghezza fissa per IBAN italiano valido
             if (SoloCifre.Length != LUNGHEZZA_IBAN)
             {
-                Esito.Risultato = pEsitoSeNonValito;
+                Esito.Risultato = pEsitoSeNonValido;
                 Esito.Descrizione = $"Lunghezza non corretta ({SoloCifre.Length} caratteri invece di {LUNGHEZZA_IBAN})";
                 return Esito;
             }
@@ -85,7 +85,7 @@ namespace Common.CBI
             }
             if (Mod != 1)
             {
-                Esito.Risultato = pEsitoSeNonValito;
+                Esito.Risultato = pEsitoSeNonValido;
                 Esito.Descrizione = "IBAN non valido";
             }
             return Esito;
