@@ -60,7 +60,7 @@ namespace Common.Entità
             {
                 CodiceAnnullamento = pCodiceAnnullamento;
                 DateTime lDataOra = pDataOra;
-                CCommit? lCommit = GetUPrimoCommitPrimaDel(lDataOra, false);
+                CCommit? lCommit = GetUltimoCommitPrimaDel(lDataOra, false);
                 if (lCommit?.Valori != null)
                 {
                     // Valori must be a Dictionary<string, object?> here; any other object stored
@@ -236,7 +236,7 @@ namespace Common.Entità
         /// Latest commit with Data &lt;= pDataOra and the given deleted flag; ties on Data pick any
         /// one of them.
         /// </summary>
-        public CCommit? GetUPrimoCommitPrimaDel(DateTime pDataOra, bool pEliminato) => Commits.Where(c => c.Data <= pDataOra && c.Eliminato == pEliminato).OrderByDescending(c => c.Data).FirstOrDefault();
+        public CCommit? GetUltimoCommitPrimaDel(DateTime pDataOra, bool pEliminato) => Commits.Where(c => c.Data <= pDataOra && c.Eliminato == pEliminato).OrderByDescending(c => c.Data).FirstOrDefault();
         public CCommit? GetPrimoCommitDopoIl(DateTime pDataOra, bool pEliminato) => Commits.Where(c => c.Data >= pDataOra && c.Eliminato == pEliminato).OrderBy(c => c.Data).FirstOrDefault();
         /// <summary>
         /// Removes strictly later commits only; a commit at exactly pDataOra is kept.
