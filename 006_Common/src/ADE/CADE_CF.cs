@@ -411,7 +411,7 @@ namespace Common.ADE
 
 
             // Valori elaborati
-            string temp, temp1, temp2;
+            string codiceCalcolato, caratterePari, carattereDispari;
 
             // Codifica per il calcolo del codice di controllo
             // Parità (pari = 0, dispari = 1)
@@ -495,7 +495,7 @@ namespace Common.ADE
                 contatore = 3;
                 consonanti = consonanti.Riempi('X', contatore, false);
 
-                temp = consonanti;
+                codiceCalcolato = consonanti;
                 vocali = "";
                 consonanti = "";
 
@@ -539,39 +539,39 @@ namespace Common.ADE
                 consonanti = consonanti.Riempi('X', 3, false);
 
                 // Unione parziali
-                temp = temp + consonanti;
+                codiceCalcolato = codiceCalcolato + consonanti;
 
                 // Anno di Nascita: ultime 2 cifre
-                temp += Convert.ToString(dataNascita.Year).Substring(2, 2);
+                codiceCalcolato += Convert.ToString(dataNascita.Year).Substring(2, 2);
 
                 // Mese di Nascita: lettere selezionate
-                temp += charLettere[dataNascita.Month - 1];
+                codiceCalcolato += charLettere[dataNascita.Month - 1];
 
                 // Sesso e giorno di nascita
                 if (sesso.ToUpper() == "F")
-                    temp += (dataNascita.Day + 40).ToString("00");
+                    codiceCalcolato += (dataNascita.Day + 40).ToString("00");
                 else
-                    temp = temp + dataNascita.Day.ToString("00");
+                    codiceCalcolato = codiceCalcolato + dataNascita.Day.ToString("00");
 
                 // Luogo di nascita
-                temp += pCodiceCatastale;
+                codiceCalcolato += pCodiceCatastale;
 
                 // Calcolo carattere di controllo
                 sommaValori = 0;
                 for (contatore = 0; contatore <= 14; contatore++)
                 {
-                    temp1 = temp[contatore].ToString();
+                    caratterePari = codiceCalcolato[contatore].ToString();
 
                     // valore pari
-                    valore = "B1A0KKPPLLC2QQD3RRE4VVOOSSF5TTG6UUH7MMI8NNJ9WWZZYYXX".IndexOf(temp1) + 1;
+                    valore = "B1A0KKPPLLC2QQD3RRE4VVOOSSF5TTG6UUH7MMI8NNJ9WWZZYYXX".IndexOf(caratterePari) + 1;
                     // valore is index + 1, so a character absent from the table gives -1 & 0x7ffe
                     // = 0x7ffe and adds 16383 instead of failing.
                     sommaValori += (valore - 1 & 0x7ffe) / 2;
                     if (contatore == 14) break;
 
                     // valore dispari
-                    temp2 = temp[contatore + 1].ToString();
-                    valore = charRicercaDispari.IndexOf(temp2) + 1;
+                    carattereDispari = codiceCalcolato[contatore + 1].ToString();
+                    valore = charRicercaDispari.IndexOf(carattereDispari) + 1;
                     sommaValori += (valore - 1 & 0x7ffe) / 2;
                     // Steps two characters per pass; position 14 is handled alone by the break
                     // above.
@@ -580,16 +580,16 @@ namespace Common.ADE
                 sommaValori %= 26;
 
                 // Risultato finale
-                temp = temp + charDecode[Convert.ToInt32(sommaValori)];
+                codiceCalcolato = codiceCalcolato + charDecode[Convert.ToInt32(sommaValori)];
 
                 // ulteriori verifiche di correttezza
-                var esito2 = IsValido_Testuale(temp);
+                var esito2 = IsValido_Testuale(codiceCalcolato);
                 esito.AggiungiEsito(esito2);
 
                 // parametri di uscita
                 if (esito.IsErrore == false)
                 {
-                    esito.Dato = temp;
+                    esito.Dato = codiceCalcolato;
                 }
             }
 
