@@ -322,8 +322,8 @@ namespace Common.CBI
                 IBAN_Scorporato.CodicePaese = SoloCifre.Substring(0, 2);
                 IBAN_Scorporato.CheckIBAN = SoloCifre.Substring(2, 2);
                 IBAN_Scorporato.CIN = SoloCifre.Substring(4, 1);
-                IBAN_Scorporato.ABI = SoloCifre.Substring(5, 5);
-                IBAN_Scorporato.CAB = SoloCifre.Substring(10, 5);
+                IBAN_Scorporato.ABI = SoloCifre.Substring(5, CCBI.LunghezzaABI);
+                IBAN_Scorporato.CAB = SoloCifre.Substring(10, CCBI.LunghezzaCAB);
                 IBAN_Scorporato.NumeroCC = SoloCifre.Substring(15, CCBI.LunghezzaNumeroContoCorrente);
             }
             catch (Exception exc)

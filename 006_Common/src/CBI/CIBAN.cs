@@ -110,9 +110,9 @@ namespace Common.CBI
                 IBAN_Scorporato.CodicePaese = pIBAN.Substring(0, 2);
                 IBAN_Scorporato.CheckIBAN = pIBAN.Substring(2, 2);
                 IBAN_Scorporato.CIN = pIBAN.Substring(4, 1);
-                IBAN_Scorporato.ABI = pIBAN.Substring(5, 5);
-                IBAN_Scorporato.CAB = pIBAN.Substring(10, 5);
-                IBAN_Scorporato.NumeroCC = pIBAN.Substring(15, 12);
+                IBAN_Scorporato.ABI = pIBAN.Substring(5, CCBI.LunghezzaABI);
+                IBAN_Scorporato.CAB = pIBAN.Substring(10, CCBI.LunghezzaCAB);
+                IBAN_Scorporato.NumeroCC = pIBAN.Substring(15, CCBI.LunghezzaNumeroContoCorrente);
             }
 
             return IBAN_Scorporato;

@@ -421,14 +421,12 @@ namespace Common.Istat
         {
             CEsitoBase lEsito = new CEsitoBase(EsitoOperazione.OK);
             lEsito.Titolo = "Validazione CAP";
-            // Same length as LunghezzaCAP. Example: "0012" fails on length before any lookup.
-            int lValoreSoluzione = 5;
-
+            // Example: "0012" fails on length before any lookup.
             if (string.IsNullOrEmpty(pCAP)
                 || !pCAP.ContieneSoloNumeri()
-                || pCAP.Length != lValoreSoluzione)
+                || pCAP.Length != LunghezzaCAP)
             {
-                lEsito.Descrizione = "Il valore 'CAP' deve essere formato solo da numeri e deve essere lungo " + lValoreSoluzione + " caratteri";
+                lEsito.Descrizione = "Il valore 'CAP' deve essere formato solo da numeri e deve essere lungo " + LunghezzaCAP + " caratteri";
                 lEsito.Risultato = pEsitoSeNonValido;
             }
             else

@@ -19,7 +19,7 @@ namespace Common.Entità.Attributi.TipiCampi
             CEsitoBase lRis = new(EsitoOperazione.OK, "");
             lRis.Titolo = "Validazione CAP";
             string? lTestoDaValidare = this.Proprietà.GetValue(pEntità) as string;
-            if (IsValoreDaValidare(lTestoDaValidare, '0'.Ripeti(5)))
+            if (IsValoreDaValidare(lTestoDaValidare, '0'.Ripeti(CIstat.LunghezzaCAP)))
             {
                 lRis.AggiungiEsito(CIstat.CAP_IsValido(lTestoDaValidare!, EsitoSeNonValido));
             }

@@ -17,7 +17,7 @@ namespace Common.Entità.Attributi.TipiCampi.CBI
             lRis.Titolo = "Validazione ABI";
             string? lTestoDaValidare = this.Proprietà.GetValue(pEntità) as string;
             // Five zeros count as an empty bank code.
-            if (IsValoreDaValidare(lTestoDaValidare, '0'.Ripeti(5)))
+            if (IsValoreDaValidare(lTestoDaValidare, '0'.Ripeti(CCBI.LunghezzaABI)))
             {
                 lRis.AggiungiEsito(CCBI.IsABIValido(lTestoDaValidare!, EsitoSeNonValido));
             }

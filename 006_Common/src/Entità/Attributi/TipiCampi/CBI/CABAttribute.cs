@@ -47,7 +47,7 @@ namespace Common.Entità.Attributi.TipiCampi.CBI
             string CAB = Proprietà.GetValue(pEntità) as string;
             // Five zeros is passed as a value that IsValoreDaValidare compares against, next to
             // the read CAB, before it decides whether to validate.
-            if (IsValoreDaValidare(CAB, new string('0', 5)))
+            if (IsValoreDaValidare(CAB, new string('0', CCBI.LunghezzaCAB)))
                 Esito.AggiungiEsito(CCBI.IsCABValido(CAB, ABI, this.EsitoSeNonValido));
             return Esito;
         }

@@ -21,7 +21,7 @@ namespace Common.Entità.Attributi.TipiCampi.CBI
             Esito.Titolo = "Validazione Numero conto corrente";
 
             string NumeroCC = Proprietà.GetValue(pEntità) as string;
-            if (IsValoreDaValidare(NumeroCC, new string('0', 12)))
+            if (IsValoreDaValidare(NumeroCC, new string('0', CCBI.LunghezzaNumeroContoCorrente)))
                 Esito.AggiungiEsito(CCBI.IsNumeroValido(NumeroCC, this.EsitoSeNonValido));
             return Esito;
         }
