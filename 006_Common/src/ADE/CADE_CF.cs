@@ -374,7 +374,7 @@ namespace Common.ADE
                 }
 
                 // verifica codici slavati
-                else if (pCF! == new String(char.Parse("0"), LunghezzaPIVA))
+                else if (pCF! == new String('0', LunghezzaPIVA))
                 {
                     esito.Risultato = pEsitoSeNonValido;
                     esito.Descrizione = "Il codice fiscale numerico non può essere composto da solo \"0\"";
@@ -645,7 +645,7 @@ namespace Common.ADE
                     string anno = cfBase.Substring(6, 2);
 
                     // Mese
-                    string mese = (Convert.ToInt32("ABCDEHLMPRST".IndexOf(cf.CF[8])) + 1).ToString(); // +1 pechè come anche sotto parte da 0 e non da 1
+                    string mese = ("ABCDEHLMPRST".IndexOf(cf.CF[8]) + 1).ToString(); // +1 pechè come anche sotto parte da 0 e non da 1
 
                     // Giorno
                     int giorno = Convert.ToInt32(cfBase.Substring(9, 2));

@@ -59,8 +59,7 @@ namespace Common.Entità
             if (CodiceAnnullamento != pCodiceAnnullamento)
             {
                 CodiceAnnullamento = pCodiceAnnullamento;
-                DateTime lDataOra = pDataOra;
-                CCommit? lCommit = GetUltimoCommitPrimaDel(lDataOra, false);
+                CCommit? lCommit = GetUltimoCommitPrimaDel(pDataOra, false);
                 if (lCommit?.Valori != null)
                 {
                     // Valori must be a Dictionary<string, object?> here; any other object stored

@@ -49,10 +49,9 @@ namespace Common.Utility
             // Cast<CIstat_Comune>. The result is lazy, so a bad element throws only when it is
             // enumerated.
             Type lType = pTipo.GetGenericArguments().FirstOrDefault();
-            var castMethod = typeof(Enumerable).GetMethod("Cast")
+            return typeof(Enumerable).GetMethod("Cast")
                  .MakeGenericMethod(lType)
                  .Invoke(null, new object[] { pLista });
-            return castMethod;
         }
         public static bool DataValidaDalAl(out CEsitoBase pEsito, DateOnly pDal, DateOnly pAl)
         {

@@ -99,8 +99,7 @@ namespace Common.Varie
             // comes back unchanged.
             if (DateTime.TryParseExact(shortDate, mask, CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTime) == false)
                 return shortDate;
-            var fullDate = dateTime.ToString(dateTimeFormat);
-            return fullDate;
+            return dateTime.ToString(dateTimeFormat);
         }
 
 
@@ -376,8 +375,6 @@ namespace Common.Varie
 
         public static string GetRiferimentoMetodo(int pOffset = 1)
         {
-            System.Diagnostics.StackTrace vStack = new System.Diagnostics.StackTrace();
-
             var vMethod = GetMetodo(pOffset);
 
             string vRisultato = vMethod.DeclaringType.Name;

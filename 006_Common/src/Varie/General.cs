@@ -165,7 +165,7 @@ namespace Common.Varie
             return pDateTimeMinima.AddTicks(randomTicks);
         }
 
-        public double GetDouble(double pMinimo, double pMassimo) => Convert.ToDouble(_random.NextDouble()) * (pMassimo - pMinimo) + pMinimo;
+        public double GetDouble(double pMinimo, double pMassimo) => _random.NextDouble() * (pMassimo - pMinimo) + pMinimo;
 
         public int GetInteger(int pMinimo, int pMassimo)
         {
@@ -292,8 +292,7 @@ namespace Common.Varie
             string controlDigitsStr = controlDigits.ToString("D2"); // es. "92", "07" (2 cifre con zero iniziale)
 
             // IBAN finale: [IT] + [XX] + [carattere di controllo] + [ABI] + [CAB] + [conto]
-            string finalIban = countryCode + controlDigitsStr + bbanCheckChar + abi + cab + accountNum;
-            return finalIban;
+            return countryCode + controlDigitsStr + bbanCheckChar + abi + cab + accountNum;
         }
     }
 }
