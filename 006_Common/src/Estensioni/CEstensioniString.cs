@@ -79,11 +79,11 @@ namespace Common.Estensioni
             string wStringaDaUsare;
             // Zero or negative when the text is already long enough; then no padding is added and
             // the text may be truncated below.
-            int wCarattersRiempimento = pLunghezzaDaOttenere - pTesto.Length;
+            int wCaratteriRiempimento = pLunghezzaDaOttenere - pTesto.Length;
 
-            if (wCarattersRiempimento > 0)
+            if (wCaratteriRiempimento > 0)
             {
-                wStringaDaUsare = new string(pRiempiCon, wCarattersRiempimento);
+                wStringaDaUsare = new string(pRiempiCon, wCaratteriRiempimento);
 
                 // Padding before right-aligns the text: "42" to length 5 with '0' gives "00042".
                 if (pRiempiPrima) wStringaDaUsare += pTesto;

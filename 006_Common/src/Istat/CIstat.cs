@@ -484,9 +484,9 @@ namespace Common.Istat
             lCap.CAP = pCap;
             return lCap;
         }
-        private static CIstat_Nazione CreaNazione(string pISO02, string pISO3, string pDenominazione, string pCodiceCatastale, string pCodice770, string pCodicePostalizzazione, bool pCessato, string pSuggerimento)
+        private static CIstat_Nazione CreaNazione(string pISO2, string pISO3, string pDenominazione, string pCodiceCatastale, string pCodice770, string pCodicePostalizzazione, bool pCessato, string pSuggerimento)
         {
-            return new CIstat_Nazione() { CodiceISO2 = pISO02, CodiceISO3 = pISO3, Denominazione = pDenominazione, CodiceCatastale = pCodiceCatastale, Codice770 = pCodice770, CodicePostalizzazione = pCodicePostalizzazione, Cessato = pCessato, Suggerimento = pSuggerimento};
+            return new CIstat_Nazione() { CodiceISO2 = pISO2, CodiceISO3 = pISO3, Denominazione = pDenominazione, CodiceCatastale = pCodiceCatastale, Codice770 = pCodice770, CodicePostalizzazione = pCodicePostalizzazione, Cessato = pCessato, Suggerimento = pSuggerimento};
         }
         #endregion
         #endregion
