@@ -103,20 +103,20 @@ namespace Common.Entità
         public override IQueryable<T> ValidiOrdinati_ApplicaFiltri<T>(IQueryable<T> pQuery)
         {
             IQueryable<T> lQuery = base.ValidiOrdinati_ApplicaFiltri(pQuery);
-            System.Linq.Expressions.ParameterExpression p1 = Expression.Parameter(typeof(T), "x");
+            System.Linq.Expressions.ParameterExpression lParametro = Expression.Parameter(typeof(T), "x");
             // Builds x => !((CBaseConCampi)x).Scartato as an expression tree so the filter can be
             // translated by a queryable provider for any T.
-            lQuery = lQuery.Where(Expression.Lambda<Func<T, bool>>(Expression.Not(Expression.Property(Expression.TypeAs(p1, typeof(CBaseConCampi)), "Scartato")), p1));
+            lQuery = lQuery.Where(Expression.Lambda<Func<T, bool>>(Expression.Not(Expression.Property(Expression.TypeAs(lParametro, typeof(CBaseConCampi)), "Scartato")), lParametro));
             return lQuery;
         }
 
         public override IOrderedQueryable<T> ValidiOrdinati_ApplicaOrdinamenti<T>(IQueryable<T> pQuery)
         {
             IOrderedQueryable<T> lQuery = base.ValidiOrdinati_ApplicaOrdinamenti(pQuery);
-            System.Linq.Expressions.ParameterExpression p1 = Expression.Parameter(typeof(T), "x");
+            System.Linq.Expressions.ParameterExpression lParametro = Expression.Parameter(typeof(T), "x");
             // Orders by Ordine ascending; the default of -1 puts unordered records first. This
             // replaces the base ordering instead of adding to it.
-            lQuery = pQuery.OrderBy(Expression.Lambda<Func<T, int>>(Expression.Property(Expression.TypeAs(p1, typeof(CBaseConCampi)), "Ordine"), p1));
+            lQuery = pQuery.OrderBy(Expression.Lambda<Func<T, int>>(Expression.Property(Expression.TypeAs(lParametro, typeof(CBaseConCampi)), "Ordine"), lParametro));
             return lQuery;
         }
     }
