@@ -362,9 +362,9 @@ namespace Common.Istat
             }
             if (!string.IsNullOrEmpty(pCodiceCatastale))
             {
-                var lCodiceIstat = pCodiceCatastale.ToLower();
-                lCriteri = lCriteri.Concatena("Codice = " + lCodiceIstat);
-                lComuni = lComuni.Where(x => x.CodiceCatastale.ToLower() == lCodiceIstat);
+                var lCodiceCatastale = pCodiceCatastale.ToLower();
+                lCriteri = lCriteri.Concatena("Codice = " + lCodiceCatastale);
+                lComuni = lComuni.Where(x => x.CodiceCatastale.ToLower() == lCodiceCatastale);
             }
             if (lCriteri == "")
             {
