@@ -118,16 +118,16 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			dynamic vFormatterEntità = GetType().GetMethod("GetFormattatoreEntità")!.MakeGenericMethod([vTipoCorrente]).Invoke(this, [pCreaSeMancante]);
 			if (vFormatterEntità != null)
 			{
-				Type vTipoPropietàCorrente = pProprietà.PropertyType;
+				Type vTipoProprietàCorrente = pProprietà.PropertyType;
 				// A formatter named for the property wins; otherwise the nameless one registered for
 				// the property type, or for one of its bases, applies.
 				// Un'interfaccia non ha tipo base: la risalita si ferma al null.
-				while ((cFoundFormatter == null) & (vTipoPropietàCorrente != null) & (vTipoPropietàCorrente != typeof(object)))
+				while ((cFoundFormatter == null) & (vTipoProprietàCorrente != null) & (vTipoProprietàCorrente != typeof(object)))
 				{
 					var vFormattatori = ((CFormatterInfo)vFormatterEntità).GetListaFormatters();
 					cFoundFormatter = vFormattatori.FirstOrDefault(x => x.NomeProprietà == pProprietà.Name)
-						?? vFormattatori.FirstOrDefault(x => x.NomeProprietà == "" && typeof(CFormatterInfoProprietà<>).MakeGenericType(vTipoPropietàCorrente).IsInstanceOfType(x));
-					vTipoPropietàCorrente = vTipoPropietàCorrente.BaseType;
+						?? vFormattatori.FirstOrDefault(x => x.NomeProprietà == "" && typeof(CFormatterInfoProprietà<>).MakeGenericType(vTipoProprietàCorrente).IsInstanceOfType(x));
+					vTipoProprietàCorrente = vTipoProprietàCorrente.BaseType;
 				}
 			}
 			vTipoCorrente = vTipoCorrente.BaseType;

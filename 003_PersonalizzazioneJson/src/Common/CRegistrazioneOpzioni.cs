@@ -9,9 +9,9 @@ namespace PersonalizzazioneJson.Common;
 
 public static class Globale
 {
-    private static readonly Lazy<List<Assembly>> _eecutingAssemblies = new Lazy<List<Assembly>>(() => GetExecutingAssemblies());
+    private static readonly Lazy<List<Assembly>> _executingAssemblies = new Lazy<List<Assembly>>(() => GetExecutingAssemblies());
 
-    public static List<Assembly> ExecutingAssemblies => _eecutingAssemblies.Value;
+    public static List<Assembly> ExecutingAssemblies => _executingAssemblies.Value;
 
 
     private static readonly Lazy<List<Type>> _loadedTypes = new Lazy<List<Type>>(() => GetLoadedTypes());
