@@ -102,11 +102,11 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                 return CreaXElement(pElementName, new XCData((string)(CDataSection)pObject.ToString()), pParent);
 
             // Checked after string, so strings are never treated as character lists.
-            if (pObject is IEnumerable pList)
+            if (pObject is IEnumerable lista)
             {
                 XElement xmlValue = CreaXElement(pElementName, null, pParent);
 
-                foreach (var item in pList)
+                foreach (var item in lista)
                 {
                     // Il nome dell'elemento è quello del tipo, o "Item" se l'elemento è null
                     string itemName = item?.GetType().Name ?? "Item";
@@ -119,7 +119,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             }
 
             // Elements take the namespace of the parent when their name is not registered.
-            XElement xception = CreaXElement(pElementName, null, pParent);
+            XElement xElemento = CreaXElement(pElementName, null, pParent);
 
             // Itera attraverso le proprietà e i campi
             foreach (var property in type.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
@@ -137,13 +137,13 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                 // Gli attributi usano il nome impostato in XmlAttribute, o in mancanza quello della proprietà.
                 if (property.GetCustomAttribute<XmlAttributeAttribute>() is XmlAttributeAttribute xmlAttribute)
                 {
-                    xception.SetAttributeValue(string.IsNullOrEmpty(xmlAttribute.AttributeName) ? property.Name : xmlAttribute.AttributeName, value);
+                    xElemento.SetAttributeValue(string.IsNullOrEmpty(xmlAttribute.AttributeName) ? property.Name : xmlAttribute.AttributeName, value);
                 }
                 else if (property.GetCustomAttribute<XmlTextAttribute>() != null)
                 {
                     // XmlText replaces the element content; later properties may still add
                     // children.
-                    xception.SetValue(value);
+                    xElemento.SetValue(value);
                 }
                 else
                 {
@@ -151,30 +151,30 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                     // XmlElement senza nome ha ElementName vuoto: vale allora il nome di ripiego.
                     string? nomeElemento = string.IsNullOrEmpty(xmlElement?.ElementName) ? null : xmlElement.ElementName;
 
-                    if (value is IEnumerable pListEnum
+                    if (value is IEnumerable listaEnum
                         && value is not string
                         && property.GetCustomAttribute<CXmlHideEnumerable>() is not null)
                     {
-                        foreach (var item in pListEnum)
+                        foreach (var item in listaEnum)
                         {
                             // Items are added straight to the parent element, without the wrapper
                             // element.
-                            XElement? xmlSingle = GeneraXmlRicorsivo(item, nomeElemento ?? item?.GetType().Name ?? "Item", xception);
+                            XElement? xmlSingle = GeneraXmlRicorsivo(item, nomeElemento ?? item?.GetType().Name ?? "Item", xElemento);
                             if (xmlSingle != null)
-                                xception.Add(xmlSingle);
+                                xElemento.Add(xmlSingle);
                         }
                         continue;
                     }
 
                     // Enumerable properties without CXmlHideEnumerable keep a wrapper named after
                     // XmlElement or the property.
-                    XElement? xValue = GeneraXmlRicorsivo(value, nomeElemento ?? property.Name, xception);
+                    XElement? xValue = GeneraXmlRicorsivo(value, nomeElemento ?? property.Name, xElemento);
                     if (xValue != null)
-                        xception.Add(xValue);
+                        xElemento.Add(xValue);
                 }
             }
 
-            return xception;
+            return xElemento;
         }
         #endregion
     }

@@ -122,8 +122,8 @@ public interface IXmlImportExport
             elementNS = ns + pElementName;
         else
         {
-            var parent = namespaceXml is XAttribute forzato && forzato.Name == "xmlns" ? XNamespace.Get(forzato.Value) : pParent?.Name.Namespace ?? XNamespace.None;
-            elementNS = parent + pElementName;
+            var nsElemento = namespaceXml is XAttribute forzato && forzato.Name == "xmlns" ? XNamespace.Get(forzato.Value) : pParent?.Name.Namespace ?? XNamespace.None;
+            elementNS = nsElemento + pElementName;
         }
 
         // Creazione dell'elemento
@@ -213,9 +213,9 @@ public interface IXmlImportExport
                     string attrName = null;
                     // A non-empty XmlElement name takes precedence over the XmlAttribute name for
                     // attributes; this is mirrored on import.
-                    if (prop.GetCustomAttribute(typeof(XmlElementAttribute)) is XmlElementAttribute cE &&
-                        !string.IsNullOrEmpty(cE.ElementName))
-                        attrName = cE.ElementName;
+                    if (prop.GetCustomAttribute(typeof(XmlElementAttribute)) is XmlElementAttribute xmlElementAttr &&
+                        !string.IsNullOrEmpty(xmlElementAttr.ElementName))
+                        attrName = xmlElementAttr.ElementName;
                     else if (!string.IsNullOrEmpty(attr.AttributeName))
                         attrName = attr.AttributeName;
                     else attrName = prop.Name;
