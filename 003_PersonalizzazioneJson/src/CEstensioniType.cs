@@ -68,16 +68,16 @@ public static class CEstensioniType
     /// Uses the static type T, not the runtime type, so properties added only by a derived class
     /// are ignored. Null counts as default, and so do empty strings.
     /// </summary>
-    public static bool IsDefaultInstance<T>(T? obj)
+    public static bool IsDefaultInstance<T>(T? pOggetto)
     {
-        if (obj == null)
+        if (pOggetto == null)
             return true; // Se l'oggetto è null, lo consideriamo sempre un caso di default
 
         List<PropertyInfo> proprietà = GetProprietà(typeof(T));
 
         foreach (PropertyInfo prop in proprietà)
         {
-            object? value = prop.GetValue(obj);
+            object? value = prop.GetValue(pOggetto);
 
             if (prop.PropertyType == typeof(string))
             {

@@ -18,13 +18,13 @@ public static class CStringExtension
         var parteFrazionaria = pImporto - parteIntera;
 
         // Userà la "G" giusta con precisione a 29 cifre significative
-        var strPI = parteFrazionaria.ToString("G29", CultureInfo.InvariantCulture);
+        var strParteFrazionaria = parteFrazionaria.ToString("G29", CultureInfo.InvariantCulture);
 
         // Individua la posizione del '.', se esiste
-        var dotIndex = strPI.IndexOf('.');
+        var dotIndex = strParteFrazionaria.IndexOf('.');
         int nDecimali;
         // -1 per escludere il carattere '.' dal conteggio
-        nDecimali = strPI.Length - dotIndex - 1;
+        nDecimali = strParteFrazionaria.Length - dotIndex - 1;
 
         // Se il numero di decimali supera 2, lanciamo un'eccezione
         if (nDecimali > 2)
@@ -110,9 +110,9 @@ public static class CStringExtension
 
         // Conversione da Array di byte a esadecimale
         var sb = new StringBuilder();
-        foreach (var caratteriENV in hashBytes)
+        foreach (var byteHash in hashBytes)
             // formatta la sequenza di valori esadecimali
-            sb.Append(caratteriENV.ToString("x2"));
+            sb.Append(byteHash.ToString("x2"));
 
         return sb.ToString();
     }

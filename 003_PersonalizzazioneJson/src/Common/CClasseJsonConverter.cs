@@ -115,24 +115,24 @@ namespace PersonalizzazioneJson.Common
 					return;
 				}
 				writer.WriteStartObject(); 
-				foreach (var lNomeProp in value.GetType().GetProprietà())
+				foreach (var lProprietà in value.GetType().GetProprietà())
 				{
-					var lPropInfo = RichiestoDa?.GetFormattatoreProprietà<T>(lNomeProp, false, true);
-					if (!CanWrite(lNomeProp, value, lPropInfo)) 
+					var lPropInfo = RichiestoDa?.GetFormattatoreProprietà<T>(lProprietà, false, true);
+					if (!CanWrite(lProprietà, value, lPropInfo)) 
 						continue;
 					// The name is written only after CanWrite passes, so no property name is left
 					// without a value.
-					writer.WritePropertyName(lNomeProp.Name); 
-					var lChiave = lNomeProp.GetValue(value);
-					if (lChiave is IEnumerable<object> lSottoLista)
+					writer.WritePropertyName(lProprietà.Name); 
+					var lValore = lProprietà.GetValue(value);
+					if (lValore is IEnumerable<object> lSottoLista)
 						ScriviIEnumerable(writer, lSottoLista, options);
 					else
 					{
 						// The formatter applies only to non-list values; lists are written as they
 						// are.
 						if (lPropInfo != null)
-							lChiave = lPropInfo.Formatta(lChiave);
-						JsonSerializer.Serialize(writer, lChiave, options); 
+							lValore = lPropInfo.Formatta(lValore);
+						JsonSerializer.Serialize(writer, lValore, options); 
 					}
 				}
 				writer.WriteEndObject();
