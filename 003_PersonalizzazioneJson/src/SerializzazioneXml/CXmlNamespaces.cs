@@ -23,8 +23,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
         {
             // The string is converted implicitly; element names not registered here inherit the
             // parent's namespace.
-            XNamespace ns = (XNamespace)pNamespace;
-            Namespaces[pElementName] = ns;
+            Namespaces[pElementName] = pNamespace;
         }
 
         public Dictionary<string, XNamespace> GetNamespaces() => Namespaces;

@@ -99,7 +99,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
                 return CreaXElement(pElementName, ((DateOnly)pObject).ToString("yyyy-MM-dd"), pParent);
 
             if (type == typeof(CDataSection))
-                return CreaXElement(pElementName, new XCData((string)(CDataSection)pObject.ToString()), pParent);
+                return CreaXElement(pElementName, new XCData(pObject.ToString()), pParent);
 
             // Checked after string, so strings are never treated as character lists.
             if (pObject is IEnumerable lista)

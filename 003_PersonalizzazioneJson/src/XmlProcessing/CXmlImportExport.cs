@@ -36,7 +36,7 @@ public sealed class CXmlMetadata
         if (!pForzaNamespace)
             Namespaces[pElementName] = namespaceObj;
         else
-            Namespaces[pElementName] = new XAttribute((XName)"xmlns", pNamespace);
+            Namespaces[pElementName] = new XAttribute("xmlns", pNamespace);
     }
 
     public void AggiungiNamespaceConPrefisso(string pElementName, string pNamespace, string pPrefisso)
@@ -175,7 +175,7 @@ public interface IXmlImportExport
             return CreaXElement(pElementName, ((DateTimeOffset)pObject).ToString("yyyy-MM-ddTHH:mm:ssK"), pParent);
 
         if (tipoObj == typeof(CDataSection))
-            return CreaXElement(pElementName, new XCData((string)(CDataSection)pObject.ToString()), pParent);
+            return CreaXElement(pElementName, new XCData(pObject.ToString()), pParent);
 
         if (pObject is IEnumerable enumerable)
         {
