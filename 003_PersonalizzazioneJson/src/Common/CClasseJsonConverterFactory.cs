@@ -14,8 +14,7 @@ public sealed class CClasseJsonConverterFactory : JsonConverterFactory
 	{
 		// Only concrete CBase types and their subclasses get a converter; abstract types fall back
 		// to the resolver's polymorphic handling.
-		var k = pTypeToConvert.IsAbstract == false && (pTypeToConvert == typeof(CBase) || pTypeToConvert.IsSubclassOf(typeof(CBase)));
-		return k;
+		return pTypeToConvert.IsAbstract == false && (pTypeToConvert == typeof(CBase) || pTypeToConvert.IsSubclassOf(typeof(CBase)));
 	}
 
 	public override JsonConverter? CreateConverter(Type pTypeToConvert, JsonSerializerOptions pOpzioniJson)

@@ -30,8 +30,7 @@ public class CFormatterInfoEntità<TEntità> : CFormatterInfo //Formatters per e
 
 	public CFormatterInfoProprietà GetFormattatoreProprietà(string pNomeProprietà)
 	{
-		var k = Proprietà.FirstOrDefault(x => x.NomeProprietà == pNomeProprietà);
-		return k;
+		return Proprietà.FirstOrDefault(x => x.NomeProprietà == pNomeProprietà);
 	}
 
 	public CFormatterInfoProprietà<T> GetFormattatoreProprietà<T>(string pNomeProprietà, bool pCreaSeMancante) //Restituisce e, se richiesto crea, una proprietà formattata del tipo specificato
@@ -48,16 +47,16 @@ public class CFormatterInfoEntità<TEntità> : CFormatterInfo //Formatters per e
 	/// </summary>
 	public CFormatterInfoProprietà<T> AggiungiFormattatoreProprietà<T>(string pNomeProprietà)
 	{
-		var k = GetFormattatoreProprietà<T>(pNomeProprietà, false);
-		if (k == null)
+		var vFormatter = GetFormattatoreProprietà<T>(pNomeProprietà, false);
+		if (vFormatter == null)
 		{
 			// The concrete formatter class is chosen from T by the global default options, so a
 			// DateOnly name gets date formatting and a bool name gets true/false texts.
-			k = (CFormatterInfoProprietà<T>)Globale.Istanza.JSonOpzioniDefault.IstanziaFormattatoreProprietà<T>();
-			k.NomeProprietà = pNomeProprietà;
-			Proprietà.Add(k);
+			vFormatter = (CFormatterInfoProprietà<T>)Globale.Istanza.JSonOpzioniDefault.IstanziaFormattatoreProprietà<T>();
+			vFormatter.NomeProprietà = pNomeProprietà;
+			Proprietà.Add(vFormatter);
 		}
-		return k;
+		return vFormatter;
 	}
 
 	public void RimuoviFormattatoreProprietà<TProprietà>(string pNomeProprietà)
@@ -99,15 +98,15 @@ public class CFormatterInfoProprietàDateOnly : CFormatterInfoProprietà<DateOnl
 {
 	public override object? Formatta(object? pValore)
 	{
-		var k = base.Formatta(pValore);
+		var vValore = base.Formatta(pValore);
 		// Un valore mancante resta la SostituzioneNull, senza conversione.
 		if (pValore != null)
 		{
 			// Formato is a DateOnly format string, e.g. "dd/MM/yyyy" turns 5 March 2024 into
 			// "05/03/2024".
-			k = ((DateOnly)k).ToString(Formato);
+			vValore = ((DateOnly)vValore).ToString(Formato);
 		}
-		return k;
+		return vValore;
 	}
 }
 
@@ -157,12 +156,12 @@ public class CFormatterInfoProprietàBool : CFormatterInfoProprietà<bool>
 	public override object? Formatta(object? pValore)
 	{
 		// Un valore mancante resta la SostituzioneNull, senza conversione.
-		var k = base.Formatta(pValore);
+		var vValore = base.Formatta(pValore);
 		if (pValore != null)
 		{
-			k = ((bool)k) ? _valoreVero : _valoreFalso;
+			vValore = ((bool)vValore) ? _valoreVero : _valoreFalso;
 		}
-		return k;
+		return vValore;
 	}
 
 	public override void Write(Utf8JsonWriter pWriter, object? pValore)

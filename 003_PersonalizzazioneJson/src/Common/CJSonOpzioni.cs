@@ -61,7 +61,7 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 		var vType = typeof(T);
 		// Order matters: abstract types are caught before the CBase and class branches, which
 		// would otherwise try to instantiate them.
-		var k = vType switch
+		return vType switch
 		{
 			_ when vType.IsAbstract => new CFormatterInfoProprietà<T>(),
 			_ when vType == typeof(DateOnly) => new CFormatterInfoProprietàDateOnly(),
@@ -73,7 +73,6 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			_ when vType.IsClass => IstanziaFormattatoreProprietàClasse((dynamic)GetDefaultValue(vType)),
 			_ => new CFormatterInfoProprietà<T>()
 		};
-		return k;
 	}
 
 	public CFormatterInfoProprietà IstanziaFormattatoreProprietàClasse<T>(T Value) where T : class
@@ -162,22 +161,21 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 	// Shortcut
 	public CFormatterInfoProprietà<TProprietà> NascondiProprietà<TEntità, TProprietà>(string pNomeProprietà = "")
 	{
-		var k = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
-		k.Visibilità = EVisibilità.Nascosta;
-		return k;
+		var vFormatter = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
+		vFormatter.Visibilità = EVisibilità.Nascosta;
+		return vFormatter;
 	}
 
 	public CFormatterInfoProprietà<TProprietà> NascondiProprietà<TEntità, TProprietà>(TEntità pEntità, TProprietà pTipoProprietà, string pNomeProprietà = "")
 	{
-		var k = NascondiProprietà<TEntità, TProprietà>(pNomeProprietà);
-		return k;
+		return NascondiProprietà<TEntità, TProprietà>(pNomeProprietà);
 	}
 
 	public CFormatterInfoProprietà<TProprietà> MostraProprietà<TEntità, TProprietà>(string pNomeProprietà = "")
 	{
-		var k = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
-		k.Visibilità = EVisibilità.Visibile;
-		return k;
+		var vFormatter = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
+		vFormatter.Visibilità = EVisibilità.Visibile;
+		return vFormatter;
 	}
 }
 

@@ -84,7 +84,7 @@ public class CRegistrazioneOpzioniJson : IJSonFormattazione
 {
     public JsonSerializerOptions InizializzaOpzioniDefault(CJSonOpzioniDefault? pRichiestoDa = null)
     {
-        var opzioniEsportazione = new JsonSerializerOptions
+        return new JsonSerializerOptions
         {
             WriteIndented = true,
             Converters = { new CClasseJsonConverterFactory { RichiestoDa = pRichiestoDa } },
@@ -92,7 +92,6 @@ public class CRegistrazioneOpzioniJson : IJSonFormattazione
             ReferenceHandler = ReferenceHandler.IgnoreCycles,
             TypeInfoResolver = Globale.ResolverPolimorfismo
         };
-        return opzioniEsportazione;
     }
 
     public Dictionary<Type, CFormatterInfo> FormattatoriJson { get; set; }

@@ -135,9 +135,7 @@ namespace PersonalizzazioneJson.Common
 		public CFormatterInfoProprietà<TProprietà> GetFormattatoreProprietà<TEntità, TProprietà>(string pNomeProprietà = "", bool pCreaSeMancante = true)
 		{
 			var fmt = GetFormattatoreEntità<TEntità>(pCreaSeMancante);
-			var fmtProp = fmt?.GetFormattatoreProprietà<TProprietà>(pNomeProprietà, pCreaSeMancante);
-
-			return fmtProp;
+			return fmt?.GetFormattatoreProprietà<TProprietà>(pNomeProprietà, pCreaSeMancante);
 		}
 
 		public CFormatterInfoProprietà<TProprietà> NascondiProprietà<TEntità, TProprietà>(string pNomeProprietà = "")

@@ -40,8 +40,7 @@ namespace PersonalizzazioneJson.SerializzazioneXml
             // I byte sono letti con la codifica di scrittura, senza l'eventuale BOM, così la
             // stringa si può rileggere.
             ms.Position = 0;
-            string xml = new StreamReader(ms, pEncoding ?? Encoding.UTF8).ReadToEnd();
-            return xml;
+            return new StreamReader(ms, pEncoding ?? Encoding.UTF8).ReadToEnd();
         }
 
         /// <summary>
