@@ -61,7 +61,7 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 		var vType = typeof(T);
 		// Order matters: abstract types are caught before the CBase and class branches, which
 		// would otherwise try to instantiate them.
-		var k = vType switch
+		return vType switch
 		{
 			_ when vType.IsAbstract => new CFormatterInfoProprietà<T>(),
 			_ when vType == typeof(DateOnly) => new CFormatterInfoProprietàDateOnly(),
@@ -73,7 +73,6 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			_ when vType.IsClass => IstanziaFormattatoreProprietàClasse((dynamic)GetDefaultValue(vType)),
 			_ => new CFormatterInfoProprietà<T>()
 		};
-		return k;
 	}
 
 	public CFormatterInfoProprietà IstanziaFormattatoreProprietàClasse<T>(T Value) where T : class
@@ -118,16 +117,16 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 			dynamic vFormatterEntità = GetType().GetMethod("GetFormattatoreEntità")!.MakeGenericMethod([vTipoCorrente]).Invoke(this, [pCreaSeMancante]);
 			if (vFormatterEntità != null)
 			{
-				Type vTipoPropietàCorrente = pProprietà.PropertyType;
+				Type vTipoProprietàCorrente = pProprietà.PropertyType;
 				// A formatter named for the property wins; otherwise the nameless one registered for
 				// the property type, or for one of its bases, applies.
 				// Un'interfaccia non ha tipo base: la risalita si ferma al null.
-				while ((cFoundFormatter == null) & (vTipoPropietàCorrente != null) & (vTipoPropietàCorrente != typeof(object)))
+				while ((cFoundFormatter == null) & (vTipoProprietàCorrente != null) & (vTipoProprietàCorrente != typeof(object)))
 				{
 					var vFormattatori = ((CFormatterInfo)vFormatterEntità).GetListaFormatters();
 					cFoundFormatter = vFormattatori.FirstOrDefault(x => x.NomeProprietà == pProprietà.Name)
-						?? vFormattatori.FirstOrDefault(x => x.NomeProprietà == "" && typeof(CFormatterInfoProprietà<>).MakeGenericType(vTipoPropietàCorrente).IsInstanceOfType(x));
-					vTipoPropietàCorrente = vTipoPropietàCorrente.BaseType;
+						?? vFormattatori.FirstOrDefault(x => x.NomeProprietà == "" && typeof(CFormatterInfoProprietà<>).MakeGenericType(vTipoProprietàCorrente).IsInstanceOfType(x));
+					vTipoProprietàCorrente = vTipoProprietàCorrente.BaseType;
 				}
 			}
 			vTipoCorrente = vTipoCorrente.BaseType;
@@ -162,22 +161,21 @@ public class CJSonOpzioniDefault : IJSonFormattazione
 	// Shortcut
 	public CFormatterInfoProprietà<TProprietà> NascondiProprietà<TEntità, TProprietà>(string pNomeProprietà = "")
 	{
-		var k = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
-		k.Visibilità = EVisibilità.Nascosta;
-		return k;
+		var vFormatter = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
+		vFormatter.Visibilità = EVisibilità.Nascosta;
+		return vFormatter;
 	}
 
 	public CFormatterInfoProprietà<TProprietà> NascondiProprietà<TEntità, TProprietà>(TEntità pEntità, TProprietà pTipoProprietà, string pNomeProprietà = "")
 	{
-		var k = NascondiProprietà<TEntità, TProprietà>(pNomeProprietà);
-		return k;
+		return NascondiProprietà<TEntità, TProprietà>(pNomeProprietà);
 	}
 
 	public CFormatterInfoProprietà<TProprietà> MostraProprietà<TEntità, TProprietà>(string pNomeProprietà = "")
 	{
-		var k = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
-		k.Visibilità = EVisibilità.Visibile;
-		return k;
+		var vFormatter = GetFormattatoreProprietà<TEntità, TProprietà>(pNomeProprietà);
+		vFormatter.Visibilità = EVisibilità.Visibile;
+		return vFormatter;
 	}
 }
 

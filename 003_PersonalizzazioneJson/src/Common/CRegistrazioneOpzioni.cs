@@ -9,9 +9,9 @@ namespace PersonalizzazioneJson.Common;
 
 public static class Globale
 {
-    private static readonly Lazy<List<Assembly>> _eecutingAssemblies = new Lazy<List<Assembly>>(() => GetExecutingAssemblies());
+    private static readonly Lazy<List<Assembly>> _executingAssemblies = new Lazy<List<Assembly>>(() => GetExecutingAssemblies());
 
-    public static List<Assembly> ExecutingAssemblies => _eecutingAssemblies.Value;
+    public static List<Assembly> ExecutingAssemblies => _executingAssemblies.Value;
 
 
     private static readonly Lazy<List<Type>> _loadedTypes = new Lazy<List<Type>>(() => GetLoadedTypes());
@@ -84,7 +84,7 @@ public class CRegistrazioneOpzioniJson : IJSonFormattazione
 {
     public JsonSerializerOptions InizializzaOpzioniDefault(CJSonOpzioniDefault? pRichiestoDa = null)
     {
-        var opzioniEsportazione = new JsonSerializerOptions
+        return new JsonSerializerOptions
         {
             WriteIndented = true,
             Converters = { new CClasseJsonConverterFactory { RichiestoDa = pRichiestoDa } },
@@ -92,7 +92,6 @@ public class CRegistrazioneOpzioniJson : IJSonFormattazione
             ReferenceHandler = ReferenceHandler.IgnoreCycles,
             TypeInfoResolver = Globale.ResolverPolimorfismo
         };
-        return opzioniEsportazione;
     }
 
     public Dictionary<Type, CFormatterInfo> FormattatoriJson { get; set; }

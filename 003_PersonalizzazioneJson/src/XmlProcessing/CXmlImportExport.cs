@@ -36,7 +36,7 @@ public sealed class CXmlMetadata
         if (!pForzaNamespace)
             Namespaces[pElementName] = namespaceObj;
         else
-            Namespaces[pElementName] = new XAttribute((XName)"xmlns", pNamespace);
+            Namespaces[pElementName] = new XAttribute("xmlns", pNamespace);
     }
 
     public void AggiungiNamespaceConPrefisso(string pElementName, string pNamespace, string pPrefisso)
@@ -122,8 +122,8 @@ public interface IXmlImportExport
             elementNS = ns + pElementName;
         else
         {
-            var parent = namespaceXml is XAttribute forzato && forzato.Name == "xmlns" ? XNamespace.Get(forzato.Value) : pParent?.Name.Namespace ?? XNamespace.None;
-            elementNS = parent + pElementName;
+            var nsElemento = namespaceXml is XAttribute forzato && forzato.Name == "xmlns" ? XNamespace.Get(forzato.Value) : pParent?.Name.Namespace ?? XNamespace.None;
+            elementNS = nsElemento + pElementName;
         }
 
         // Creazione dell'elemento
@@ -175,7 +175,7 @@ public interface IXmlImportExport
             return CreaXElement(pElementName, ((DateTimeOffset)pObject).ToString("yyyy-MM-ddTHH:mm:ssK"), pParent);
 
         if (tipoObj == typeof(CDataSection))
-            return CreaXElement(pElementName, new XCData((string)(CDataSection)pObject.ToString()), pParent);
+            return CreaXElement(pElementName, new XCData(pObject.ToString()), pParent);
 
         if (pObject is IEnumerable enumerable)
         {
@@ -213,9 +213,9 @@ public interface IXmlImportExport
                     string attrName = null;
                     // A non-empty XmlElement name takes precedence over the XmlAttribute name for
                     // attributes; this is mirrored on import.
-                    if (prop.GetCustomAttribute(typeof(XmlElementAttribute)) is XmlElementAttribute cE &&
-                        !string.IsNullOrEmpty(cE.ElementName))
-                        attrName = cE.ElementName;
+                    if (prop.GetCustomAttribute(typeof(XmlElementAttribute)) is XmlElementAttribute xmlElementAttr &&
+                        !string.IsNullOrEmpty(xmlElementAttr.ElementName))
+                        attrName = xmlElementAttr.ElementName;
                     else if (!string.IsNullOrEmpty(attr.AttributeName))
                         attrName = attr.AttributeName;
                     else attrName = prop.Name;
