@@ -36,23 +36,23 @@ namespace StruttureTracciati.Campi
         }
         public override T ConvertiValoreTracciatoInValore()
         {
-            String pippo = this.ValoreTracciato.Trim();
+            String testo = this.ValoreTracciato.Trim();
             String virgola = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
             // Text that is not numeric is read as zero rather than raising an error.
-            if (!pippo.IsNumeric())
+            if (!testo.IsNumeric())
                 return default(T);
             if (!String.IsNullOrEmpty(this.SeparatoreMigliaia))
-                pippo = pippo.Replace(this.SeparatoreMigliaia, "");
+                testo = testo.Replace(this.SeparatoreMigliaia, "");
             if (!String.IsNullOrEmpty(this.SeparatoreDecimali))
-                pippo = pippo.Replace(this.SeparatoreDecimali, virgola);
+                testo = testo.Replace(this.SeparatoreDecimali, virgola);
             // Senza separatore i decimali sono impliciti: con 2 decimali "12345" vale 123,45 e "5",
             // completato con gli zeri a sinistra, vale 0,05.
             if (this.NumeroDecimali > 0 && this.SeparatoreDecimali == "")
-                if (!pippo.Contains(virgola))
-                    pippo = pippo.PadLeft(this.NumeroDecimali + 1, '0').Insert(Math.Max(pippo.Length - this.NumeroDecimali, 1), virgola);
+                if (!testo.Contains(virgola))
+                    testo = testo.PadLeft(this.NumeroDecimali + 1, '0').Insert(Math.Max(testo.Length - this.NumeroDecimali, 1), virgola);
 
-            return (T)Convert.ChangeType(pippo, typeof(T));
+            return (T)Convert.ChangeType(testo, typeof(T));
         }
 
         public override string ConvertiValoreInValoreTracciato()
