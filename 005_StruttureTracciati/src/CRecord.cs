@@ -96,10 +96,10 @@ namespace StruttureTracciati
                 if (typeof(CRecord).IsAssignableFrom(oggetto.PropertyType))
                 {
                     // Controlla se l'istanza deve essere scritta
-                        var x = valore as CRecord;
-                        // A null nested record passes the default exclusion check, so x.Scrivi is
+                        var recordAnnidato = valore as CRecord;
+                        // A null nested record passes the default exclusion check, so recordAnnidato.Scrivi is
                         // never called on null unless IsRecordDaEscludere is overridden.
-                        if (!Tracciato.IsRecordDaEscludere(x))   pTestoDaAggiornare= x.Scrivi(pTestoDaAggiornare);
+                        if (!Tracciato.IsRecordDaEscludere(recordAnnidato))   pTestoDaAggiornare= recordAnnidato.Scrivi(pTestoDaAggiornare);
                     }
                     // altrimenti verifica se è una lista IEnumerable di CRecord
                     else
@@ -110,12 +110,12 @@ namespace StruttureTracciati
                         // prendo ogni singolo CRecord e chiamo il metodo scrivi
                         foreach (var record in listaCRecord)
                         {
-                            var y = record as CRecord;
+                            var recordDellaLista = record as CRecord;
                             // Items that are not CRecord or that the layout excludes are skipped
                             // without breaking the sequence.
-                            if (y != null && !Tracciato.IsRecordDaEscludere(y))
+                            if (recordDellaLista != null && !Tracciato.IsRecordDaEscludere(recordDellaLista))
                                 
-                                    pTestoDaAggiornare = y.Scrivi(pTestoDaAggiornare);
+                                    pTestoDaAggiornare = recordDellaLista.Scrivi(pTestoDaAggiornare);
                         }
                     }
                         }

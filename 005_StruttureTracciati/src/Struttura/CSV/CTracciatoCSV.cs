@@ -35,9 +35,9 @@ public abstract class CTracciatoCSV : CTracciatoConRecord
             {
                 // The header is built from a fresh record of type "", so property names and group
                 // counts come from the type, not from the data.
-                CRecord e=IstanziaRecord("");
+                CRecord recordIntestazione=IstanziaRecord("");
                
-                risultato += GetNomiProprietaCampiRicorsivo(e) + e.GetTerminatoreRecord();
+                risultato += GetNomiProprietaCampiRicorsivo(recordIntestazione) + recordIntestazione.GetTerminatoreRecord();
             }
             risultato += base.Scrivi();
             return risultato;
