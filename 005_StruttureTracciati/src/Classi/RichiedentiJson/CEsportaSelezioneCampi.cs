@@ -57,20 +57,20 @@ namespace StruttureTracciati.Classi.RichiedentiJson
             CTracciatoConRecord struttura = (CTracciatoConRecord)Activator.CreateInstance(pTipoTracciato.GetType());
             List<CCampoSelezionabile> campiTracciato = struttura.GetCampiTracciato();
             NascondiCampiNonSelezionati(campiTracciato, pCampiSelezionati);
-            var cList = new List<string>();
+            var listaJson = new List<string>();
             foreach (string percorsoFile in pPercorsiFile)
             {
-                string pTestoTracciato = File.ReadAllText(percorsoFile);
+                string testoTracciato = File.ReadAllText(percorsoFile);
                 // The same instance is emptied and refilled for each file, so each JSON string
                 // reflects only the file just read.
                 struttura?.RecordTracciato.Clear();
-                struttura?.Leggi(pTestoTracciato);
+                struttura?.Leggi(testoTracciato);
                 if (struttura == null)
                     throw new Exception("Errore nella lettura del tracciato");
-                cList.Add(EsportaJson(struttura));
+                listaJson.Add(EsportaJson(struttura));
             }           
             
-            return cList;
+            return listaJson;
         }
     }
 }
