@@ -125,14 +125,11 @@ namespace StruttureTracciati.Struttura
             // come in lettura, ogni occorrenza parte dalla posizione calcolata dalla precedente
             int posizione = nuovoGruppoCampi.GetPosizionePrimaOccorrenza();
             // scrivo ogni occorrenza del gruppo campi presente nella lista
-            foreach (T g in pListaGruppiCampi)
+            foreach (CGruppoCampi gruppoCampi in pListaGruppiCampi)
             {
-                {
-                    CGruppoCampi element = (CGruppoCampi)g;
-                    element.Posizione = posizione;
-                    posizione = element.GetProgressivoSuccessivo(posizione);
-                    pRiga = ScriviCampo(pRiga, element);
-                }
+                gruppoCampi.Posizione = posizione;
+                posizione = gruppoCampi.GetProgressivoSuccessivo(posizione);
+                pRiga = ScriviCampo(pRiga, gruppoCampi);
             }
                 return pRiga;
         }
