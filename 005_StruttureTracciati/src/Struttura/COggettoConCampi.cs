@@ -172,16 +172,16 @@ namespace StruttureTracciati.Struttura
 
         public void ConfiguraCampoPosizionale(CCampo pCampo, Int32 pInizio, Int32 pLunghezza)
         {
-            CCampoPosizionale campoDaaImportare = new CCampoPosizionale(pInizio);
+            CCampoPosizionale struttura = new CCampoPosizionale(pInizio);
             pCampo.Lunghezza = pLunghezza;
-            ConfiguraCampo(pCampo, campoDaaImportare);
+            ConfiguraCampo(pCampo, struttura);
 
         }
 
         public virtual void ConfiguraCampoNonPosizionale<T>(CCampo pCampo) where T : CCampoNonPosizionale, new()
         {
-            T campoDaaImportare = new T();
-            ConfiguraCampo(pCampo, campoDaaImportare);
+            T struttura = new T();
+            ConfiguraCampo(pCampo, struttura);
         }
         #endregion
     }
