@@ -7,7 +7,7 @@ namespace StruttureTracciati.Campi
     {
         public CCampo? Campo { get; set; }
         public abstract String Scrivi(String pRiga, String pValore);
-        public abstract String Leggi(String valore);
+        public abstract String Leggi(String pRiga);
         protected CCampo_Struttura() { }
     }
 }
