@@ -72,12 +72,12 @@ namespace StruttureTracciati.Campi
         /// </summary>
         public virtual Boolean IsValoreSignificativo(String? pValore)
         {
-            String? v = pValore?.Trim()?.ToLower() ?? String.Empty;
-            if (String.IsNullOrEmpty(v))
+            String? testo = pValore?.Trim()?.ToLower() ?? String.Empty;
+            if (String.IsNullOrEmpty(testo))
                 return false;
             // Compares the padded value with a field made only of fill characters, so "000" on a
             // numeric field is treated as empty.
-            if (ApplicaPad(v).ToLower() == ApplicaPad(string.Empty).ToLower())
+            if (ApplicaPad(testo).ToLower() == ApplicaPad(string.Empty).ToLower())
                 return false;
             if (pValore?.ToLower() == GetDefaultCampo()?.ToString()?.ToLower())
                 return false;
