@@ -26,11 +26,7 @@ namespace StruttureTracciati.Campi
         /// Carattere di riempimento per il campo, se impostato serve per calcolare il valore tracciato.
         /// In caso contrario, il campo è lungo quanto il valore tracciato.
         /// </summary>
-        public Char? CarattereRiempimento
-        {
-            get { return field; }
-            set { field = value; }
-        } = default;
+        public Char? CarattereRiempimento { get; set; }
         public String? ValoreTracciato { get; set; }
         public String? Descrizione { get; set; }
 
