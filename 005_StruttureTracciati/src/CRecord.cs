@@ -174,8 +174,6 @@ namespace StruttureTracciati
                 {
                     // For lists the field list comes from a fresh instance, so an empty or null
                     // list still contributes its fields once.
-                    IEnumerable<CGruppoCampi> gruppiCampi = (IEnumerable<CGruppoCampi>)prop.GetValue(this);
-
                     // Ottieni il tipo T della lista, in quanto  un Type di tipo Generic
                     Type gruppoCampoType = prop.PropertyType.GetGenericArguments()[0];
 
