@@ -58,13 +58,13 @@ namespace StruttureTracciati.Struttura
                 // The element's own default namespace is tried first, then a plain unqualified
                 // name, so documents with or without a default namespace both match.
                 var ns = xElement.GetDefaultNamespace();
-                var e = xElement.Element(ns + prop.Name);
-                if (e == null)
+                var elemento = xElement.Element(ns + prop.Name);
+                if (elemento == null)
                 {
-                    e = xElement.Element(prop.Name);
+                    elemento = xElement.Element(prop.Name);
                     // A missing element leaves the property at its current value rather than
                     // clearing it.
-                    if (e == null)
+                    if (elemento == null)
                         continue;
                 }
 
@@ -72,25 +72,25 @@ namespace StruttureTracciati.Struttura
                 var tipo = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
 
                 if (prop.PropertyType == typeof(string))
-                    prop.SetValue(target, (string)e);
+                    prop.SetValue(target, (string)elemento);
                 else if (tipo.IsPrimitive || tipo == typeof(decimal))
                 {
                     // I numeri si leggono senza cultura, con il punto decimale con cui l'XML li
                     // scrive; un testo non numerico solleva un'eccezione invece di essere saltato.
-                    var convertedValue = Convert.ChangeType((string)e, tipo, CultureInfo.InvariantCulture);
+                    var convertedValue = Convert.ChangeType((string)elemento, tipo, CultureInfo.InvariantCulture);
                     prop.SetValue(target, convertedValue);
                 }
                 else if (tipo.IsEnum)
-                    prop.SetValue(target, Enum.Parse(tipo, (string)e));
+                    prop.SetValue(target, Enum.Parse(tipo, (string)elemento));
                 else if (tipo == typeof(DateTime))
                 {
                     // Dates that fail to parse are silently skipped, unlike numbers.
-                    if (DateTime.TryParse((string)e, out var dtValue))
+                    if (DateTime.TryParse((string)elemento, out var dtValue))
                         prop.SetValue(target, dtValue);
                 }
                 else if (tipo == typeof(DateOnly))
                 {
-                    if (DateOnly.TryParse((string)e, out var dtoValue))
+                    if (DateOnly.TryParse((string)elemento, out var dtoValue))
                         prop.SetValue(target, dtoValue);
                 }
                 else if (typeof(System.Collections.IEnumerable).IsAssignableFrom(prop.PropertyType) && prop.PropertyType != typeof(string))
@@ -106,7 +106,7 @@ namespace StruttureTracciati.Struttura
                     var list = (System.Collections.IList)Activator.CreateInstance(listType);
 
                     // Every child element becomes one item, whatever its name.
-                    foreach (var itemEl in e.Elements())
+                    foreach (var itemEl in elemento.Elements())
                     {
                         var itemObj = Activator.CreateInstance(itemType);
                         this.LeggiXml(itemObj, itemEl);
@@ -128,7 +128,7 @@ namespace StruttureTracciati.Struttura
                 {
                     // Sotto-oggetto
                     var childObj = Activator.CreateInstance(prop.PropertyType);
-                    this.LeggiXml(childObj, e);
+                    this.LeggiXml(childObj, elemento);
                     prop.SetValue(target, childObj);
                 }
             }
