@@ -19,7 +19,7 @@ namespace StruttureTracciati.Campi
         /// </summary>
         public override string GetFormato()
         {
-            String s = base.GetFormato();
+            String formato = base.GetFormato();
             if (this.NumeroDecimali > 0)
             {
                 if (!String.IsNullOrEmpty(SeparatoreDecimali))
@@ -30,9 +30,9 @@ namespace StruttureTracciati.Campi
                         throw new Exception("Gestire il separatore diverso da " + CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 }
                 // Anche con i decimali impliciti (separatore vuoto): 12.5 si scrive 1250.
-                s = s + "0." + new String('0', this.NumeroDecimali);
+                formato = formato + "0." + new String('0', this.NumeroDecimali);
             }
-            return s;
+            return formato;
         }
         public override T ConvertiValoreTracciatoInValore()
         {
