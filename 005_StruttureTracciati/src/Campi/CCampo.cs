@@ -26,11 +26,7 @@ namespace StruttureTracciati.Campi
         /// Carattere di riempimento per il campo, se impostato serve per calcolare il valore tracciato.
         /// In caso contrario, il campo è lungo quanto il valore tracciato.
         /// </summary>
-        public Char? CarattereRiempimento
-        {
-            get { return field; }
-            set { field = value; }
-        } = default;
+        public Char? CarattereRiempimento { get; set; }
         public String? ValoreTracciato { get; set; }
         public String? Descrizione { get; set; }
 
@@ -72,12 +68,12 @@ namespace StruttureTracciati.Campi
         /// </summary>
         public virtual Boolean IsValoreSignificativo(String? pValore)
         {
-            String? v = pValore?.Trim()?.ToLower() ?? String.Empty;
-            if (String.IsNullOrEmpty(v))
+            String? testo = pValore?.Trim()?.ToLower() ?? String.Empty;
+            if (String.IsNullOrEmpty(testo))
                 return false;
             // Compares the padded value with a field made only of fill characters, so "000" on a
             // numeric field is treated as empty.
-            if (ApplicaPad(v).ToLower() == ApplicaPad(string.Empty).ToLower())
+            if (ApplicaPad(testo).ToLower() == ApplicaPad(string.Empty).ToLower())
                 return false;
             if (pValore?.ToLower() == GetDefaultCampo()?.ToString()?.ToLower())
                 return false;

@@ -125,14 +125,11 @@ namespace StruttureTracciati.Struttura
             // come in lettura, ogni occorrenza parte dalla posizione calcolata dalla precedente
             int posizione = nuovoGruppoCampi.GetPosizionePrimaOccorrenza();
             // scrivo ogni occorrenza del gruppo campi presente nella lista
-            foreach (T g in pListaGruppiCampi)
+            foreach (CGruppoCampi gruppoCampi in pListaGruppiCampi)
             {
-                {
-                    CGruppoCampi element = (CGruppoCampi)g;
-                    element.Posizione = posizione;
-                    posizione = element.GetProgressivoSuccessivo(posizione);
-                    pRiga = ScriviCampo(pRiga, element);
-                }
+                gruppoCampi.Posizione = posizione;
+                posizione = gruppoCampi.GetProgressivoSuccessivo(posizione);
+                pRiga = ScriviCampo(pRiga, gruppoCampi);
             }
                 return pRiga;
         }
@@ -175,16 +172,16 @@ namespace StruttureTracciati.Struttura
 
         public void ConfiguraCampoPosizionale(CCampo pCampo, Int32 pInizio, Int32 pLunghezza)
         {
-            CCampoPosizionale campoDaaImportare = new CCampoPosizionale(pInizio);
+            CCampoPosizionale struttura = new CCampoPosizionale(pInizio);
             pCampo.Lunghezza = pLunghezza;
-            ConfiguraCampo(pCampo, campoDaaImportare);
+            ConfiguraCampo(pCampo, struttura);
 
         }
 
         public virtual void ConfiguraCampoNonPosizionale<T>(CCampo pCampo) where T : CCampoNonPosizionale, new()
         {
-            T campoDaaImportare = new T();
-            ConfiguraCampo(pCampo, campoDaaImportare);
+            T struttura = new T();
+            ConfiguraCampo(pCampo, struttura);
         }
         #endregion
     }
