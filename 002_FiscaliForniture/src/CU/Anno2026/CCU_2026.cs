@@ -93,12 +93,12 @@ namespace Fiscali.Forniture.CU.Anno2026
         protected override CCondominioFiscali IstanziaCondominioFiscali(CRecordADE_SostitutoImposta pRecord)
         {
             // The cast assumes every substitute record passed in is a B record of this year.
-            CCU_2026_B srecord = (CCU_2026_B)pRecord;
+            CCU_2026_B oRecord = (CCU_2026_B)pRecord;
             return new CCondominioFiscali
             {
-                CodiceFiscale = srecord.CFSostitutoImposta.Valore,
-                Denominazione = srecord.Denominazione.Valore,
-                CodiceFiscaleAmministratore = srecord.CFRappresentante.Valore
+                CodiceFiscale = oRecord.CFSostitutoImposta.Valore,
+                Denominazione = oRecord.Denominazione.Valore,
+                CodiceFiscaleAmministratore = oRecord.CFRappresentante.Valore
             };
         }
 
