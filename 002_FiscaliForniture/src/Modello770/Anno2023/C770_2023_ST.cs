@@ -76,12 +76,12 @@ namespace Fiscali.Forniture.Modello770.Anno2023
 
         public override string ToString()
         {
-            String l = "Periodo " + PeriodoRiferimento.Valore + ", Tributo " + CodiceTributo.Valore;
-            l += ", Ritenuta operata " + RitenutaOperata.Valore.ToString() ;
+            String l_Stringa = "Periodo " + PeriodoRiferimento.Valore + ", Tributo " + CodiceTributo.Valore;
+            l_Stringa += ", Ritenuta operata " + RitenutaOperata.Valore.ToString() ;
             // DateOnly.MinValue is taken to mean "no payment", so amount and date are shown only
             // for rows that have a payment date.
-            if (DataVersamento.Valore != DateOnly.MinValue) l += ", Ritenuta versata " + ImportoVersato.Valore.ToString() + " il " + DataVersamento.Valore.ToString();
-            return l;
+            if (DataVersamento.Valore != DateOnly.MinValue) l_Stringa += ", Ritenuta versata " + ImportoVersato.Valore.ToString() + " il " + DataVersamento.Valore.ToString();
+            return l_Stringa;
         }
     }
 }

@@ -11,10 +11,10 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 		/// </summary>
 		public CDatiInput770_2024 Inizializza()
 		{
-			CDatiInput770_2024 l_CDatiInput770_2023 = new CDatiInput770_2024();
+			CDatiInput770_2024 l_CDatiInput770_2024 = new CDatiInput770_2024();
 
 			CDatiInput770_2024_Condominio l_DatiInput = new CDatiInput770_2024_Condominio();
-			l_CDatiInput770_2023.Condomini.Add(l_DatiInput);
+			l_CDatiInput770_2024.Condomini.Add(l_DatiInput);
 
 			DateOnly l_Data = new DateOnly(2023, 2, 16);
 			l_DatiInput.Ritenute.Add(CreaRitenuta(1, 2023,"1019", 10.5M, 10.5M, l_Data));
@@ -59,7 +59,7 @@ namespace Fiscali.Forniture.Modello770.Anno2024.DatiInput
 			// zero.
 			l_DatiInput.Ritenute.Add(CreaRitenuta(8, 2023,"1020", 3M));
 
-			return l_CDatiInput770_2023;
+			return l_CDatiInput770_2024;
 		}
 		/// <summary>
 		/// Builds a withholding that has only the withheld amount, with no payment data.
