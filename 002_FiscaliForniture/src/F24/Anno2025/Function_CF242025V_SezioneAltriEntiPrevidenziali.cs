@@ -1,3 +1,0 @@
-namespace Fiscali.Forniture.F24.Anno2025
-{
-}
