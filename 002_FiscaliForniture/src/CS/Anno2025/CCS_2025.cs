@@ -44,14 +44,14 @@ namespace Fiscali.Forniture.CS.Anno2025
             if (pRecord is CCS_2025_C)
             {
                 CCS_2025_B PosPadre = (CCS_2025_B)RecordTracciato.Last();
-                ((COggettoConCampi)pRecord).ContenutoIn = PosPadre;
+                pRecord.ContenutoIn = PosPadre;
                 PosPadre.RecordC.Add(pRecord as CCS_2025_C);
             }
 
             if (pRecord is CCS_2025_Y)
             {
                 CCS_2025_B PosPadre = (CCS_2025_B)RecordTracciato.Last();
-                ((COggettoConCampi)pRecord).ContenutoIn = PosPadre;
+                pRecord.ContenutoIn = PosPadre;
                 PosPadre.RecordY = (CCS_2025_Y)pRecord;
             }
         }

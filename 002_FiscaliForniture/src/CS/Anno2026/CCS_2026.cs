@@ -71,16 +71,16 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
     /// </summary>
     protected override CCondominioFiscali IstanziaCondominioFiscali(CRecordADE_SostitutoImposta pRecord)
     {
-        CCS_2026_B lTransFrontalieri = (CCS_2026_B)pRecord;
+        CCS_2026_B lRecordB = (CCS_2026_B)pRecord;
 
         return new CCondominioFiscali
         {
-            CodiceFiscale =  lTransFrontalieri.CodiceFiscaleCondominio.Valore,
-            CodiceCatastale =lTransFrontalieri.CodiceCatastaleUbicazione.Valore,
-            IsCondominioMinimo = lTransFrontalieri.FlagCondominioMinimo.Valore == eTipoCondominio_CS_2026.Minimo,
-            CodiceFiscaleAmministratore = lTransFrontalieri.CFSoggettoObbligato.Valore, 
-            CognomeNomeAmministratore = !string.IsNullOrEmpty(lTransFrontalieri.Denominazione.Valore) ? lTransFrontalieri.Denominazione.Valore : lTransFrontalieri.Cognome.Valore + " " +
-                                                                                      lTransFrontalieri.Nome.Valore
+            CodiceFiscale =  lRecordB.CodiceFiscaleCondominio.Valore,
+            CodiceCatastale =lRecordB.CodiceCatastaleUbicazione.Valore,
+            IsCondominioMinimo = lRecordB.FlagCondominioMinimo.Valore == eTipoCondominio_CS_2026.Minimo,
+            CodiceFiscaleAmministratore = lRecordB.CFSoggettoObbligato.Valore, 
+            CognomeNomeAmministratore = !string.IsNullOrEmpty(lRecordB.Denominazione.Valore) ? lRecordB.Denominazione.Valore : lRecordB.Cognome.Valore + " " +
+                                                                                      lRecordB.Nome.Valore
         };
     }
 
@@ -97,7 +97,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
         // Record A stores the supplier type as 1 for a self-filer and 10 for an intermediary.
         var lRecordA = (CCS_2026_A)IstanziaRecord("A");
         lRecordA.CodiceFornitura.Valore = GetCodiceFornitura();
-        lRecordA.TipoFornitore.Valore = pDatiInput.DatiFornitore.Tipo == DatiInput.eTipoFornitore_CS_2026.SoggettoCheInviaLaPropriaDichiarazione ? 1 : 10;
+        lRecordA.TipoFornitore.Valore = pDatiInput.DatiFornitore.Tipo == DatiInput.eTipoFornitore_CS_2026.SoggettoCheInviaLaPropriaDichiarazione ? (int)FornituraADE_TipoFornitore.SoggettoChePresentaLeProprieDichiarazioni : (int)FornituraADE_TipoFornitore.Intermediario;
         lRecordA.CodiceFiscaleSoggettoObbligato.Valore = pDatiInput.CodiceFiscaleAmministratore;
         
         // A self-filer is its own supplier, so the intermediary and commitment fields are left
@@ -117,17 +117,17 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
         RecordTracciato.Add(lRecordA);
         
         // One B record per condominium; each one owns its C list and its Y record.
-        foreach (DatiInput.CDatiInputCS_2026_Condominio lComune in pDatiInput.Condomini)
+        foreach (DatiInput.CDatiInputCS_2026_Condominio lCondominio in pDatiInput.Condomini)
         {
             var lRecordB = (CCS_2026_B)IstanziaRecord("B");
-            lRecordB.TipoComunicazione.Valore=lComune.DatiComunicazione.Tipo;
-            lRecordB.ProtocolloTelematico.Valore = lComune.DatiComunicazione.ProtocolloTelematico;
+            lRecordB.TipoComunicazione.Valore=lCondominio.DatiComunicazione.Tipo;
+            lRecordB.ProtocolloTelematico.Valore = lCondominio.DatiComunicazione.ProtocolloTelematico;
             lRecordB.AnnoRiferimento.Valore = GetAnnoFiscale();
-            lRecordB.TipologiaSoggetto.Valore = lComune.TipoSoggettoObbligato;
+            lRecordB.TipologiaSoggetto.Valore = lCondominio.TipoSoggettoObbligato;
             lRecordB.CFSoggettoObbligato.Valore = pDatiInput.CodiceFiscaleAmministratore;
             // Any administrator that is not a natural person is cast to a legal person, so a third
             // subtype throws here.
-            if (lComune.Amministratore is DatiInput.CDatiInputCS_2026_Amministratore_PersonaFisica lPersonaFisica)
+            if (lCondominio.Amministratore is DatiInput.CDatiInputCS_2026_Amministratore_PersonaFisica lPersonaFisica)
             {
                 lRecordB.Cognome.Valore = lPersonaFisica.Cognome;
                 lRecordB.Nome.Valore = lPersonaFisica.Nome;
@@ -138,7 +138,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
             }
             else    
             {
-                DatiInput.CDatiInputCS_2026_Amministratore_PersonaGiuridica lPersonaGiuridica = (DatiInput.CDatiInputCS_2026_Amministratore_PersonaGiuridica)lComune.Amministratore;
+                DatiInput.CDatiInputCS_2026_Amministratore_PersonaGiuridica lPersonaGiuridica = (DatiInput.CDatiInputCS_2026_Amministratore_PersonaGiuridica)lCondominio.Amministratore;
                 lRecordB.Sesso.Valore = eSesso.ND;
                 lRecordB.Denominazione.Valore = lPersonaGiuridica.Denominazione;
                 lRecordB.ComuneDomicilioFiscale.Valore = lPersonaGiuridica.ComuneDomicilioFiscale;
@@ -147,7 +147,7 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
 
             // A normal condominium is identified by tax code and cadastral code, a minimal one
             // by its progressive number and cadastral code.
-            if (lComune.DatiCondominio is DatiInput.CDatiInput_CS_2026_DatiCondominioNormale lDatiCondominioNormale)
+            if (lCondominio.DatiCondominio is DatiInput.CDatiInput_CS_2026_DatiCondominioNormale lDatiCondominioNormale)
             {
                 lRecordB.FlagCondominioMinimo.Valore = eTipoCondominio_CS_2026.Normale;
                 lRecordB.CodiceFiscaleCondominio.Valore = lDatiCondominioNormale.CodiceFiscale;
@@ -155,13 +155,13 @@ public class CCS_2026 : CCSBase,ITracciatoImportabile<Anno2026.DatiInput.CDatiIn
             }
             else
             {
-                DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo lDatiCondominioMinimo = (DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo)lComune.DatiCondominio;
+                DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo lDatiCondominioMinimo = (DatiInput.CDatiInput_CS_2026_DatiCondominioMinimo)lCondominio.DatiCondominio;
                 lRecordB.FlagCondominioMinimo.Valore = eTipoCondominio_CS_2026.Minimo;
                 lRecordB.ProgressivoCondominioMinimo.Valore = lDatiCondominioMinimo.Progressivo;
                 lRecordB.CodiceCatastaleUbicazione.Valore = lDatiCondominioMinimo.CodiceCatastale;
             }
 
-            foreach (DatiInput.CDatiInputCS_2026_Intervento lIntervento in lComune.Interventi)
+            foreach (DatiInput.CDatiInputCS_2026_Intervento lIntervento in lCondominio.Interventi)
             {
                 var lRecordC = (CCS_2026_C)IstanziaRecord("C");
                 // The progressive is written as text, unlike the other numeric fields.
