@@ -38,7 +38,7 @@ namespace Fiscali.Forniture.Struttura
             int iLunghezza = Campo.Lunghezza;
 
             string sIdentificativoQuadro = Chiave;
-            int iIDLenght = sIdentificativoQuadro.Length;
+            int iIDLength = sIdentificativoQuadro.Length;
 
 
             int iIndex = pRiga.IndexOf(sIdentificativoQuadro);
@@ -46,7 +46,7 @@ namespace Fiscali.Forniture.Struttura
             {
                 // Reads Lunghezza characters after the key; a key too close to the end of the line
                 // makes Substring throw.
-                sValore = pRiga.Substring(iIndex + iIDLenght, iLunghezza);
+                sValore = pRiga.Substring(iIndex + iIDLength, iLunghezza);
 
                 if (sRisultato != "")
                     sValore = sValore.Substring(1);
