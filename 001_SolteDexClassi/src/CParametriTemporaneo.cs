@@ -1,7 +1,7 @@
 namespace SolteDex.Classi
 {
     /// <summary>
-    /// Holds a tax code or VAT number together with a year; none of the code shown here reads it.
+    /// Holds a tax code or VAT number together with a year; nothing in the program reads it.
     /// </summary>
     public class CParametriTemporaneo
     {
