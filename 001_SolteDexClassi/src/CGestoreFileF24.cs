@@ -325,8 +325,7 @@ namespace SolteDex.Classi
             if (esisteAnomalia)
             {
                 /* Si è segnalato un messaggio di errore, usciamo recuperandone le informazioni*/
-                string serializedMsg = "";
-                serializedMsg = await formRef.getBrowser().ExecuteScriptAsync("document.querySelectorAll('.notification.alert.alert-warning > div > p')[0].textContent;");
+                string serializedMsg = await formRef.getBrowser().ExecuteScriptAsync("document.querySelectorAll('.notification.alert.alert-warning > div > p')[0].textContent;");
 
                 // ExecuteScriptAsync returns its result JSON-encoded, so the text arrives quoted
                 // and must be decoded to a plain string.
@@ -616,7 +615,7 @@ namespace SolteDex.Classi
                      *  essere salvato su disco. Mettiamo i contenuti come base64 direttamente nel parametro esitoOperazione.datoAggiuntivo e usciamo
                      */
 
-                    esitoOperazione.datoAggiuntivo = SolteDex.Classi.CUtility.Base64Encode(ContenutoFileCSV);
+                    esitoOperazione.datoAggiuntivo = CUtility.Base64Encode(ContenutoFileCSV);
                     esitoOperazione.esito = EsitoOperazioneEnum.ok;
                     return true;
                 }
