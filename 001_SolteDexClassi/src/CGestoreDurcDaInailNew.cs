@@ -548,7 +548,7 @@ $"Non trovato link da cui scaricare durc in italiano", false, "");
             while (attempts < timeout)
             {
                 if (File.Exists(filePath)) return true;
-                await System.Threading.Tasks.Task.Delay(500);
+                await Task.Delay(500);
                 attempts++;
             }
             return false;
