@@ -365,33 +365,33 @@ namespace TestScrapingLauncher.Classi.API
 
         private async System.Threading.Tasks.Task<HttpWebResponse> PostForm(string postUrl, string userAgent, string contentType, byte[] formData)
         {
-            var request1 = (WebRequest.Create(postUrl) as HttpWebRequest);
+            var request = WebRequest.Create(postUrl) as HttpWebRequest;
 
-            if (request1 == null)
+            if (request == null)
             {
                 throw new NullReferenceException("request is not a http request");
             }
 
             // Set up the request properties.
-            request1.Method = "POST";
-            request1.ContentType = contentType;
-            request1.UserAgent = userAgent;
+            request.Method = "POST";
+            request.ContentType = contentType;
+            request.UserAgent = userAgent;
             // A fresh cookie container for each request: no cookies carry over between calls.
-            request1.CookieContainer = new CookieContainer();
+            request.CookieContainer = new CookieContainer();
             // Must equal the bytes written below, otherwise the request fails.
-            request1.ContentLength = formData.Length;
+            request.ContentLength = formData.Length;
 
             //se ci sono intestazioni, le scrivo nell'header
             if (intestazioni.Count > 0)
             {
                 foreach (var aCoppiaChiaveValore in intestazioni)
                 {
-                    request1.Headers.Add(aCoppiaChiaveValore.Key, aCoppiaChiaveValore.Value);
+                    request.Headers.Add(aCoppiaChiaveValore.Key, aCoppiaChiaveValore.Value);
                 }
             }
 
             // Send the form data to the request.
-            using (Stream requestStream = await request1.GetRequestStreamAsync())
+            using (Stream requestStream = await request.GetRequestStreamAsync())
             {
                 requestStream.Write(formData, 0, formData.Length);
                 requestStream.Close();
@@ -403,7 +403,7 @@ namespace TestScrapingLauncher.Classi.API
             // reports them in its result.
             try
             {
-                var aRisposta = await request1.GetResponseAsync();
+                var aRisposta = await request.GetResponseAsync();
                 response = (aRisposta as HttpWebResponse);
             }
             catch (Exception)
@@ -420,33 +420,33 @@ namespace TestScrapingLauncher.Classi.API
         /// </summary>
         private string PostAPI(string postUrl, string datiJSON, string userAgent = "Someone", string contentType = "application/json")
         {
-            var request1 = WebRequest.Create(postUrl) as HttpWebRequest;
+            var request = WebRequest.Create(postUrl) as HttpWebRequest;
 
-            if (request1 == null)
+            if (request == null)
             {
                 throw new NullReferenceException("request is not a http request");
             }
 
             // Set up the request properties.
-            request1.Method = "POST";
-            request1.ContentType = contentType;
-            request1.UserAgent = userAgent;
-            request1.CookieContainer = new CookieContainer();
+            request.Method = "POST";
+            request.ContentType = contentType;
+            request.UserAgent = userAgent;
+            request.CookieContainer = new CookieContainer();
             // Counts the UTF-8 bytes written below (without byte order mark), so accented letters
             // travel intact.
-            request1.ContentLength = encoding.GetByteCount(datiJSON);
+            request.ContentLength = encoding.GetByteCount(datiJSON);
 
 
 
-            var writeStreamMy = new StreamWriter(request1.GetRequestStream(), new UTF8Encoding(false));
-            writeStreamMy.Write(datiJSON);
-            writeStreamMy.Close();
+            var writeStream = new StreamWriter(request.GetRequestStream(), new UTF8Encoding(false));
+            writeStream.Write(datiJSON);
+            writeStream.Close();
             string result = "";
 
             try
             {
-                HttpWebResponse response1 = request1.GetResponse() as HttpWebResponse;
-                var sr = new StreamReader(response1.GetResponseStream());
+                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+                var sr = new StreamReader(response.GetResponseStream());
                 result = sr.ReadToEnd();
                 sr.Close();
             }
@@ -636,9 +636,9 @@ namespace TestScrapingLauncher.Classi.API
 
             using (WebResponse response = request.GetResponse())
             {
-                Stream stream2 = response.GetResponseStream();
-                StreamReader reader2 = new StreamReader(stream2);
-                return reader2.ReadToEnd();
+                Stream stream = response.GetResponseStream();
+                StreamReader reader = new StreamReader(stream);
+                return reader.ReadToEnd();
             }
         }
 
