@@ -468,17 +468,17 @@ namespace TestScrapingLauncher.Classi.API
         private byte[] GetMultipartFormData(Dictionary<string, object> postParameters, string boundary)
         {
             Stream formDataStream = new System.IO.MemoryStream();
-            bool needsCLRF = false;
+            bool needsCRLF = false;
 
             foreach (var param in postParameters)
             {
                 // Add a CRLF to allow multiple parameters to be added.
                 // Skip it on the first parameter, add it to subsequent parameters.
-                if (needsCLRF)
+                if (needsCRLF)
                     formDataStream.Write(encoding.GetBytes("\r\n"), 0, encoding.GetByteCount("\r\n"));
 
                 // Set after the first part so every later part starts on a new line.
-                needsCLRF = true;
+                needsCRLF = true;
 
                 if (param.Value is FileParameter)
                 {
