@@ -230,7 +230,7 @@ namespace TestScrapingLauncher.Classi.API
                     string aNomeFileCompresso = Path.Combine(CUtility.GetPercorsoTemporaneo(), "richiestaHelp_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".zip");
                     // FileMode.CreateNew throws if a zip with the same second-resolution name
                     // already exists, for example two calls within one second.
-                    using (var fileStreamZip = new FileStream(Path.Combine(aNomeFileCompresso), FileMode.CreateNew))
+                    using (var fileStreamZip = new FileStream(aNomeFileCompresso, FileMode.CreateNew))
                     {
                         using (var archive = new ZipArchive(fileStreamZip, ZipArchiveMode.Create, true))
                         {
