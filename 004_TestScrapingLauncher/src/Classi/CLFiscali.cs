@@ -250,12 +250,12 @@ namespace TestScrapingLauncher.Classi
                 // which server the file will go to; answering No ends the operation as an error.
                 if (CIstanzaScraping.EsecuzioneDaVisualStudio)
                 {
-                    var konfirma = CUtility.CaronteMessageBox($"Si sta per inviare il file fiscale\n\n" +
+                    var conferma = CUtility.CaronteMessageBox($"Si sta per inviare il file fiscale\n\n" +
                                                 $"   {zipPath}\n\n" +
                                                 $"al Crm su canale {AppCaronte.Session.GestoreComunicazioni.urlBaseCrmTMaxLab}\n\n" +
                                                 $"Vuoi davvero proseguire ?", "Invio fiscali", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning);
 
-                    if (!konfirma)
+                    if (!conferma)
                     {
                         risultato.AggiungiSottoEsito(new CEsitoOperazione(EsitoOperazioneEnum.Errore, "Operazione annullata"));
                         return risultato;
