@@ -463,12 +463,12 @@ namespace TestScrapingLauncher.Classi
         /// This is async void, so the caller does not wait for the results form to close and cannot
         /// catch exceptions thrown from it.
         /// </summary>
-        protected override async void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo)
+        protected override async void InterpretaRisultatoGenerale(CEsitoOperazione pEsitoGenerale, CConfigurazioneProfiloCaronte pProfilo)
         {
-            base.InterpretaRisultatoGenerale(contenutoRisposta, profilo);
+            base.InterpretaRisultatoGenerale(pEsitoGenerale, pProfilo);
             using (UcListaEsiti frmMostraEsiti = new UcListaEsiti(formRef, TipoOperazione, formRef))
             {
-                await frmMostraEsiti.MostraEsiti(contenutoRisposta, true, true, false);
+                await frmMostraEsiti.MostraEsiti(pEsitoGenerale, true, true, false);
             }
         }
 

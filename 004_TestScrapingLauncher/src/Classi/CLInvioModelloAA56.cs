@@ -72,7 +72,7 @@ namespace TestScrapingLauncher.Classi
         /// Deliberately empty: it overrides the base, so no results list is shown for this
         /// operation.
         /// </summary>
-        protected override void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo)
+        protected override void InterpretaRisultatoGenerale(CEsitoOperazione pEsitoGenerale, CConfigurazioneProfiloCaronte pProfilo)
         {
             // non faccio nessun output in questo caso, ci penso da solo il CRM
         }
