@@ -53,7 +53,7 @@ public interface IWizardBasePage
     /// <summary>
     /// Blocca o sblocca i controlli visivi
     /// </summary>
-    public void DisabilitaTuttiControlliUI(bool pAttiva, string pMessagioOverlay = "");
+    public void DisabilitaTuttiControlliUI(bool pAttiva, string pMessaggioOverlay = "");
 
     /// <summary>
     /// Permette di andare avanti
