@@ -29,7 +29,6 @@ namespace TestScrapingLauncher.Classi
             {
                 formRef.FinestraBrowser.Show();
             }
-            var parametri = ParametriLancio as CParametriLancioOperazioneFiscali;
 
             // se ho selezionato più di un soggetto l' operazione è da eseguire sul singolo soggetto e non su tutti
             if (profiliDaElaborare.Count == 1)
