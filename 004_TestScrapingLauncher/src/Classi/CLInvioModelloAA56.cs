@@ -29,7 +29,6 @@ namespace TestScrapingLauncher.Classi
             {
                 formRef.FinestraBrowser.Show();
             }
-            var parametri = ParametriLancio as CParametriLancioOperazioneFiscali;
 
             // se ho selezionato più di un soggetto l' operazione è da eseguire sul singolo soggetto e non su tutti
             if (profiliDaElaborare.Count == 1)
@@ -72,7 +71,7 @@ namespace TestScrapingLauncher.Classi
         /// Deliberately empty: it overrides the base, so no results list is shown for this
         /// operation.
         /// </summary>
-        protected override void InterpretaRisultatoGenerale(CEsitoOperazione contenutoRisposta, CConfigurazioneProfiloCaronte profilo)
+        protected override void InterpretaRisultatoGenerale(CEsitoOperazione pEsitoGenerale, CConfigurazioneProfiloCaronte pProfilo)
         {
             // non faccio nessun output in questo caso, ci penso da solo il CRM
         }
