@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Browser
 {
     /// <summary>
-    /// Le operazioni che guidano le pagine web nella finestra del browser (issue 7): il sostituto di WebView2
+    /// Le operazioni che guidano le pagine web nella finestra del browser: il sostituto di WebView2
     /// apre davvero le pagine dei server sostitutivi in chromium.
     /// </summary>
     public class CTestOperazioniBrowser : IClassFixture<CServerSostitutiFixture>
